@@ -1,0 +1,13 @@
+namespace PriraLor
+{
+        public class SatsUseInfo
+        {
+                public int Used;
+
+                public int CNoMax;
+
+                public float CNoAvr;
+
+                public int CNoMin;
+        }
+}

@@ -1,0 +1,204 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace PriraLor
+{
+        public class TEngSatsInfo
+        {
+                private bool m_EngSatsInfoStart;
+
+                private TEngDataCtrl m_EngDataCtrl;
+
+                private string[] engSatsInfoData;
+
+                public bool EngSatsInfoStart
+                {
+                        [return: MarshalAs(UnmanagedType.U1)]
+                        get
+                        {
+                                return m_EngSatsInfoStart;
+                        }
+                        [param: MarshalAs(UnmanagedType.U1)]
+                        set
+                        {
+                                m_EngSatsInfoStart = value;
+                        }
+                }
+
+                public void AttachToEngSatsInfo(string message, ENG_SATSINFO_TYPE type, [MarshalAs(UnmanagedType.U1)] bool append)
+                {
+                        if (message == null || m_EngDataCtrl == null)
+                        {
+                                return;
+                        }
+                        string text = "";
+                        string text2 = null;
+                        if (message.Length == 0)
+                        {
+                                return;
+                        }
+                        if (!append)
+                        {
+                                if (m_EngDataCtrl.IsEngSatsInfoFileOpened())
+                                {
+                                        if (!m_EngSatsInfoStart)
+                                        {
+                                                text2 = "SatType,SVId_1,CNo_1,SVId_2,CNo_2,SVId_3,CNo_3,SVId_4,CNo_4,SVId_5,CNo_5,SVId_6,CNo_6,SVId_7,CNo_7,SVId_8,CNo_8,SVId_9,CNo_9,SVId_10,CNo_10,SVId_11,CNo_11,SVId_12,CNo_12,SVId_13,CNo_13,SVId_14,CNo_14,";
+                                                string cmd = "UTCTime,RMCValFlag,Latitude,Longtitude,Speed,Course,GNSSQual,Altitude(HAE),"  + text2 + text2 + text2 + "SatType,SVId_1,CNo_1,SVId_2,CNo_2,SVId_3,CNo_3,SVId_4,CNo_4,SVId_5,CNo_5,SVId_6,CNo_6,SVId_7,CNo_7,SVId_8,CNo_8,SVId_9,CNo_9,SVId_10,CNo_10,SVId_11,CNo_11,SVId_12,CNo_12,SVId_13,CNo_13,SVId_14,CNo_14\n";
+                                                m_EngDataCtrl.WriteEngSatsInfoFile(cmd);
+                                                m_EngSatsInfoStart = true;
+                                        }
+                                        else if (engSatsInfoData[8].Length > 0 || engSatsInfoData[9].Length > 0 || engSatsInfoData[10].Length > 0 || engSatsInfoData[11].Length > 0)
+                                        {
+                                                text += engSatsInfoData[0];
+                                                for (int i = 1; i < 12; i++)
+                                                {
+                                                        if (engSatsInfoData[i] != null && engSatsInfoData[i].Length > 0)
+                                                        {
+                                                                text = text + ',' + engSatsInfoData[i];
+                                                        }
+                                                }
+                                                m_EngDataCtrl.WriteEngSatsInfoFile(text + "\r\n");
+                                        }
+                                }
+                                if (engSatsInfoData != null && engSatsInfoData.Length == 12 && (int)type < 12)
+                                {
+                                        if ((int)type == 0)
+                                        {
+                                                for (int i = 0; i < 12; i++)
+                                                {
+                                                        engSatsInfoData[i] = "";
+                                                }
+                                        }
+                                        engSatsInfoData[(int)type] = message;
+                                }
+                                return;
+                        }
+                        if (engSatsInfoData == null || engSatsInfoData.Length != 12 || (int)type >= 12)
+                        {
+                                return;
+                        }
+                        switch (type)
+                        {
+                        case ENG_SATSINFO_TYPE.ESI_SATS_GLONASS:
+                        case ENG_SATSINFO_TYPE.ESI_SATS_GALILEO:
+                        case ENG_SATSINFO_TYPE.ESI_SATS_BEIDOU:
+                        {
+                                if (message.Length >= 3)
+                                {
+                                        string text3 = message.Substring(0, 3);
+                                        if (text3 == "GLO" || text3 == "GAL" || text3 == "BDS")
+                                        {
+                                                int num = (int)type - 8;
+                                                int num2 = (int)type;
+                                                int num3 = 0;
+                                                while (num3 < num)
+                                                {
+                                                        if (num2 <= 0)
+                                                        {
+                                                                break;
+                                                        }
+                                                        num2--;
+                                                        if (engSatsInfoData[num2] != null)
+                                                        {
+                                                                string[] array = engSatsInfoData[num2].Split(',');
+                                                                if (array.Length > 2)
+                                                                {
+                                                                        int num4 = 29 - array.Length;
+                                                                        if (num4 > 0)
+                                                                        {
+                                                                                if (0 < num4)
+                                                                                {
+                                                                                        int num5 = num4;
+                                                                                        do
+                                                                                        {
+                                                                                                text2 += ",";
+                                                                                                num5--;
+                                                                                        }
+                                                                                        while (num5 > 0);
+                                                                                }
+                                                                                engSatsInfoData[num2] += text2;
+                                                                        }
+                                                                        break;
+                                                                }
+                                                        }
+                                                        num3++;
+                                                }
+                                        }
+                                }
+                                break;
+                        }
+                        }
+                        if (engSatsInfoData[(int)type] != null)
+                        {
+                                string text4 = engSatsInfoData[(int)type];
+                                if (text4.Length == 0)
+                                {
+                                        engSatsInfoData[(int)type] = message;
+                                }
+                                else if (message.Length > 0)
+                                {
+                                        char[] separator = new char[1]
+                                        {
+                                                ','
+                                        };
+                                        int num6 = (text4.Split(separator).Length - 1) / 2;
+                                        char[] separator2 = new char[1]
+                                        {
+                                                ','
+                                        };
+                                        string[] array2 = message.Split(separator2);
+                                        int num7 = array2.Length / 2;
+                                        if (num7 + num6 <= 14)
+                                        {
+                                                engSatsInfoData[(int)type] += message;
+                                        }
+                                        else if (num6 < 14 && num7 > 0)
+                                        {
+                                                string text5 = "";
+                                                int num8 = 0;
+                                                int num9 = 0;
+                                                int num10 = (14 - num6) * 2;
+                                                int num11 = num7 * 2;
+                                                if (0 < num11)
+                                                {
+                                                        while (num8 < num10)
+                                                        {
+                                                                if (array2[num9] != "")
+                                                                {
+                                                                        text5 = text5 + "," + array2[num9];
+                                                                        num8++;
+                                                                }
+                                                                num9++;
+                                                                if (num9 >= num11)
+                                                                {
+                                                                        break;
+                                                                }
+                                                        }
+                                                }
+                                                engSatsInfoData[(int)type] += text5;
+                                        }
+                                }
+                        }
+                }
+
+                public unsafe void AttachToEngSatsInfo(sbyte* pData, [MarshalAs(UnmanagedType.U1)] bool append)
+                {
+                }
+
+                public TEngSatsInfo(TEngDataCtrl ctrl)
+                {
+                        m_EngDataCtrl = ctrl;
+                        engSatsInfoData = new string[12];
+                        for (int i = 0; i < 12; i++)
+                        {
+                                engSatsInfoData[i] = "";
+                        }
+                        m_EngSatsInfoStart = false;
+                }
+
+                public TEngSatsInfo()
+                {
+                }
+        }
+}

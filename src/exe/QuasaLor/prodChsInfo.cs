@@ -1,0 +1,9 @@
+namespace PriraLor
+{
+    public class prodChsInfo
+    {
+        public string prodType;
+        public string chsType;
+        public int chsId;
+    }
+}
