@@ -727,7 +727,7 @@ namespace PriraLor
             }
             else
             {
-                String myConfigFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_CONFIG);
+                String myConfigFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 XmlDocument xmldoc = SettingConfig.GetXMLDocument(myConfigFileName);
                 if (xmldoc != null)
                 {
@@ -816,7 +816,7 @@ namespace PriraLor
                     }
                 }
             }
-            String tempStr = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_CONFIG);
+            String tempStr = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
             if (File.Exists(tempStr) == TRUE || CreateXMLFileNew(tempStr) == TRUE)
             {
                     SettingConfig.UseRegistry = !TRUE;
@@ -829,7 +829,7 @@ namespace PriraLor
             RegiControl.SetSessionIDBusy(RegiControl.m_SessionID, false);
 
             // Save the Defined Status
-            String myConfigFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_CONFIG);
+            String myConfigFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
             string str1 = System.Text.Encoding.UTF8.GetString(WindowOpenStatus);
 
             XmlDocument xmldoc = SettingConfig.GetXMLDocument(myConfigFileName);

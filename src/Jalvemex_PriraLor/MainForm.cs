@@ -533,7 +533,7 @@ namespace PriraLor
                                   "Run PriraLor in Engineering mode", MessageBoxButtons.YesNo, MessageBoxIcon.Question)
                                     == DialogResult.Yes)
             {
-                string xmlFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.CONFIG_FILE);
+                string xmlFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 XmlDocument appSettingsXML = SettingConfig.GetXMLDocument(xmlFileName);
                 if (appSettingsXML != null)
                 {

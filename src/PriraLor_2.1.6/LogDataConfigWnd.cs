@@ -66,7 +66,7 @@ namespace PriraLor
             theData.LogTimestamp = (chbTimeStamp.Checked == bChecked);
             string strConfigPath = null;
             XmlDocument xmlSettingFile;
-            strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType._PriraLorSettings);
+            strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 
             xmlSettingFile = SettingConfig.GetXMLDocument(strConfigPath);
             if (xmlSettingFile != null)
@@ -115,7 +115,7 @@ namespace PriraLor
                 if (outputPath != null)
                 {
                     m_DefaultUserPath = PriraLorFuncs.ExtractPathFromName(outputPath);
-                    strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType._PriraLorSettings);
+                    strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 
                     xmlSettingFile = SettingConfig.GetXMLDocument(strConfigPath);
                     if (xmlSettingFile != null)
@@ -143,7 +143,7 @@ namespace PriraLor
                 if (outputPath != null)
                 {
                     m_DefaultUserPath = PriraLorFuncs.ExtractPathFromName(outputPath);
-                    strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType._PriraLorSettings);
+                    strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 
                     xmlSettingFile = SettingConfig.GetXMLDocument(strConfigPath);
                     if (xmlSettingFile != null)
@@ -186,7 +186,7 @@ namespace PriraLor
             
             SetLoggerModeEvent.Invoke(this, LogModeInitArgs);
 
-            strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType._PriraLorSettings);
+            strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
             xmlSettingFile = SettingConfig.GetXMLDocument(strConfigPath);
             if (xmlSettingFile != null)
             {
@@ -214,7 +214,7 @@ namespace PriraLor
             string strChecked;
             string strLoggerMode;
             bool bChecked, bLoggerMode;
-            string strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType._PriraLorSettings);
+            string strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 
             xmlSettingFile = SettingConfig.GetXMLDocument(strConfigPath);
             if (xmlSettingFile != null)

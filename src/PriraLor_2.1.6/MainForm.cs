@@ -115,7 +115,7 @@ namespace PriraLor
 					PriraLorFuncs.InitToolHostCmdPerModule(this.m_ModuleSelType);
 				}
 
-				String sPathFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.BASIC_XML);
+				String sPathFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 				XmlDocument myConfigXmlFile = SettingConfig.GetXMLDocument(sPathFileName);
 				if( myConfigXmlFile != null)
 				{

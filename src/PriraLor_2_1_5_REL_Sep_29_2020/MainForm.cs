@@ -75,7 +75,7 @@ namespace PriraLor
                                 if (!SaveSessionSettings(e)) {
                                     System.Windows.Forms.MessageBox.Show("SaveSessionSettings error.", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                 }
-                                teststr = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HOST);
+                                teststr = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                                 System.Xml.XmlDocument defaultHostConfigFile = SettingConfig.GetXMLDocument(teststr);
                                 if (defaultHostConfigFile != null) {
                                     defaultHostConfigFile.Load(teststr);
@@ -90,7 +90,7 @@ namespace PriraLor
                                     defaultHostConfigFile.Save(teststr);
                                     SettingConfig.CloseXMLDocument(defaultHostConfigFile);
                                 }
-                                teststr = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_COMM);
+                                teststr = SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File);
                                 if (System.IO.File.Exists(teststr)) {
                                     SettingConfig.UseRegistry = false;
                                 }
@@ -104,7 +104,7 @@ namespace PriraLor
 
                 }
                 if (read_from_last_cfg) {
-                    lastCfgFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HOST);
+                    lastCfgFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                     System.Xml.XmlDocument UserHostDefaultConfigFile = SettingConfig.GetXMLDocument(lastCfgFileName);
                     if (UserHostDefaultConfigFile != null) {
                         UserHostDefaultConfigFile.Load(lastCfgFileName);
@@ -116,7 +116,7 @@ namespace PriraLor
                     }
                 }
 
-                defCfgFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HOST);
+                defCfgFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 System.Xml.XmlDocument UserHostConfigFile = SettingConfig.GetXMLDocument(defCfgFileName);
                 if (UserHostConfigFile != null) {
                     UserHostConfigFile.Load(defCfgFileName);
@@ -163,7 +163,7 @@ namespace PriraLor
             try
             {
                 string saveFileName;
-                saveFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HOST);
+                saveFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 
                 System.Xml.XmlDocument newFile = SettingConfig.GetXMLDocument(saveFileName);
                 if (newFile != null && args != null)
@@ -208,7 +208,7 @@ namespace PriraLor
                     // Initial new session
                     string desc;
                     desc = "Add description ...";
-                    saveFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HOST);
+                    saveFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                     newFile = SettingConfig.GetXMLDocument(saveFileName);
                     if (newFile != null)
                     {
@@ -243,13 +243,13 @@ namespace PriraLor
             try
             {
                 string fileWithPath1, fileWithPath2, fileWithPath3, fileWithPath4, fileWithPath5, fileWithPath6, fileWithPath7;
-                fileWithPath1 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HOST);
-                fileWithPath2 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_COMM);
-                fileWithPath3 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_SCTRL);
-                fileWithPath4 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_REGI);
-                fileWithPath5 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_AUTOBAUD);
-                fileWithPath6 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_MTKHOST);
-                fileWithPath7 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HELPFILE);
+                fileWithPath1 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
+                fileWithPath2 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File);
+                fileWithPath3 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.TL1MONITHIST_File);
+                fileWithPath4 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.CUSTFILT_File);
+                fileWithPath5 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.USERCOMMANDS_File);
+                fileWithPath6 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.MTKCONFIG_File);
+                fileWithPath7 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SIGGENCONFIG_File);
 
                 if (CreateXMLFileNew(fileWithPath1) && CreateXMLFileNew(fileWithPath2) && CreateXMLFileNew(fileWithPath3) && CreateXMLFileNew(fileWithPath4) && CreateXMLFileNew(fileWithPath5) && CreateXMLFileNew(fileWithPath6) && CreateXMLFileNew(fileWithPath7))
                 {
@@ -426,7 +426,7 @@ namespace PriraLor
                 }
                 // If the MTK host config file does not exist, create one. If exists, do nothing
                 string wholeName;
-                wholeName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_MTKHOST);
+                wholeName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.MTKCONFIG_File);
                 if (!System.IO.File.Exists(wholeName)) {
                     CreateXMLFileNew(wholeName);
                 }
@@ -700,7 +700,7 @@ namespace PriraLor
                 stateStr = m_StatusBarHeadStr + "State: " + "Attempting [" + prtName + ", Baud " + baudRate + "]";
             } else {
                 string configFileName;
-                configFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XML_FILE_USER_HOST);
+                configFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 
                 System.Xml.XmlDocument UserHostConfigFile = SettingConfig.GetXMLDocument(configFileName);
                 if (UserHostConfigFile != null) {

@@ -268,7 +268,7 @@ namespace PriraLor
         private void JalvemexEngToolWnd_Load(object sender, EventArgs e)
         {
             XmlDocument document;
-            string configFileNameWithPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.FT_CONFIG);
+            string configFileNameWithPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 
             document = SettingConfig.GetXMLDocument(configFileNameWithPath);
             if (document != null)
@@ -454,7 +454,7 @@ namespace PriraLor
             }
             ushort num = (ushort)(this.chbCloseEngConfig.Checked ? 0 : 1);
             XmlDocument document;
-            string configFileNameWithPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.FT_CONFIG);
+            string configFileNameWithPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
             document = SettingConfig.GetXMLDocument(configFileNameWithPath);
             if (document != null)
             {

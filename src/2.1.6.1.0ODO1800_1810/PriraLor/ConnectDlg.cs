@@ -61,7 +61,7 @@ namespace PriraLor
 
                             String sConfigFile;
                             XmlDocument xd;
-                            sConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SettingConfig);
+                            sConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                             xd = SettingConfig.GetXMLDocument(sConfigFile);
                             if (xd != null)
                             {
@@ -112,7 +112,7 @@ namespace PriraLor
             {
                 string szModTy = null;
                 string sConfigFile;
-                sConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SettingConfig);
+                sConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 xd = SettingConfig.GetXMLDocument(sConfigFile);
                 if (xd != null)
                 {
@@ -332,7 +332,7 @@ namespace PriraLor
                 {
                     szComPort = "";
                     szBaudrate = "";
-                    sConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SettingConfig);
+                    sConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                     xd = SettingConfig.GetXMLDocument(sConfigFile);
                     if (xd != null)
                     {

@@ -219,7 +219,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 							navState = navStateTestCtrl.UpdateAndCheckState(str);
 
 							//check for event processing
-							if((navStateTestCtrl.Ready == true)&& (navState != NavStateType.STATUS_NONE))
+							if((navStateTestCtrl.Ready == true)&& (navState != NavStateType.STATUS_NOCHANGE))
 							{
 								 PostAndLogNavStateTestData((int)navState);
 								if(navState == NavStateType.STATUS_NAV_RESUME)
@@ -286,7 +286,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		public void MsgContTimeout()
 		{
 			Debug.WriteLine("Log: NMEA Message STOPPED");
-			PostAndLogNavStateTestData((int)NavStateType.STATUS_MSG_PAUSE);
+			PostAndLogNavStateTestData((int)NavStateType.STATUS_MSG_OFF);
 		}
 
 		public void LogTestModeData(string str, int seqNum, int testMode)
@@ -1271,7 +1271,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 										XmlDocument xmlDocument;
 					    				pcPath = PriraLorFuncs.ExtractPathFromName(fPath);					
 
-										xmlFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.JALVEMEX_SETTING_FILE);
+										xmlFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 										xmlDocument = SettingConfig.GetXMLDocument(xmlFile);
     										if (xmlDocument != null)
         									{
@@ -1404,7 +1404,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 												m_NmeaVer = NMEA_VER_STD.VER_NONE;
 												SetNMEAVersion(NMEA_VER_STD.VER_NONE);
 												
-												iniFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.JALVEMEX_SETTING_FILE);
+												iniFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 												xmlDocument = SettingConfig.GetXMLDocument(iniFile);
     												if (xmlDocument != null)
         											{
@@ -1996,7 +1996,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 							fileIo.WriteMsgRecordLog(logDataStr);
 							
 						tmpSetupInfo = m_LogfileSetupInfo;
-						if(tmpSetupInfo.FileInfoState != SETUP_POLL_STATE.POLL_DO_NOTHING)
+						if(tmpSetupInfo.FileInfoState != SETUP_POLL_STATE.IDLE)
 						{
 							if(tmpSetupInfo.FileInfoState == SETUP_POLL_STATE.POLL)
 							{
@@ -2065,7 +2065,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 							{
     						     fileIo.WriteRawDataRecordLog(cpPData, len);
 								 tmpSetupInfo = m_LogfileSetupInfo;
-  								 if(tmpSetupInfo.FileInfoState != SETUP_POLL_STATE.POLL_DO_NOTHING)
+  								 if(tmpSetupInfo.FileInfoState != SETUP_POLL_STATE.IDLE)
 								 {
 										if(tmpSetupInfo.FileInfoState == SETUP_POLL_STATE.POLL)
 										{
@@ -2212,7 +2212,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			XmlDocument xmlDocument = null;
 			string curModule = null;
 			string primaryModuleName = null;
-			string iniFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.JALVEMEX_SETTING_FILE);
+			string iniFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 			xmlDocument = SettingConfig.GetXMLDocument(iniFile);
     		if (xmlDocument != null)
         	{

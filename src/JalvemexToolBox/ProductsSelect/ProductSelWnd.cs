@@ -404,7 +404,7 @@ namespace PriraLor
                 InitChipsetList();
 
                 //Change the selection to the last used module, as saved in the main config file
-                string configFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.MainConfig);
+                string configFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 XmlDocument xmlDoc = SettingConfig.GetXMLDocument(configFile);
                 string sModuleType = null;
                 if (xmlDoc != null)
@@ -643,7 +643,7 @@ namespace PriraLor
                     }
 
                     //Update the xml config file
-                    string configFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.MainConfig);
+                    string configFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                     XmlDocument xmlDoc = SettingConfig.GetXMLDocument(configFile);
 
                     if (xmlDoc != null)

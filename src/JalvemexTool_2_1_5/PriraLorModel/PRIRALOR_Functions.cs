@@ -468,5 +468,30 @@ namespace PriraLor
                     (((n & 0xFF0000) | (n >> 16)) >> 8);
         }
 
+        // folder of the given name beside the program, null when it is not there
+        public static string GetDirectoryPath(string dirName)
+        {
+            string dirPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dirName);
+            return System.IO.Directory.Exists(dirPath) ? dirPath : null;
+        }
+
+        // true when the port can be opened (no other program holds it)
+        public static bool IsPortOpen(string portName)
+        {
+            try
+            {
+                using (System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort(portName))
+                {
+                    port.Open();
+                    port.Close();
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
     }
 }

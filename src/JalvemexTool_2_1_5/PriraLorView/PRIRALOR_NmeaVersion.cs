@@ -80,7 +80,7 @@ namespace PriraLor
 
             switch (modType)
             {
-                case MODULE_SEL_TYPE.TYPE_JF2:
+                case MODULE_SEL_TYPE.TYPE_SIRF:
                     {
                         if (gnssType == SAT_SRC_TYPE.SRC_GLONASS)
                         {
@@ -132,7 +132,7 @@ namespace PriraLor
 
 
 
-                case MODULE_SEL_TYPE.TYPE_SL869V2:
+                case MODULE_SEL_TYPE.TYPE_MTK:
                     {
                         // PROCESSING GLONASS
                         if (gnssType == SAT_SRC_TYPE.SRC_GLONASS)
@@ -217,7 +217,7 @@ namespace PriraLor
 
             switch (modType)
             {
-                case MODULE_SEL_TYPE.TYPE_JF2:
+                case MODULE_SEL_TYPE.TYPE_SIRF:
                     {
                         if (gnssType == SAT_SRC_TYPE.SRC_GLONASS)
                         {
@@ -267,7 +267,7 @@ namespace PriraLor
                     }
                     break;
 
-                case MODULE_SEL_TYPE.TYPE_SL869V2:
+                case MODULE_SEL_TYPE.TYPE_MTK:
                     {
                         // PROCESSING GLONASS
                         if (gnssType == SAT_SRC_TYPE.SRC_GLONASS)

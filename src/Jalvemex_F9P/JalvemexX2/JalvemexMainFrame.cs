@@ -227,7 +227,7 @@ public partial class
    {
       XmlDocument xmlDoc;
 
-      string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_CONFIG);
+      string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
       xmlDoc = SettingConfig.GetXMLDocument(configFilePathAndName);
 
       if (xmlDoc != null) {
@@ -312,7 +312,7 @@ public partial class
                m_DefaultUserPath = PriraLorFuncs.ExtractPathFromName(m_ReplayFileName);
 
                XmlDocument xmlDoc;
-               string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_CONFIG);
+               string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                xmlDoc = SettingConfig.GetXMLDocument(configFilePathAndName);
                if (xmlDoc != null) {
                   xmlDoc.Load(configFilePathAndName);
@@ -458,7 +458,7 @@ public partial class
    {
       try {
          if (m_ModSelOrDetected == true) {
-            string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_LOOPIT);
+            string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SIGGENCONFIG_File);
             if (!System.IO.File.Exists(configFilePathAndName)) {
                CreateXMLFileNew(configFilePathAndName);
             }
@@ -500,7 +500,7 @@ public partial class
       refLon = "";
       asDef = false;
 
-      string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_CONFIG);
+      string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
       xmlDoc = SettingConfig.GetXMLDocument(configFilePathAndName);
 
       if (xmlDoc != null) {
@@ -533,7 +533,7 @@ public partial class
       MessageBox.Show("The windows default playcement will take effect on re-launch the program.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
       XmlDocument xmlDoc;
 
-      string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_CONFIG);
+      string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
       xmlDoc = SettingConfig.GetXMLDocument(configFilePathAndName);
 
       if (xmlDoc != null) {
@@ -681,7 +681,7 @@ public partial class
                   m_DefaultUserPath = PriraLorFuncs.ExtractPathFromName(m_NavTestFileName);
 
                   XmlDocument xmlDoc;
-                  string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_CONFIG);
+                  string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                   xmlDoc = SettingConfig.GetXMLDocument(configFilePathAndName);
                   if (xmlDoc != null) {
                      xmlDoc.Load(configFilePathAndName);

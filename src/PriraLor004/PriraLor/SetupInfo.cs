@@ -71,7 +71,7 @@ namespace PriraLor
             {
                 m_SetupInMsgFileOn = false;
             }
-            else if (logType == LOG_FILE.NMEARAW)
+            else if (logType == LOG_FILE.RAWDATA)
             {
                 m_SetupInRawFileOn = false;
             }
@@ -205,7 +205,7 @@ namespace PriraLor
             {
                 bRetVal = m_SetupInMsgFileOn;
             }
-            else if (logType == LOG_FILE.NMEARAW)
+            else if (logType == LOG_FILE.RAWDATA)
             {
                 bRetVal = m_SetupInRawFileOn;
             }
@@ -439,7 +439,7 @@ namespace PriraLor
 
         public void SetPollState(LOG_FILE logType)
         {
-            if (logType == LOG_FILE.NMEARAW)
+            if (logType == LOG_FILE.RAWDATA)
             {
                 m_SetupInRawFileOn = true;
                 if (m_SetupInMsgFileOn == false)

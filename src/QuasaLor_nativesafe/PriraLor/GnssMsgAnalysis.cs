@@ -12,5 +12,7 @@ namespace PriraLor
       TYPE_MTK,
       TYPE_TP1,
       TYPE_MAX,
+      MODULE_SEL_INVALID,
+      TYPE_SL869,
    };
 }

@@ -12,6 +12,9 @@ namespace PriraLor
       CMD_CLEAR_EPO,
       CMD_SET_REF_TIME,
       CMD_SET_REF_POS,
+      HOST_QUERY_EPO = CMD_QUERY_EPO,
+      HOST_RST_PROP_CMDS = CMD_CLEAR_EPO,
+      HOST_RESTART_COLD = CMD_CLEAR_EPO,
    };
    internal enum STM_CMD_TYPE
    {

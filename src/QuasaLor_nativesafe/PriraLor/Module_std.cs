@@ -9,6 +9,7 @@ namespace PriraLor
       COMCONN,
       PRODUCTSEL,
       SESSSEL,
+      SELECTORNONE,
    };
 
    internal enum NavStateType

@@ -336,7 +336,7 @@ namespace PriraLor
                         m_DefaultCmdsPath = PriraLorFuncs.ExtractPathFromName(loadedUserCmdsFile);
 
                         // Get the location of the config file and save the path
-                        string configFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.CONFIG_FILE_ENUM);
+                        string configFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                         XmlDocument xmlDoc = SettingConfig.GetXMLDocument(configFile);
                         if (null != xmlDoc)
                         {

@@ -90,16 +90,16 @@ namespace PriraLor
 			    {
 				    switch(type)
 				    {
-					    case ENG_SRCDATA_TYPE.ESD_GGA:
+					    case ENG_SRCDATA_TYPE.NMEA_GGA:
 						    GGAPopulate(pData);
 						    break;
-					    case ENG_SRCDATA_TYPE.ESD_RMC:
+					    case ENG_SRCDATA_TYPE.NMEA_RMC:
 						    RMCPopulate(pData);
 						    break;
-					    case ENG_SRCDATA_TYPE.ESD_GSA:
+					    case ENG_SRCDATA_TYPE.NMEA_GSA:
 						    GSAPopulate(pData);
 						    break;
-					    case ENG_SRCDATA_TYPE.ESD_BAIS:
+					    case ENG_SRCDATA_TYPE.UTC_TIME:
 					    {
 						    double num;
 						    string text;
@@ -109,7 +109,7 @@ namespace PriraLor
 						    m_TEngSatsInfo.AttachToEngSatsInfo(text, ENG_SATSINFO_TYPE.ESI_UTC, false);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_STEP:
+					    case ENG_SRCDATA_TYPE.UTC_TIMESTEP:
 					    {
 						    string value;
 						    int num;
@@ -118,7 +118,7 @@ namespace PriraLor
 						    m_TEngPosStats.AttachToEngPosStats(value, ENG_POSSTATS_TYPE.EPS_UTCSTEP, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_GPSINVIEW:
+					    case ENG_SRCDATA_TYPE.SATS_GPSINVW:
 					    {
 						    string value;
 						    int num;
@@ -127,13 +127,13 @@ namespace PriraLor
 						    m_TEngPosStats.AttachToEngPosStats(value, ENG_POSSTATS_TYPE.EPS_GPINVW, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_GPSUSE:
-					    case ENG_SRCDATA_TYPE.ESD_GLNSUSE:
-					    case ENG_SRCDATA_TYPE.ESD_GALSUSE:
-					    case ENG_SRCDATA_TYPE.ESD_BDSUSE:
+					    case ENG_SRCDATA_TYPE.SATS_GPSUSE:
+					    case ENG_SRCDATA_TYPE.SATS_GLOUSE:
+					    case ENG_SRCDATA_TYPE.SATS_GALUSE:
+					    case ENG_SRCDATA_TYPE.SATS_BDSUSE:
 						    SatsUsePopulate(pData, type);
 						    break;
-					    case ENG_SRCDATA_TYPE.ESD_GLNSINVIEW:
+					    case ENG_SRCDATA_TYPE.SATS_GLOINVW:
 					    {
 						    string value;
 						    int num;
@@ -142,7 +142,7 @@ namespace PriraLor
 						    m_TEngPosStats.AttachToEngPosStats(value, ENG_POSSTATS_TYPE.EPS_GLINVW, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_GALSINVIEW:
+					    case ENG_SRCDATA_TYPE.SATS_GALINVW:
 					    {
 						    string value;
 						    int num;
@@ -151,7 +151,7 @@ namespace PriraLor
 						    m_TEngPosStats.AttachToEngPosStats(value, ENG_POSSTATS_TYPE.EPS_GAINVW, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_BDSINVIEW:
+					    case ENG_SRCDATA_TYPE.SATS_BDSINVW:
 					    {
 						    string value;
 						    int num;
@@ -160,31 +160,31 @@ namespace PriraLor
 						    m_TEngPosStats.AttachToEngPosStats(value, ENG_POSSTATS_TYPE.EPS_BDINVW, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_IMU1T:
+					    case ENG_SRCDATA_TYPE.TELITIMU1T:
 						    IMU1TPopulate(pData);
 						    break;
-					    case ENG_SRCDATA_TYPE.ESD_INFO_GPS:
+					    case ENG_SRCDATA_TYPE.SATSINFO_GPS:
 					    {
 						    string strInfo;
 						    strInfo = (string)pData;
 						    m_TEngSatsInfo.AttachToEngSatsInfo(strInfo, ENG_SATSINFO_TYPE.ESI_SATS_GPS, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_INFO_GLONASS:
+					    case ENG_SRCDATA_TYPE.SATSINFO_GLO:
 					    {
 						    string strInfo;
 						    strInfo = (string)pData;
 						    m_TEngSatsInfo.AttachToEngSatsInfo(strInfo, ENG_SATSINFO_TYPE.ESI_SATS_GLONASS, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_INFO_GALILIO:
+					    case ENG_SRCDATA_TYPE.SATSINFO_GAL:
 					    {
 						    string strInfo;
 						    strInfo = (string)pData;
 						    m_TEngSatsInfo.AttachToEngSatsInfo(strInfo, ENG_SATSINFO_TYPE.ESI_SATS_GALILEO, true);
 						    break;
 					    }
-					    case ENG_SRCDATA_TYPE.ESD_INFO_BEIDOU:
+					    case ENG_SRCDATA_TYPE.SATSINFO_BDS:
 					    {
 						    string strInfo;
 						    strInfo = (string)pData;
@@ -257,7 +257,7 @@ namespace PriraLor
 			{
 				switch (type)
 				{
-				case ENG_SRCDATA_TYPE.ESD_GPSUSE:
+				case ENG_SRCDATA_TYPE.SATS_GPSUSE:
 				{
 					string strGpUsed = satsUseInfo.Used.ToString();
 					m_TEngPosStats.AttachToEngPosStats(strGpUsed, ENG_POSSTATS_TYPE.EPS_GPUSED, true);
@@ -269,7 +269,7 @@ namespace PriraLor
 					m_TEngPosStats.AttachToEngPosStats(strGpMin, ENG_POSSTATS_TYPE.EPS_GPCNMIN, true);
 					break;
 				}
-				case ENG_SRCDATA_TYPE.ESD_GLNSUSE:
+				case ENG_SRCDATA_TYPE.SATS_GLOUSE:
 				{
 					string strGlUsed = satsUseInfo.Used.ToString();
 					m_TEngPosStats.AttachToEngPosStats(strGlUsed, ENG_POSSTATS_TYPE.EPS_GLUSED, true);
@@ -281,7 +281,7 @@ namespace PriraLor
 					m_TEngPosStats.AttachToEngPosStats(strGlMin, ENG_POSSTATS_TYPE.EPS_GLCNMIN, true);
 					break;
 				}
-				case ENG_SRCDATA_TYPE.ESD_GALSUSE:
+				case ENG_SRCDATA_TYPE.SATS_GALUSE:
 				{
 					string strGaUsed = satsUseInfo.Used.ToString();
 					m_TEngPosStats.AttachToEngPosStats(strGaUsed, ENG_POSSTATS_TYPE.EPS_GAUSED, true);
@@ -293,7 +293,7 @@ namespace PriraLor
 					m_TEngPosStats.AttachToEngPosStats(strGaMin, ENG_POSSTATS_TYPE.EPS_GACNMIN, true);
 					break;
 				}
-				case ENG_SRCDATA_TYPE.ESD_BDSUSE:
+				case ENG_SRCDATA_TYPE.SATS_BDSUSE:
 				{
 					string strBdUsed = satsUseInfo.Used.ToString();
 					m_TEngPosStats.AttachToEngPosStats(strBdUsed, ENG_POSSTATS_TYPE.EPS_BDUSED, true);
