@@ -253,7 +253,7 @@ namespace PriraLor
 				String myRootPath = PriraLorFuncs.GetDirectoryPath(myDir);
 				if (myRootPath != null)
 				{
-					String myPathFile = myRootPath + "\\" 
+					String myPathFile = myRootPath + Path.DirectorySeparatorChar 
 						+ "BasicCommands_" + Key + ".xml";
 			
 					//Create an XML document object
