@@ -155,7 +155,19 @@ namespace PriraLor
                 m_EngConfigRun = (XMLConfig.ReadFromConfigFile(configFile, "EngStartup", "0") == "1");
                 m_DefaultUserPath = XMLConfig.ReadFromConfigFile(configFile, "DefaultUserPath", "C:\\");
                 m_DefaultCmdsPath = XMLConfig.ReadFromConfigFile(configFile, "DefaultCmdsPath", "C:\\");
+                if (XMLConfig.ReadFromConfigFile(configFile, "DefaultStartup", "0") == "1")
+                {
+                    // Restore Default Placement: forget the saved window placement once
+                    File.Delete(SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File));
+                    CreateXMLFileNew(SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File));
+                    XMLConfig.WriteToConfigFile(configFile, "DefaultStartup", "0");
+                    configFile.Save(configFileName);
+                }
                 SettingConfig.CloseXMLDocument(configFile);
+            }
+            if (File.Exists(SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File)))
+            {
+                SettingConfig.UseRegistry = false;
             }
 
             InitializeBasicCmdList();

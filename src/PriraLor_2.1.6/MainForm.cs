@@ -368,6 +368,10 @@ namespace PriraLor
 						}
 					}
 				}	
+				else if (myObject == TID_GSV_TIMEOUT)
+				{
+					UpdateGSVTimeout();
+				}
 			}
 			catch(Exception ex)
 			{
