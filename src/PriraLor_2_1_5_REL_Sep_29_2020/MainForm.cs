@@ -616,7 +616,7 @@ namespace PriraLor
             }
         }
 
-        void DllOutputAscii(StringTypeEventArgs e)
+        public void DllOutputAscii(StringTypeEventArgs e)
         {
             string str;
             DataSrc dataSrc;
