@@ -106,15 +106,26 @@ namespace PriraLor
             }
         }
 
+        // the library's output goes to the port (MainForm.DllOutputAscii exits the program when it cannot write)
+        bool IsPortReady()
+        {
+            if (theData != null && theData.IsSerialPortOpen())
+                return true;
+            MessageBox.Show("COM port is not open.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            return false;
+        }
+
         private void btnTimeAiding_Click(object sender, EventArgs e)
         {
-            raise_FileDLCtrlCmdEvent(this, new SysAidCmdArgs((int)SYSTEM_AIDING_CMD_TYPE.CMD_HOST_SEND_TIMEAIDING));
+            if (IsPortReady())
+                raise_FileDLCtrlCmdEvent(this, new SysAidCmdArgs((int)SYSTEM_AIDING_CMD_TYPE.CMD_HOST_SEND_TIMEAIDING));
         }
 
         private void btnPosAiding_Click(object sender, EventArgs e)
         {
             SaveMTKHostConfig();
-            raise_FileDLCtrlCmdEvent(this, new SysAidCmdArgs((int)SYSTEM_AIDING_CMD_TYPE.CMD_HOST_SEND_POSAIDING, GetRefPosStr()));
+            if (IsPortReady())
+                raise_FileDLCtrlCmdEvent(this, new SysAidCmdArgs((int)SYSTEM_AIDING_CMD_TYPE.CMD_HOST_SEND_POSAIDING, GetRefPosStr()));
         }
 
         private void btnHostEPOAiding_Click(object sender, EventArgs e)
@@ -155,6 +166,8 @@ namespace PriraLor
             {
                 string epoFile = tbxEpoFile.Text;
                 SaveMTKHostConfig();
+                if (!IsPortReady())
+                    return;
                 pbEpoProgress.Value = 0;
                 if (File.Exists(epoFile))
                 {
