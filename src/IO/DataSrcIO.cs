@@ -6,7 +6,7 @@ namespace PriraLor
     public partial class DataSrc
     {
         // most bytes SerialIO reads from the port in one pass
-        public const int SIO_BLOCK_BUFF_SIZE = 2048;
+        public const int SIO_BLOCK_BUFF_SIZE = 4096;
 
         public void PostAndLogNavStateTestData(int navState)
         {

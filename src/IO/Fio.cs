@@ -105,7 +105,7 @@ namespace PriraLor
         }
 
         #region Replay
-        public void OpenReplayFile(string path)
+        public bool OpenReplayFile(string path)
         {
             try
             {
@@ -119,16 +119,20 @@ namespace PriraLor
             {
                 MessageBox.Show("OpenReplayFile Error: \r\n" + this.GetType().FullName + " " + ex.Message);
             }
+            return (null != m_ReplayReader);
         }
 
-        public void CloseReplayFile()
+        public bool CloseReplayFile()
         {
+            bool result = false;
             m_ReplayTimer.Stop();
             if (null != m_ReplayReader)
             {
                 m_ReplayReader.Close();
                 m_ReplayReader = null;
+                result = true;
             }
+            return result;
         }
 
         public bool IsReplayFileOpened()

@@ -79,7 +79,7 @@ namespace PriraLor
         // gga: a GGA sentence, or "" for a second without one
         public NavStateType UpdateAndCheckState(string gga)
         {
-            NavStateType state = NavStateType.STATUS_NONE;
+            NavStateType state = NavStateType.STATUS_NOCHANGE;
             bool msgPause = false;
 
             lock (m_Lock)
