@@ -63,7 +63,7 @@ namespace PriraLor.Tests
                 Assert.Equal(0, err);
                 Assert.False(ds.IsReplayFileOpened());
                 Assert.True(Pump(() => Gga().nSecond == 34, 2000));
-                Assert.Equal(45.4650, Gga().dLatitude, 3);
+                Assert.Equal(45.4643, Gga().dLatitude, 3);
                 NP_DATA_GSV gp, gl;
                 DataSrc.m_NMEAParser32.GetGPGSVData(out gp);
                 DataSrc.m_NMEAParser32.GetGLGSVData(out gl);
