@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using PriraLor;
 using Xunit;
 
@@ -63,21 +62,17 @@ public class ViewsBTests
         {
             wnd.ClearGSVSatInfoDataEvent = new SignalQuality.ClearGSVSatInfoEventHandler(parser.ClearGSVSatInfoData);
             wnd.UpdateSignalQuality(ref parser);
-            Chart chart = Field<Chart>(wnd, "chartSignal");
-            DataPointCollection gps = chart.Series["GPS"].Points;
-            Assert.Equal(new[] { "4", "5", "9" }, new[] { gps[0].AxisLabel, gps[1].AxisLabel, gps[2].AxisLabel });
-            Assert.Equal(new[] { 46.0, 41.0, 39.0 }, new[] { gps[0].YValues[0], gps[1].YValues[0], gps[2].YValues[0] });
-            Assert.Equal(255, gps[0].Color.A);     // used in fix
-            Assert.NotEqual(255, gps[2].Color.A);  // PRN 9 not in GSA
-            DataPointCollection glo = chart.Series["GLONASS"].Points;
-            Assert.Equal(2, glo.Count);
-            Assert.Equal(42.0, glo[1].YValues[0]);
+            List<NP_SAT_INFO>[] sats = Field<List<NP_SAT_INFO>[]>(wnd, "m_listSatInfo");
+            Assert.Equal(new[] { 4, 5, 9 }, sats[0].ConvertAll(s => s.nPRN));
+            Assert.Equal(new[] { 46, 41, 39 }, sats[0].ConvertAll(s => s.nSignalQuality));
+            Assert.Equal(new[] { 1, 1, 0 }, sats[0].ConvertAll(s => s.bUsedInSolution));   // PRN 9 not in GSA
+            Assert.Equal(new[] { 35, 42 }, sats[1].ConvertAll(s => s.nSignalQuality));
 
             Field<ToolStripMenuItem>(wnd, "toolStripMenuItemClear").PerformClick();
-            Assert.Empty(gps);
-            wnd.UpdateSignalQuality(ref parser);
-            Assert.Empty(chart.Series["GPS"].Points);
-            Assert.Empty(chart.Series["GLONASS"].Points);
+            Assert.Empty(sats[0]);
+            wnd.UpdateSignalQuality(ref parser);   // the parser's GSV stores were cleared too
+            Assert.Empty(sats[0]);
+            Assert.Empty(sats[1]);
         }
     }
 

@@ -26,9 +26,6 @@ namespace PriraLor
             }
         }
 
-        static readonly string[] m_SatSrcNames = { "GPS", "GLONASS", "Galileo", "BeiDou" };
-        static readonly Color[] m_SatSrcColors = { Color.RoyalBlue, Color.Red, Color.ForestGreen, Color.DarkOrange };
-
         // satellites in view per constellation: GPS, GLONASS, Galileo, BeiDou
         protected List<CAzimuthElevationWndSatData>[] m_listSatData;
         WindowPlacement m_RestoreWindow;
@@ -38,7 +35,7 @@ namespace PriraLor
             bool constructed = false;
             try
             {
-                m_listSatData = new List<CAzimuthElevationWndSatData>[m_SatSrcNames.Length];
+                m_listSatData = new List<CAzimuthElevationWndSatData>[SignalQuality.m_SatSrcNames.Length];
                 for (int n = 0; n < m_listSatData.Length; n++)
                 {
                     m_listSatData[n] = new List<CAzimuthElevationWndSatData>();
@@ -169,10 +166,10 @@ namespace PriraLor
                     for (int n = 0; n < m_listSatData.Length; n++)
                     {
                         // legend
-                        SolidBrush brushSat = new SolidBrush(m_SatSrcColors[n]);
-                        Pen penSat = new Pen(m_SatSrcColors[n], 2);
+                        SolidBrush brushSat = new SolidBrush(SignalQuality.m_SatSrcColors[n]);
+                        Pen penSat = new Pen(SignalQuality.m_SatSrcColors[n], 2);
                         graph.FillRectangle(brushSat, 4, 4 + n * 14, 10, 10);
-                        graph.DrawString(m_SatSrcNames[n], fontText, Brushes.Black, 16, 3 + n * 14);
+                        graph.DrawString(SignalQuality.m_SatSrcNames[n], fontText, Brushes.Black, 16, 3 + n * 14);
 
                         foreach (CAzimuthElevationWndSatData satData in m_listSatData[n])
                         {
