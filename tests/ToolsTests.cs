@@ -15,7 +15,7 @@ namespace PriraLor.Tests
         static MainForm NewForm()
         {
             MainForm form = new MainForm();
-            IntPtr h = form.Handle;
+            form.Show();    // its MDI children load only when it is shown
             return form;
         }
 
