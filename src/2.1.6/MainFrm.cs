@@ -896,6 +896,7 @@ namespace PriraLor
             PostNavStatesEvent = new PostNavStatesDel(PostNavStates);
             PostNavInfoEvent = new PostNavInfoDel(PostNavInfo);
             PostTrkInfoEvent = new PostTrkInfoDel(PostTrkInfo);
+            ConfigureSigMuteEvent = new ConfigureSigMuteDel(ConfigureSigMute);
             PosFixTTFFEvent = new PosFixTTFFDel(SetPosFixTTFF);
             ImportPropSpecMessageEvent = new ImportPropSpecMessageDel(ImportPropSpecMessage);
             DllOutputDbgEvent = new DllOutputDbgMsgDel(DllOutputDbg);

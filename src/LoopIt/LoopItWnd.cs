@@ -357,7 +357,7 @@ namespace PriraLor
         private void LogNavTrkRow()
         {
             string level = m_CurrPwrLevel.ToString("0.0", CultureInfo.InvariantCulture);
-            string navTag = ((NMEA_GGA_FIXTYPE)m_NavType == NMEA_GGA_FIXTYPE.FIXTYPE_INVALID) ? "NO_NAV" : "NAV";
+            string navTag = (m_NavType == 0) ? "NO_NAV" : "NAV";
 
             LogTestModeRow(navTag + "," + level + "dBm," +
                            m_NavSec.ToString("0.0", CultureInfo.InvariantCulture) + "," +
@@ -393,7 +393,7 @@ namespace PriraLor
 
         private void LoadLoopItSettings()
         {
-            string xmlFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_LOOPIT);
+            string xmlFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SIGGENCONFIG_File);
             XmlDocument xmlDoc = SettingConfig.GetXMLDocument(xmlFile);
             if (xmlDoc == null)
             {
@@ -417,7 +417,7 @@ namespace PriraLor
 
         private void SaveLoopItSettings()
         {
-            string xmlFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_LOOPIT);
+            string xmlFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SIGGENCONFIG_File);
             XmlDocument xmlDoc = SettingConfig.GetXMLDocument(xmlFile);
             if (xmlDoc == null)
             {

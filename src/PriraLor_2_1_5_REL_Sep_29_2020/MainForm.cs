@@ -325,6 +325,14 @@ namespace PriraLor
             }
         }
 
+        private void ConfigureSigMute(DialogBoxEventArgs args)
+        {
+            LoopItWnd pLWnd = this.loopItWnd;
+            if (pLWnd != null) {
+                pLWnd.ConfigureSigMute(args.StrStr);
+            }
+        }
+
         private void ePOHostManagerToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             LaunchMTKHostMgrWnd();

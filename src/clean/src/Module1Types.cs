@@ -92,9 +92,9 @@ internal struct Progress
 }
 
 // The signal simulator's command and signal types (SpGenDLL imports of Module1).
-public enum GPS_SIM_CMDTYPE { }
+public enum GPS_SIM_CMDTYPE { GSIM_SCN_SELECT, GSIM_SCN_RUN, GSIM_SCN_END, GSIM_SIG_MUTE }
 
-public enum GNSS_SIM_SIGTYPE { }
+public enum GNSS_SIM_SIGTYPE { GSIM_SIG_GPS, GSIM_SIG_GLONASS, GSIM_SIG_BEIDOU }
 
 namespace a { internal struct a_ { } }
 namespace b { internal struct b_ { } }
