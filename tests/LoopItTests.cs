@@ -53,7 +53,7 @@ namespace PriraLor.Tests
             m_BoxCloser.Start();
 
             m_Form = new MainForm();
-            IntPtr h = m_Form.Handle;
+            m_Form.Show();
             Assert.True(m_Form.dataSrc.OpenCommPort(port, "9600", "SL869-V2", Parity.None, 8, StopBits.One),
                         "open the pty (run with LD_PRELOAD=<output>/libptyshim.so)");
             Assert.True(Pump(() => File.Exists(SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File)), 1000));

@@ -44,6 +44,7 @@ namespace PriraLor
         private TestHandleCtrl theTestHandle;
         private Timer m_ServiceTimer;
         private Timer m_TMDTimer;
+        private bool m_InService;
 
         public TestModeCtrl(TestHandleCtrl handle, LoopItWnd lpIt)
         {
@@ -80,9 +81,18 @@ namespace PriraLor
         private void OnServiceTimer(object sender, ElapsedEventArgs e)
         {
             ITestHandle handle = theTestHandle as ITestHandle;
-            if (handle != null && m_ServiceTimer.Enabled)
+            // a message box inside a step pumps messages: the next tick must not run the same step again
+            if (handle != null && m_ServiceTimer.Enabled && !m_InService)
             {
-                handle.ServiceTestModeFSM();
+                m_InService = true;
+                try
+                {
+                    handle.ServiceTestModeFSM();
+                }
+                finally
+                {
+                    m_InService = false;
+                }
             }
         }
 
