@@ -132,7 +132,6 @@ namespace PriraLor
             switch (handle.CurrTModeState)
             {
                 case TMODE_FSM_STATE.TM7_WAIT_TTFF_STATE:
-                    handle.CurrTModeState = TMODE_FSM_STATE.TM7_FIX_STATE;
                     string reacqSec = GetProgSec().ToString("0.0", CultureInfo.InvariantCulture);
                     LogTestModeRow("REACQ," + ((NMEA_GGA_FIXTYPE)fix.Param2).ToString() + "," + reacqSec);
                     WriteLbCmdsWnd("Loop " + m_CurrLoop + ": re-acquired in " + reacqSec + " seconds", false);
