@@ -278,7 +278,7 @@ namespace PriraLor
             this.lblProgSec.Name = "lblProgSec";
             this.lblProgSec.Size = new System.Drawing.Size(90, 13);
             this.lblProgSec.TabIndex = 23;
-            this.lblProgSec.Text = "0";
+            this.lblProgSec.Text = "Sec: 0";
             // 
             // lblDelaySec
             // 

@@ -253,7 +253,7 @@ namespace PriraLor
         public void ResetProgSecAsReaqcTimer()
         {
             m_ProgStartTime = DateTime.Now;
-            lblProgSec.Text = "0";
+            lblProgSec.Text = "Sec: 0";
         }
 
         public void StopTModeService()
@@ -533,7 +533,7 @@ namespace PriraLor
             {
                 return;
             }
-            lblProgSec.Text = ((int)GetProgSec()).ToString();
+            lblProgSec.Text = "Sec: " + ((int)GetProgSec()).ToString();
 
             // Mode 8 ends a session at the stop level: run the next loop from the start level, or complete the test.
             if (m_TestMode == TEST_MODE_TYPE.NAV_TRK_SENSITIVITY && handle.CurrTModeState == TMODE_FSM_STATE.ONE_SESSION_COMPLETE)
