@@ -448,6 +448,60 @@ namespace PriraLor
             chartData.Series[0].Points.Clear();
         }
 
+        // One point per GGA epoch (the call also comes on GSA): X/Y as chosen in the combo boxes
+        public void UpdateDataPlots_Vs_Data(ref CNMEAParserWin32 nmeaParser)
+        {
+            try
+            {
+                if (m_DataPlotOpen == true && this.WindowState != FormWindowState.Minimized)
+                {
+                    NP_DATA_GGA gga;
+                    NP_DATA_RMC rmc;
+                    NP_DATA_GSV[] gsv = new NP_DATA_GSV[4];
+                    nmeaParser.GetGPGGAData(out gga);
+                    if (m_listPosition.Count > 0)
+                    {
+                        CDateVsTimePosition last = m_listPosition[m_listPosition.Count - 1];
+                        if (last.m_iHour == gga.nHour && last.m_iMinute == gga.nMinute && last.m_iSecond == gga.nSecond)
+                            return;
+                    }
+                    nmeaParser.GetGPRMCData(out rmc);
+                    nmeaParser.GetGPGSVData(out gsv[0]);
+                    nmeaParser.GetGLGSVData(out gsv[1]);
+                    nmeaParser.GetGAGSVData(out gsv[2]);
+                    nmeaParser.GetBDGSVData(out gsv[3]);
+
+                    int inView = 0, cnoCnt = 0;
+                    foreach (NP_DATA_GSV g in gsv)
+                    {
+                        inView += g.nTotalNumSatsInView;
+                        foreach (NP_SAT_INFO sat in g.SatInfo)
+                        {
+                            if (sat.nPRN != 0 && sat.nSignalQuality > 0 && cnoCnt < snrArray.Length - 1)
+                                snrArray[cnoCnt++] = sat.nSignalQuality;
+                        }
+                    }
+                    // no RMC date received yet: date of the PC
+                    DateTime date = (rmc.nYear > 0) ? new DateTime(rmc.nYear < 100 ? 2000 + rmc.nYear : rmc.nYear, rmc.nMonth, rmc.nDay) : DateTime.UtcNow.Date;
+                    CDateVsTimePosition pos = new CDateVsTimePosition(gga.dAltitudeEllipsoid, rmc.dGroundSpeed, gga.dHDOP,
+                        gga.nNumOfSatsInUse, inView, gga.dLatitude, gga.dLongitude, date.Year, date.Month, date.Day,
+                        gga.nHour, gga.nMinute, gga.nSecond, PriraLorFuncs.GetAverageVal(snrArray, cnoCnt));
+                    m_listPosition.Add(pos);
+
+                    double[] vals = { 0, pos.m_lAlt, pos.m_lSpeed, pos.m_lHDOP, pos.m_lSVsInUse, pos.m_lSVsInView, pos.m_lLatitude, pos.m_lLongitude };
+                    double yVal = (m_dispYTypeSel == 0) ? pos.m_lAvrCNo : vals[m_dispYTypeSel];
+                    if (m_dispXTypeSel == 0)
+                        seriesData.Points.AddXY(new DateTime(pos.m_iYear, pos.m_iMonth, pos.m_iDay, pos.m_iHour, pos.m_iMinute, pos.m_iSecond), yVal);
+                    else
+                        seriesData.Points.AddXY(vals[m_dispXTypeSel], yVal);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("UpdateDataPlots_Vs_Data Error: \r\n" + this.GetType().FullName + " " + ex.Message);
+            }
+        }
+
         private void chartData_MouseHover(object sender, EventArgs e)
         {
             toolTipChart.AutoPopDelay = 5000;
