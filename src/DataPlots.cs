@@ -511,11 +511,6 @@ namespace PriraLor
         }
         #endregion //Data PLots Controls
 
-        public void UpdateDataPlots_Vs_Data(ref CNMEAParserWin32 p)
-        {
-            // placeholder of the build skeleton (ViewsA area)
-        }
-
         private System.Windows.Forms.ToolStripTextBox toolStripTextBox3D;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;

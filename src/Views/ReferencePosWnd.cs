@@ -32,7 +32,7 @@ namespace PriraLor
 
         WindowPlacement m_RestoreWindow;
 
-        public ReferencePosWnd(Form f, string lat, string lon)
+        public ReferencePosWnd(MainForm f, string lat, string lon)
         {
             bool constructed = false;
             try
@@ -47,7 +47,7 @@ namespace PriraLor
                 bool asDef = false;
                 if (String.IsNullOrEmpty(lat) && String.IsNullOrEmpty(lon))
                 {
-                    ((MainForm)f).LoadRefPosDefaults(out lat, out lon, out asDef);
+                    f.LoadRefPosDefaults(out lat, out lon, out asDef);
                 }
                 tbRefLat.Text = lat;
                 tbRefLon.Text = lon;
@@ -78,7 +78,7 @@ namespace PriraLor
                 }
 
                 // Default reference position, read back by MainForm.LoadRefPosDefaults
-                string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.XMLFILE_CONFIG);
+                string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 XmlDocument xmlDoc = SettingConfig.GetXMLDocument(configFilePathAndName);
                 if (xmlDoc != null)
                 {
