@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using System.Xml;
 using PriraLor;
 using Xunit;
 
@@ -16,7 +15,7 @@ namespace PriraLor.Tests
             "$GPGGA,123519.00,4807.038,N,01131.000,E,1,08,0.9,545.4,M,46.9,M,,",
             "$GPGSA,A,3,04,05,09,12,,,,,,,,,2.5,1.3,2.1",
             "$GPGSV,1,1,04,04,40,083,46,05,17,308,41,09,07,344,39,12,77,117,44",
-            "$GPRMC,123519.00,A,4807.038,N,01131.000,E,022.4,084.4,230394,003.1,W" };
+            "$GPRMC,123519.00,A,4807.038,N,01131.000,E,022.4,084.4,230324,003.1,W" };
 
         static string Nmea(string body)
         {
@@ -25,13 +24,11 @@ namespace PriraLor.Tests
             return body + "*" + cs.ToString("X2");
         }
 
-        // feeds the epoch the way DataSrc does and returns the parser MainForm passes to the windows
-        static CNMEAParserWin32 ParsedEpoch()
+        // feeds the epoch through the MainForm's DataSrc and returns the parser MainForm passes to the windows
+        static CNMEAParserWin32 ParsedEpoch(MainForm form)
         {
-            DataSrc ds = new DataSrc(new Form(), "ViewsA");
-            ds.InitDataSrc(false);
             foreach (string s in Epoch)
-                ds.ProcessValidData(Nmea(s), false);
+                form.dataSrc.ProcessValidData(Nmea(s), false);
             return DataSrc.m_NMEAParser32;
         }
 
@@ -43,12 +40,13 @@ namespace PriraLor.Tests
         [Fact]
         public void PanelStatus_ShowsEpochSnapshot()
         {
-            CNMEAParserWin32 p = ParsedEpoch();
-            using (PanelStatusWnd w = new PanelStatusWnd(p))
+            using (MainForm form = new MainForm())
+            using (PanelStatusWnd w = new PanelStatusWnd(DataSrc.m_NMEAParser32))
             {
+                CNMEAParserWin32 p = ParsedEpoch(form);
                 w.UpdatePanelStatus(ref p, 31.5, NMEA_GGA_FIXTYPE.FIXTYPE_VALID);
                 Assert.Equal("12:35:19", Text(w, "tbUTCTime"));
-                Assert.Equal("23/03/1994", Text(w, "tbUTCDate"));
+                Assert.Equal("23/03/2024", Text(w, "tbUTCDate"));
                 Assert.Equal("VALID", Text(w, "tbFixType"));
                 Assert.Equal("3D", Text(w, "tbFixMode"));
                 Assert.Equal(31.5.ToString("F3"), Text(w, "tbTTFF"));
@@ -66,9 +64,10 @@ namespace PriraLor.Tests
         [Fact]
         public void DataOverview_ShowsFieldsAndPerConstellationStats()
         {
-            CNMEAParserWin32 p = ParsedEpoch();
-            using (DataOverviewWnd w = new DataOverviewWnd(p))
+            using (MainForm form = new MainForm())
+            using (DataOverviewWnd w = new DataOverviewWnd(DataSrc.m_NMEAParser32))
             {
+                CNMEAParserWin32 p = ParsedEpoch(form);
                 w.UpdateDataOverview(ref p);
                 DataGridView fields = (DataGridView)w.Controls.Find("dgFields", true)[0];
                 DataGridView sats = (DataGridView)w.Controls.Find("dgSatsUse", true)[0];
@@ -87,15 +86,16 @@ namespace PriraLor.Tests
         [Fact(Skip = "Mono's System.Windows.Forms.DataVisualization is a stub: Chart.BeginInit throws NotImplementedException, so no DataPlots can be made here")]
         public void DataPlots_AddsOnePointPerEpoch_ForChosenXY()
         {
-            CNMEAParserWin32 p = ParsedEpoch();
-            using (DataPlots w = new DataPlots(p))
+            using (MainForm form = new MainForm())
+            using (DataPlots w = new DataPlots(DataSrc.m_NMEAParser32))
             {
+                CNMEAParserWin32 p = ParsedEpoch(form);
                 w.Show();   // the chart takes points once loaded
                 Chart chart = (Chart)w.Controls.Find("chartData", true)[0];
                 w.UpdateDataPlots_Vs_Data(ref p);
                 w.UpdateDataPlots_Vs_Data(ref p);   // the GSA of the same epoch adds nothing
                 Assert.Equal(42.5, Assert.Single(chart.Series[0].Points).YValues[0], 3);
-                Assert.Equal(new DateTime(1994, 3, 23, 12, 35, 19).ToOADate(), chart.Series[0].Points[0].XValue, 6);
+                Assert.Equal(new DateTime(2024, 3, 23, 12, 35, 19).ToOADate(), chart.Series[0].Points[0].XValue, 6);
                 w.Close();
             }
         }
@@ -169,29 +169,26 @@ namespace PriraLor.Tests
         }
 
         [Fact]
-        public void ReferencePos_OK_RaisesPositionAndWritesDefaults()
+        public void ReferencePos_OK_RaisesPosition_AndDefaultIsPrefilledNextTime()
         {
-            string cfg = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
-            File.WriteAllText(cfg, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ParameterSettings></ParameterSettings>");
-            try
+            using (MainForm form = new MainForm())
             {
-                using (ReferencePosWnd w = new ReferencePosWnd(null, "48.1173", "11.516667"))
+                ReferencePosEventArgs got = null;
+                using (ReferencePosWnd w = new ReferencePosWnd(form, "48.1173", "11.516667"))
                 {
-                    ReferencePosEventArgs got = null;
                     w.ReferencePosOKEvent += (s, e) => got = e;
                     w.Show();
                     ((CheckBox)w.Controls.Find("chbSetDefault", true)[0]).Checked = true;
                     ((Button)w.Controls.Find("btnOK", true)[0]).PerformClick();
-                    Assert.Equal(new object[] { "48.1173", "11.516667", true, true }, new object[] { got.Lat, got.Lon, got.Enb, got.Def });
                 }
-                XmlDocument doc = new XmlDocument();
-                doc.Load(cfg);
-                Assert.Equal("11.516667", XMLConfig.ReadFromConfigFile(doc, "RefLon", ""));
-                Assert.Equal("True", XMLConfig.ReadFromConfigFile(doc, "RefAsDefault", ""));
-            }
-            finally
-            {
-                File.Delete(cfg);
+                Assert.Equal(new object[] { "48.1173", "11.516667", true, true }, new object[] { got.Lat, got.Lon, got.Enb, got.Def });
+                // opened from the menu (no position): the saved default through MainForm.LoadRefPosDefaults
+                using (ReferencePosWnd w = new ReferencePosWnd(form, "", ""))
+                {
+                    Assert.Equal("48.1173", Text(w, "tbRefLat"));
+                    Assert.Equal("11.516667", Text(w, "tbRefLon"));
+                    Assert.True(((CheckBox)w.Controls.Find("chbSetDefault", true)[0]).Checked);
+                }
             }
         }
     }
