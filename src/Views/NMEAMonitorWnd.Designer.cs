@@ -90,11 +90,13 @@ namespace PriraLor
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.Window;
             this.ClientSize = new System.Drawing.Size(600, 350);
             this.Controls.Add(this.rtbNMEAMonitor);
             this.Controls.Add(this.toolStripMonitor);
             this.Name = "NMEAMonitorWnd";
             this.Text = "NMEA Monitor";
+            this.BackColorChanged += new System.EventHandler(this.NMEAMonitorWnd_BackColorChanged);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.NMEAMonitorWnd_FormClosing);
             this.toolStripMonitor.ResumeLayout(false);
             this.toolStripMonitor.PerformLayout();

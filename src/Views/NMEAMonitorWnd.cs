@@ -117,6 +117,12 @@ namespace PriraLor
             }
         }
 
+        // MainForm colours the monitor while a module is selected
+        private void NMEAMonitorWnd_BackColorChanged(object sender, EventArgs e)
+        {
+            rtbNMEAMonitor.BackColor = this.BackColor;
+        }
+
         private void NMEAMonitorWnd_FormClosing(object sender, FormClosingEventArgs e)
         {
             raise_NMEAMonitorClosingEvent(this, e);
