@@ -607,6 +607,27 @@ namespace PriraLor
             graph.FillEllipse(brush, rectZoneCenter);
         }
 
+        // rectangle of (width x height) * scal pixels centred at the given point
+        private Rectangle GetRectToDrawAt(ValueType cntr, double scal, int width, int height)
+        {
+            Point ptCenter = (Point)cntr;
+            int pixWidth = (int)(width * scal);
+            int pixHeight = (int)(height * scal);
+            return new Rectangle(ptCenter.X - pixWidth / 2, ptCenter.Y - pixHeight / 2, pixWidth, pixHeight);
+        }
+
+        // label box centred below an X-axis tick end, gap pixels under it
+        private RectangleF GetRectToWriteOnX(Point ptTick, int size, int gap)
+        {
+            return new RectangleF(ptTick.X - size, ptTick.Y + gap, size * 2, size);
+        }
+
+        // label box right of a Y-axis tick end, gap pixels beside it, centred on the tick
+        private RectangleF GetRectToWriteOnY(Point ptTick, int size, int gap)
+        {
+            return new RectangleF(ptTick.X + gap, ptTick.Y - size / 2, size * 2, size);
+        }
+
         private void MODRSetupWnd_Resize(object sender, EventArgs e)
         {
             this.Refresh();
