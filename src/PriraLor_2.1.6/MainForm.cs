@@ -115,7 +115,7 @@ namespace PriraLor
 					PriraLorFuncs.InitToolHostCmdPerModule(this.m_ModuleSelType);
 				}
 
-				String sPathFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.BASIC_XML);
+				String sPathFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
 				XmlDocument myConfigXmlFile = SettingConfig.GetXMLDocument(sPathFileName);
 				if( myConfigXmlFile != null)
 				{
@@ -253,7 +253,7 @@ namespace PriraLor
 				String myRootPath = PriraLorFuncs.GetDirectoryPath(myDir);
 				if (myRootPath != null)
 				{
-					String myPathFile = myRootPath + "\\" 
+					String myPathFile = myRootPath + Path.DirectorySeparatorChar 
 						+ "BasicCommands_" + Key + ".xml";
 			
 					//Create an XML document object
@@ -368,6 +368,10 @@ namespace PriraLor
 						}
 					}
 				}	
+				else if (myObject == TID_GSV_TIMEOUT)
+				{
+					UpdateGSVTimeout();
+				}
 			}
 			catch(Exception ex)
 			{
