@@ -5,7 +5,7 @@ using Xunit;
 namespace PriraLor.Tests
 {
     // DR / MO-DR windows fed as MainForm.UpdateAllWindowsByPropNMEA does, after DataSrc handed the sentence to the parser
-    [Collection("DataSrc statics")]
+    [Collection("MainForm")]
     public class DRTests
     {
         public DRTests()
