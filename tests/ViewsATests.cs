@@ -8,6 +8,7 @@ using Xunit;
 
 namespace PriraLor.Tests
 {
+    [Collection("MainForm")]
     public class ViewsATests
     {
         // one epoch as the receiver sends it
