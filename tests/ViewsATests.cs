@@ -84,7 +84,7 @@ namespace PriraLor.Tests
             }
         }
 
-        [Fact(Skip = "Mono's System.Windows.Forms.DataVisualization is a stub: Chart.BeginInit throws NotImplementedException, so no DataPlots can be made here")]
+        [Fact]
         public void DataPlots_AddsOnePointPerEpoch_ForChosenXY()
         {
             using (MainForm form = new MainForm())
