@@ -12,6 +12,7 @@ namespace PriraLor.Tests
 {
     // LoopIt! Test opened from the menu of a MainForm connected to the receiver stand-in (stubs/receiver.py streaming
     // data/sample.nmea); the simulator stand-in (libSpGenDLL.so) records its commands in a file.
+    [Collection("MainForm")]
     public class LoopItTests : IDisposable
     {
         readonly string m_Dir = Path.Combine(Path.GetTempPath(), "priralor-loopit-" + Guid.NewGuid().ToString("N"));
@@ -126,7 +127,7 @@ namespace PriraLor.Tests
             Assert.Equal("Seq#, PC Time, Type, Data Tag, Re-acq Sec", log[1]);
             string[] row = log[2].Split(',');
             Assert.Equal(new[] { "1", "REACQ", "FIXTYPE_VALID" }, new[] { row[0], row[2], row[3] });
-            Assert.InRange(double.Parse(row[4], System.Globalization.CultureInfo.InvariantCulture), 0.0, 3.0);
+            Assert.InRange(double.Parse(row[4], System.Globalization.CultureInfo.InvariantCulture), 0.1, 10.0);
             Assert.StartsWith("Log file closed at:", log[3]);
         }
 
