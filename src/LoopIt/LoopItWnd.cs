@@ -17,7 +17,6 @@ namespace PriraLor
 
         private DataSrc theData;
         private bool m_EngRun;
-        private MODULE_SEL_TYPE m_ModuleSelType;
         private string m_DefaultUserPath;
 
         private TestHandleCtrl m_TestHandle;
@@ -84,7 +83,6 @@ namespace PriraLor
         #region Members used by MainForm
         public void UpdateModuleType(MODULE_SEL_TYPE modSelType)
         {
-            m_ModuleSelType = modSelType;
             UpdateResetTypePerModule(modSelType);
         }
 
@@ -92,7 +90,6 @@ namespace PriraLor
         {
             int sel = cbxResetType.SelectedIndex;
 
-            m_ModuleSelType = modSelType;
             m_ResetTypeList.Clear();
             cbxResetType.Items.Clear();
             m_ResetTypeList.Add(TTFF_TEST_TYPE.HOT_START);
