@@ -155,6 +155,8 @@ namespace PriraLor
                 m_EngConfigRun = (XMLConfig.ReadFromConfigFile(configFile, "EngStartup", "0") == "1");
                 m_DefaultUserPath = XMLConfig.ReadFromConfigFile(configFile, "DefaultUserPath", "C:\\");
                 m_DefaultCmdsPath = XMLConfig.ReadFromConfigFile(configFile, "DefaultCmdsPath", "C:\\");
+                m_AutoChangeBaudDis = (XMLConfig.ReadFromConfigFile(configFile, "DisAutoChangeBaud", "0") == "1");
+                m_DisMtkEASY = (XMLConfig.ReadFromConfigFile(configFile, "DisMtkEASY", "0") == "1");
                 if (XMLConfig.ReadFromConfigFile(configFile, "DefaultStartup", "0") == "1")
                 {
                     // Restore Default Placement: forget the saved window placement once
