@@ -1,0 +1,88 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PriraLor.Tests
+{
+    // the main window as the program starts it: its menus open the views, replay into them, and it restores them
+    [Collection("MainForm")]
+    public class MainFormTests
+    {
+        static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "sample.nmea");
+
+        static ToolStripMenuItem Item(MainForm form, string text)
+        {
+            return form.MainMenuStrip.Items.Cast<ToolStripItem>().SelectMany(Flatten).First(m => m.Text == text);
+        }
+
+        static System.Collections.Generic.IEnumerable<ToolStripMenuItem> Flatten(ToolStripItem item)
+        {
+            ToolStripMenuItem menu = item as ToolStripMenuItem;
+            if (menu == null)
+                return Enumerable.Empty<ToolStripMenuItem>();
+            return new[] { menu }.Concat(menu.DropDownItems.Cast<ToolStripItem>().SelectMany(Flatten));
+        }
+
+        static bool Pump(Func<bool> done, int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        [Fact]
+        public void ReplayFastPlaysTheFileIntoTheOpenView()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Item(form, "Navigation States").PerformClick();
+                Assert.Equal((byte)'1', form.WindowOpenStatus[(int)WND_OPEN_STS_ID.Panel_Srtaus]);
+                int err = -1;
+                form.dataSrc.ReplayFileCloseEvent += (s, e) => err = e.Param1;
+
+                // what Setup > Replay does once the user has picked the file in its dialog
+                DataSrc.m_NMEAParser32.StartInputNMEAThread();
+                DataSrc.m_NMEAParser32.StartPropNMEAThread();
+                Assert.True(form.dataSrc.fileIo.OpenReplayFile(Sample));
+                Item(form, "Fast").PerformClick();
+
+                Assert.True(Pump(() => err >= 0, 10000));
+                Assert.Equal(0, err);
+                Form panel = form.MdiChildren.OfType<PanelStatusWnd>().Single();
+                Assert.True(Pump(() => panel.Controls.Find("tbUTCTime", true)[0].Text == "10:15:34", 2000));
+                Assert.True(Item(form, "Comm Port").Enabled);
+            }
+        }
+
+        [Fact]
+        public void WindowsOpenAtExitComeBackAtTheNextStart()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Item(form, "NMEA Monitor").PerformClick();
+                Item(form, "Data Overview").PerformClick();
+                form.Close();
+            }
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Assert.True(Pump(() => form.MdiChildren.Length == 2, 2000));
+                Assert.Single(form.MdiChildren.OfType<NMEAMonitorWnd>());
+                Assert.Single(form.MdiChildren.OfType<DataOverviewWnd>());
+                for (int i = 0; i < form.WindowOpenStatus.Length; i++)
+                    form.WindowOpenStatus[i] = (byte)'0';
+                form.Close();
+            }
+        }
+    }
+}
