@@ -240,7 +240,15 @@ namespace PriraLor
             try
             {
                 string manual = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PriraLor_UsersManual.html");
-                Process.Start(manual);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    // Mono opens no documents by shell execute: the desktop's opener does
+                    Process.Start("xdg-open", "\"" + manual + "\"");
+                }
+                else
+                {
+                    Process.Start(manual);
+                }
             }
             catch (Exception ex)
             {

@@ -376,8 +376,11 @@ namespace PriraLor
 
         private void ConnectDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.Hide();
-            e.Cancel = true;
+            if (e.CloseReason != CloseReason.MdiFormClosing)
+            {
+                this.Hide();
+                e.Cancel = true;
+            }
         }
 
         private void bConnectToGPSCancel_Click(object sender, EventArgs e)
