@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -83,6 +84,46 @@ namespace PriraLor.Tests
                     form.WindowOpenStatus[i] = (byte)'0';
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void CtrlEThenThePasswordTurnsOnEngineeringModeForTheNextStart()
+        {
+            bool asked = false;
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 };
+            yes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    asked = true;
+                    box.DialogResult = DialogResult.Yes;   // the user answers Yes
+                }
+            };
+            yes.Start();
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                MethodInfo onKeyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                MethodInfo onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (char ch in "ENG_PW")
+                    onKeyPress.Invoke(form, new object[] { new KeyPressEventArgs(ch) });   // not armed yet
+                Assert.False(asked);
+                onKeyUp.Invoke(form, new object[] { new KeyEventArgs(Keys.Control | Keys.E) });
+                foreach (char ch in "ENG_PW")
+                    onKeyPress.Invoke(form, new object[] { new KeyPressEventArgs(ch) });
+                Assert.True(Pump(() => asked, 2000));
+            }
+            yes.Stop();
+            using (MainForm form = new MainForm())
+            {
+                Assert.EndsWith("_Eng", form.Text);
+                Assert.True(Item(form, "Engineering Tools").Enabled);
+            }
+            string settings = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
+            System.Xml.XmlDocument doc = SettingConfig.GetXMLDocument(settings);
+            doc.Load(settings);
+            XMLConfig.WriteToConfigFile(doc, "EngStartup", "0");
+            doc.Save(settings);
         }
     }
 }
