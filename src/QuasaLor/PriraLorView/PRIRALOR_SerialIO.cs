@@ -144,7 +144,7 @@ namespace PriraLor
             {
 
                 local1 = m_SioBW;
-                if ((null != local1) &&
+                if ((null == local1) ||
                     (local1.CancellationPending == bool1))
                 {
                     e.Cancel = true;
