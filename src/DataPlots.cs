@@ -482,7 +482,7 @@ namespace PriraLor
                         }
                     }
                     // no RMC date received yet: date of the PC
-                    DateTime date = (rmc.nYear > 0) ? new DateTime(rmc.nYear < 100 ? 2000 + rmc.nYear : rmc.nYear, rmc.nMonth, rmc.nDay) : DateTime.UtcNow.Date;
+                    DateTime date = (rmc.nYear > 0) ? new DateTime(rmc.nYear, rmc.nMonth, rmc.nDay) : DateTime.UtcNow.Date;
                     CDateVsTimePosition pos = new CDateVsTimePosition(gga.dAltitudeEllipsoid, rmc.dGroundSpeed, gga.dHDOP,
                         gga.nNumOfSatsInUse, inView, gga.dLatitude, gga.dLongitude, date.Year, date.Month, date.Day,
                         gga.nHour, gga.nMinute, gga.nSecond, PriraLorFuncs.GetAverageVal(snrArray, cnoCnt));

@@ -132,8 +132,10 @@ namespace PriraLor.Tests
         [Fact]
         public void CustomMonitor_ShowsOnlyFilteredHeaders_AndKeepsFilter()
         {
+            // the empty filter file the session creates
             string filterFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.CUSTFILT_File);
-            File.Delete(filterFile);
+            string empty = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ParameterSettings></ParameterSettings>\r\n";
+            File.WriteAllText(filterFile, empty);
             try
             {
                 using (CustomMonitorWnd w = new CustomMonitorWnd(null))
@@ -154,7 +156,7 @@ namespace PriraLor.Tests
             }
             finally
             {
-                File.Delete(filterFile);
+                File.WriteAllText(filterFile, empty);
             }
         }
 

@@ -71,15 +71,11 @@ namespace PriraLor
         {
             try
             {
-                NP_DATA_GSA gsaData;
                 NP_DATA_GSV[] gsvData = new NP_DATA_GSV[4];
-                nmeaParser.GetGPGSAData(out gsaData);
                 nmeaParser.GetGPGSVData(out gsvData[0]);
                 nmeaParser.GetGLGSVData(out gsvData[1]);
                 nmeaParser.GetGAGSVData(out gsvData[2]);
                 nmeaParser.GetBDGSVData(out gsvData[3]);
-                int[][] satsInSolution = { gsaData.GPGSASatsInSolution, gsaData.GLGSASatsInSolution,
-                                           gsaData.GAGSASatsInSolution, gsaData.BDGSASatsInSolution };
                 for (int n = 0; n < gsvData.Length; n++)
                 {
                     m_listSatData[n].Clear();
@@ -91,7 +87,7 @@ namespace PriraLor
                             satData.m_nPRN = satInfo.nPRN;
                             satData.m_dAzimuth = satInfo.nAzimuth;
                             satData.m_dElevation = satInfo.nElevation;
-                            satData.m_bUsedInSolution = SignalQuality.IsSatUsed(satsInSolution[n], satInfo.nPRN) ? 1 : 0;
+                            satData.m_bUsedInSolution = satInfo.bUsedInSolution;
                             m_listSatData[n].Add(satData);
                         }
                     }

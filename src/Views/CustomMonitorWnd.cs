@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -123,18 +122,17 @@ namespace PriraLor
             try
             {
                 string fileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.CUSTFILT_File);
-                if (!File.Exists(fileName))
-                {
-                    File.WriteAllText(fileName, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<ParameterSettings></ParameterSettings>\r\n");
-                }
                 XmlDocument xmlDoc = SettingConfig.GetXMLDocument(fileName);
-                xmlDoc.Load(fileName);
-                if (add)
-                    XMLConfig.WriteToConfigFile(xmlDoc, header, "1");
-                else
-                    XMLConfig.RemoveFromHistFile(xmlDoc, header);
-                xmlDoc.Save(fileName);
-                SettingConfig.CloseXMLDocument(xmlDoc);
+                if (xmlDoc != null)
+                {
+                    xmlDoc.Load(fileName);
+                    if (add)
+                        XMLConfig.WriteToConfigFile(xmlDoc, header, "1");
+                    else
+                        XMLConfig.RemoveFromHistFile(xmlDoc, header);
+                    xmlDoc.Save(fileName);
+                    SettingConfig.CloseXMLDocument(xmlDoc);
+                }
             }
             catch (Exception ex)
             {

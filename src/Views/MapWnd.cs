@@ -43,14 +43,9 @@ namespace PriraLor
             }
         }
 
-        // Centres the online map on "lat,lon"; the browser control is bound to the UI thread
+        // Centres the online map on "lat,lon"
         public void LaunchWebBrowsThread(string pos)
         {
-            if (this.InvokeRequired)
-            {
-                this.BeginInvoke(new Action<string>(LaunchWebBrowsThread), new object[] { pos });
-                return;
-            }
             try
             {
                 string url = MAP_URL + pos;

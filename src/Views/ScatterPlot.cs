@@ -61,7 +61,6 @@ namespace PriraLor
                 m_dRangeM = 1.0;
 
                 this.InitializeComponent();
-                m_MapInfo.m_Rect = this.picScatter;
 
                 this.m_RestoreWindow = new WindowPlacement();
                 this.m_RestoreWindow.ParentName = "ScatterPlot";
@@ -256,16 +255,10 @@ namespace PriraLor
         private bool SetPlotScale()
         {
             double maxOffset = 0;
-            m_MapInfo.m_lLatMin = m_MapInfo.m_lLatMax = (m_RefPos != null) ? m_RefPos.m_lLatitude : 0;
-            m_MapInfo.m_lLonMin = m_MapInfo.m_lLonMax = (m_RefPos != null) ? m_RefPos.m_lLongitude : 0;
             foreach (CScatterPlotPosition plotPos in m_listPosition)
             {
                 PointF offset = GetOffsetMeters(plotPos);
                 maxOffset = Math.Max(maxOffset, Math.Max(Math.Abs(offset.X), Math.Abs(offset.Y)));
-                m_MapInfo.m_lLatMin = Math.Min(m_MapInfo.m_lLatMin, plotPos.m_lLatitude);
-                m_MapInfo.m_lLatMax = Math.Max(m_MapInfo.m_lLatMax, plotPos.m_lLatitude);
-                m_MapInfo.m_lLonMin = Math.Min(m_MapInfo.m_lLonMin, plotPos.m_lLongitude);
-                m_MapInfo.m_lLonMax = Math.Max(m_MapInfo.m_lLonMax, plotPos.m_lLongitude);
             }
             // the range grows in powers of two from 1 m, so the plot is redrawn only now and then
             m_dRangeM = 1.0;

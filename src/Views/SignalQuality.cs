@@ -76,15 +76,11 @@ namespace PriraLor
         {
             try
             {
-                NP_DATA_GSA gsaData;
                 NP_DATA_GSV[] gsvData = new NP_DATA_GSV[4];
-                nmeaParser.GetGPGSAData(out gsaData);
                 nmeaParser.GetGPGSVData(out gsvData[0]);
                 nmeaParser.GetGLGSVData(out gsvData[1]);
                 nmeaParser.GetGAGSVData(out gsvData[2]);
                 nmeaParser.GetBDGSVData(out gsvData[3]);
-                int[][] satsInSolution = { gsaData.GPGSASatsInSolution, gsaData.GLGSASatsInSolution,
-                                           gsaData.GAGSASatsInSolution, gsaData.BDGSASatsInSolution };
                 for (int n = 0; n < gsvData.Length; n++)
                 {
                     m_listSatInfo[n].Clear();
@@ -95,7 +91,7 @@ namespace PriraLor
                             NP_SAT_INFO satBar = new NP_SAT_INFO();
                             satBar.nPRN = satInfo.nPRN;
                             satBar.nSignalQuality = satInfo.nSignalQuality;
-                            satBar.bUsedInSolution = IsSatUsed(satsInSolution[n], satInfo.nPRN) ? 1 : 0;
+                            satBar.bUsedInSolution = satInfo.bUsedInSolution;
                             m_listSatInfo[n].Add(satBar);
                         }
                     }
@@ -109,12 +105,6 @@ namespace PriraLor
             {
                 MessageBox.Show("UpdateSignalQuality Error: \r\n" + this.GetType().FullName + " " + ex.Message);
             }
-        }
-
-        // true when the PRN is in the GSA list of satellites used in the solution
-        internal static bool IsSatUsed(int[] satsInSolution, int prn)
-        {
-            return (satsInSolution != null) && (Array.IndexOf(satsInSolution, prn) >= 0);
         }
 
         public void ClearSignalQualityPlot()
