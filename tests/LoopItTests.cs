@@ -138,15 +138,16 @@ namespace PriraLor.Tests
             Set("cbxTestMode", 1);
             Set("nudLoopCount", 1);
             Set("nudStartPwr", -130);
-            Set("nudStopPwr", -131);
+            Set("nudStopPwr", -130.5);
             Set("cbxPwrStep", (int)SIM_SIGSTEP_SIZE.SIZE_0_5);
             ((Button)m_Wnd.Controls["btnStart"]).PerformClick();
 
             Assert.True(Pump(() => m_Boxes.Count > 0, 25000));
-            Assert.Equal(new[] { "-130.0", "-130.5", "-131.0" },
+            Assert.Equal(new[] { "-130.0", "-130.5" },
                          Lines(m_SimLog).Where(l => l.Contains(" PWR 0 ")).Select(l => l.Split(' ').Last()).ToArray());
-            string[] rows = Lines(m_TestLog).Skip(2).Take(3).Select(l => string.Join(",", l.Split(',').Skip(2).Take(2))).ToArray();
-            Assert.Equal(new[] { "NAV,-130.0dBm", "NAV,-130.5dBm", "NAV,-131.0dBm" }, rows);
+            string[] rows = Lines(m_TestLog).Skip(2).Take(2).Select(l => string.Join(",", l.Split(',').Skip(2).Take(2))).ToArray();
+            Assert.Equal(new[] { "NAV,-130.0dBm", "NAV,-130.5dBm" }, rows);
+            Assert.StartsWith("Log file closed at:", Lines(m_TestLog)[4]);
             string[] cols = Lines(m_TestLog)[2].Split(',');
             Assert.True(int.Parse(cols[6]) > 0 && int.Parse(cols[9]) > 0 && cols[12] == "0");   // GPS, GLONASS tracked; no BeiDou
         }

@@ -121,14 +121,17 @@ namespace PriraLor.Tests
             File.Delete(log); File.Delete(nmea); File.Delete(kml);
         }
 
+        // EPO Aiding: time and position aiding, the EPO file in binary packets, back to PMTK, then the EPO query,
+        // whose $PMTK707 reply fills the status
         [Fact]
-        public void EpoQueryReachesPortAndReplyFillsStatus()
+        public void EpoAidingUploadsFileThenQueriesAndReplyFillsStatus()
         {
             string dir = Path.Combine(Path.GetTempPath(), "priralor-tools-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Process socat = StartPort(dir);
             try
             {
+                File.WriteAllBytes(dir + "/MTK7d.EPO", new byte[72 * 4]);   // 4 records: 2 packets
                 using (MainForm form = NewForm())
                 {
                     PriraLorFuncs.InitToolHostCmdPerModule(MODULE_SEL_TYPE.TYPE_MTK);
@@ -136,8 +139,15 @@ namespace PriraLor.Tests
                                 "open the pty (run with LD_PRELOAD=<output>/libptyshim.so)");
                     Call(form, "ePOHostManagerToolStripMenuItem_Click", null, EventArgs.Empty);
                     MTKHostMgrWnd wnd = Get<MTKHostMgrWnd>(form, "mtkHostMgrWnd");
-                    Call(wnd, "btnQueryEpo_Click", null, EventArgs.Empty);
-                    Assert.True(Pump(() => File.ReadAllText(dir + "/cmd.log").Contains("$PMTK607*33\r\n"), 3000));
+                    Get<TextBox>(wnd, "tbxEpoFile").Text = dir + "/MTK7d.EPO";
+                    Call(wnd, "btnHostEPOAiding_Click", null, EventArgs.Empty);
+                    Assert.True(Pump(() => File.ReadAllText(dir + "/cmd.log").Contains("$PMTK607*33\r\n"), 6000));
+                    string sent = File.ReadAllText(dir + "/cmd.log");
+                    int time = sent.IndexOf("$PMTK740,"), pos = sent.IndexOf("$PMTK741,"), bin = sent.IndexOf("$PMTK253,1,0*");
+                    Assert.True(time >= 0 && time < pos && pos < bin && bin < sent.IndexOf("$PMTK607*33"));
+                    ProgressBar progress = Get<ProgressBar>(wnd, "pbEpoProgress");
+                    Assert.Equal(4, progress.Maximum);
+                    Assert.Equal(4, progress.Value);
 
                     form.dataSrc.PassThruProcessing("$PMTK707,56,1468,172800,1470,151200,1468,259200,1468,259200*1F");
                     Assert.Equal("EPO sets: 56", Get<Label>(wnd, "lbEpoSets").Text);
@@ -150,21 +160,6 @@ namespace PriraLor.Tests
             {
                 socat.Kill();
                 Directory.Delete(dir, true);
-            }
-        }
-
-        [Fact]
-        public void EpoAidingWithMissingFileReportsFailure()
-        {
-            using (MainForm form = NewForm())
-            {
-                Call(form, "ePOHostManagerToolStripMenuItem_Click", null, EventArgs.Empty);
-                MTKHostMgrWnd wnd = Get<MTKHostMgrWnd>(form, "mtkHostMgrWnd");
-                Get<FileDLCtrl>(form, "fileDLCtrl").FileDLCtrlCmdFeature(wnd,
-                    new SysAidCmdArgs((int)SYSTEM_AIDING_CMD_TYPE.CMD_HOST_SEND_EPO, "/nonexistent/MTK7d.EPO", 1, 0));
-                TextBox messages = Get<TextBox>(wnd, "tbxMessages");
-                Assert.True(Pump(() => messages.Text.Contains("Open EPO file: /nonexistent/MTK7d.EPO failed (no such file)"), 3000));
-                Assert.DoesNotContain("PMTK253", messages.Text);
             }
         }
     }

@@ -16,7 +16,6 @@ namespace PriraLor
         #endregion
 
         private DataSrc theData;
-        private bool m_EngRun;
         private string m_DefaultUserPath;
 
         private TestHandleCtrl m_TestHandle;
@@ -50,7 +49,6 @@ namespace PriraLor
                 InitializeComponent();
 
                 theData = data;
-                m_EngRun = engRun;
                 m_DefaultUserPath = defUserPath;
                 m_TestHandle = null;
                 m_SimOpened = false;

@@ -294,7 +294,7 @@ namespace PriraLor
         }
 
         // ddmm.mmmm + hemisphere -> signed decimal degrees
-        private static double ToDegrees(string[] f, int idx)
+        internal static double ToDegrees(string[] f, int idx)
         {
             double v = ToDouble(f, idx);
             double deg = Math.Floor(v / 100.0);

@@ -121,9 +121,9 @@ namespace PriraLor
                     string[] f = sentence.Split('*')[0].Split(',');
                     if (f[0].EndsWith("GGA") && f.Length > 9 && f[6] != "" && f[6] != "0")
                     {
-                        double lat = NmeaDegrees(f[2], f[3] == "S");
-                        double lon = NmeaDegrees(f[4], f[5] == "W");
-                        double alt = double.Parse(f[9], CultureInfo.InvariantCulture);
+                        double lat = CNMEAParser.ToDegrees(f, 2);
+                        double lon = CNMEAParser.ToDegrees(f, 4);
+                        double alt = CNMEAParser.ToDouble(f, 9);
                         coords.Append(string.Format(CultureInfo.InvariantCulture, "{0:F7},{1:F7},{2:F1}\r\n", lon, lat, alt));
                         count++;
                     }
@@ -138,14 +138,6 @@ namespace PriraLor
                 }
             }
             return count;
-        }
-
-        // ddmm.mmmm / dddmm.mmmm to signed degrees
-        static double NmeaDegrees(string field, bool negative)
-        {
-            double v = double.Parse(field, CultureInfo.InvariantCulture);
-            double deg = Math.Floor(v / 100.0) + (v % 100.0) / 60.0;
-            return negative ? -deg : deg;
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -13,7 +13,6 @@ namespace PriraLor
     {
         public delegate void FileDLCtrlCmdEvHandler(object sender, SysAidCmdArgs e);
 
-        DataSrc theData;
         MainForm theMainForm;
         DllIOHandler m_DllIOHandler;
         Queue<SysAidCmdArgs> m_CmdQueue;
@@ -25,7 +24,6 @@ namespace PriraLor
 
         public FileDLCtrl(DataSrc data, MainForm form)
         {
-            theData = data;
             theMainForm = form;
             m_DllIOHandler = new DllIOHandler(form, data);
             m_CmdQueue = new Queue<SysAidCmdArgs>();
