@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -68,15 +67,6 @@ namespace PriraLor
         {
             try
             {
-                double lat, lon;
-                if (!Double.TryParse(tbRefLat.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out lat) || Math.Abs(lat) > 90.0 ||
-                    !Double.TryParse(tbRefLon.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out lon) || Math.Abs(lon) > 180.0)
-                {
-                    MessageBox.Show("Enter latitude (-90..90) and longitude (-180..180) in decimal degrees.", "Reference Position",
-                                    MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
-
                 // Default reference position, read back by MainForm.LoadRefPosDefaults
                 string configFilePathAndName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
                 XmlDocument xmlDoc = SettingConfig.GetXMLDocument(configFilePathAndName);
