@@ -106,6 +106,13 @@ namespace PriraLor.Tests
                 Assert.Equal(66, gl.SatInfo[1].nPRN);
                 Assert.Equal(1, gl.SatInfo[1].bUsedInSolution);
                 Assert.Equal(0, gl.SatInfo[2].bUsedInSolution);
+
+                // without a fix no satellite stays in use
+                ds.ProcessValidData(S("GNGSA,A,1,,,,,,,,,,,,,99.9,99.9,99.9"), false);
+                P.GetGPGSAData(out gsa);
+                P.GetGPGSVData(out gp);
+                Assert.Equal(0u, gsa.GPSSatsCount + gsa.GLOSatsCount);
+                Assert.Equal(0, gp.SatInfo[2].bUsedInSolution);
             }
         }
 

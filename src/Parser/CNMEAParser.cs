@@ -20,7 +20,6 @@ namespace PriraLor
         protected NP_DATA_GGA m_GGAData;
         protected NP_DATA_GSA m_GSAData;
         protected NP_DATA_RMC m_RMCData;
-        protected RMC_PROP_DATA m_RMCPropData;
         protected NP_DATA_GSV[] m_GSVData;
         protected NP_DATA_GSV[] m_GSVWork;
         protected int[] m_GSVWorkCount;
@@ -53,7 +52,6 @@ namespace PriraLor
                 m_GGAData = new NP_DATA_GGA();
                 m_GSAData = new NP_DATA_GSA();
                 m_RMCData = new NP_DATA_RMC();
-                m_RMCPropData = new RMC_PROP_DATA();
                 m_GSVData = new NP_DATA_GSV[GSV_MAX];
                 m_GSVWork = new NP_DATA_GSV[GSV_MAX];
                 m_GSVWorkCount = new int[GSV_MAX];
@@ -153,11 +151,6 @@ namespace PriraLor
             lock (m_DataLock) { data = (NP_DATA_RMC)CopyData(m_RMCData); }
         }
 
-        public void GetRMCPropData(out RMC_PROP_DATA data)
-        {
-            lock (m_DataLock) { data = (RMC_PROP_DATA)CopyData(m_RMCPropData); }
-        }
-
         public void GetGPGSVData(out NP_DATA_GSV data)
         {
             lock (m_DataLock) { data = (NP_DATA_GSV)CopyData(m_GSVData[GSV_GP]); }
@@ -251,11 +244,6 @@ namespace PriraLor
             return (int)ToDouble(f, idx);
         }
 
-        internal static uint ToUInt(string[] f, int idx)
-        {
-            return (uint)ToDouble(f, idx);
-        }
-
         internal static sbyte ToCode(string[] f, int idx)
         {
             string s = Field(f, idx);
@@ -303,7 +291,7 @@ namespace PriraLor
             return ((hemi == "S") || (hemi == "W")) ? -deg : deg;
         }
 
-        private static void ToTime(string[] f, int idx, out int hour, out int minute, out int second)
+        protected static void ToTime(string[] f, int idx, out int hour, out int minute, out int second)
         {
             double t = ToDouble(f, idx);
             hour = (int)(t / 10000.0);
@@ -445,10 +433,14 @@ namespace PriraLor
                 }
                 GetSatsInSolution(idx)[count[idx]++] = prn;
             }
-            if ((sysId >= 1) && (sysId <= 4) && (reset[sysId - 1] == false))
+            for (int idx = 0; idx < GSV_MAX; idx++)
             {
-                Array.Clear(GetSatsInSolution(sysId - 1), 0, 48);
-                reset[sysId - 1] = true;
+                // the constellation of an empty NMEA 4.10 GSA, or all of them without a fix, has no satellite in use
+                if ((reset[idx] == false) && ((sysId - 1 == idx) || (gsa.nFixMode < 2)))
+                {
+                    Array.Clear(GetSatsInSolution(idx), 0, 48);
+                    reset[idx] = true;
+                }
             }
             for (int idx = 0; idx < GSV_MAX; idx++)
             {
@@ -543,10 +535,6 @@ namespace PriraLor
             rmc.nOldSeconds = secs;
             rmc.dOldm2Speed = speed;
             rmc.uRxCount++;
-
-            m_RMCPropData.rmcMagEWCode = ToCode(f, 11);
-            m_RMCPropData.rmcV3Code = ToCode(f, 12);
-            m_RMCPropData.navStatusV4Code = ToCode(f, 13);
             return NMEA_RETCODE.MSG_RMC_COMPLETE;
         }
 

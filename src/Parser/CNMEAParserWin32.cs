@@ -469,7 +469,9 @@ namespace PriraLor
                     string utc = Field(f, 1);
                     if ((utc.Length > 0) && (utc != m_EngUTC))
                     {
-                        int secs = (int)(ToDouble(f, 1) / 10000.0) * 3600 + ((int)(ToDouble(f, 1) / 100.0) % 100) * 60 + (int)ToDouble(f, 1) % 100;
+                        int h, m, sec;
+                        ToTime(f, 1, out h, out m, out sec);
+                        int secs = h * 3600 + m * 60 + sec;
                         int step = (m_EngUTC == null) ? 0 : (secs - m_EngUTCSecs + 86400) % 86400;
                         m_EngUTC = utc;
                         m_EngUTCSecs = secs;
@@ -688,8 +690,6 @@ namespace PriraLor
                 case "GA": return SAT_SRC_TYPE.SRC_GALILEO;
                 case "BD":
                 case "GB": return SAT_SRC_TYPE.SRC_BDS;
-                case "QZ": return SAT_SRC_TYPE.SRC_QZSS;
-                case "GN": return SAT_SRC_TYPE.SRC_ALL;
                 default: return SAT_SRC_TYPE.SRC_NONE;
             }
         }
