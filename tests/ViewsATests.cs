@@ -152,6 +152,13 @@ namespace PriraLor.Tests
                     RichTextBox rtb = (RichTextBox)w.Controls.Find("rtbCustomMonitor", true)[0];
                     w.WriteRcTBoxCustom(Nmea(Epoch[1]), Color.Blue);
                     Assert.Single(rtb.Lines, Nmea(Epoch[1]));
+
+                    ListBox lb = (ListBox)w.Controls.Find("lbFilter", true)[0];     // Remove takes it out of the list and the file
+                    Assert.Contains("$GPGSA", File.ReadAllText(filterFile));
+                    lb.SelectedItem = "$GPGSA";
+                    ((ToolStrip)w.Controls.Find("toolStripCustom", true)[0]).Items["tsbRemove"].PerformClick();
+                    Assert.Empty(lb.Items);
+                    Assert.DoesNotContain("$GPGSA", File.ReadAllText(filterFile));
                 }
             }
             finally

@@ -30,8 +30,6 @@ namespace PriraLor
             this.tsbPause = new System.Windows.Forms.ToolStripButton();
             this.tsbClear = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.tstbHeader = new System.Windows.Forms.ToolStripTextBox();
-            this.tsbAdd = new System.Windows.Forms.ToolStripButton();
             this.tsbRemove = new System.Windows.Forms.ToolStripButton();
             this.lbFilter = new System.Windows.Forms.ListBox();
             this.rtbCustomMonitor = new System.Windows.Forms.RichTextBox();
@@ -44,8 +42,6 @@ namespace PriraLor
             this.tsbPause,
             this.tsbClear,
             this.toolStripSeparator1,
-            this.tstbHeader,
-            this.tsbAdd,
             this.tsbRemove});
             this.toolStripCustom.Location = new System.Drawing.Point(0, 0);
             this.toolStripCustom.Name = "toolStripCustom";
@@ -70,19 +66,6 @@ namespace PriraLor
             // toolStripSeparator1
             // 
             this.toolStripSeparator1.Name = "toolStripSeparator1";
-            // 
-            // tstbHeader
-            // 
-            this.tstbHeader.Name = "tstbHeader";
-            this.tstbHeader.Size = new System.Drawing.Size(100, 25);
-            this.tstbHeader.ToolTipText = "Message header, e.g. $GPGGA";
-            // 
-            // tsbAdd
-            // 
-            this.tsbAdd.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.tsbAdd.Name = "tsbAdd";
-            this.tsbAdd.Text = "Add";
-            this.tsbAdd.Click += new System.EventHandler(this.tsbAdd_Click);
             // 
             // tsbRemove
             // 
@@ -133,8 +116,6 @@ namespace PriraLor
         private System.Windows.Forms.ToolStripButton tsbPause;
         private System.Windows.Forms.ToolStripButton tsbClear;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripTextBox tstbHeader;
-        private System.Windows.Forms.ToolStripButton tsbAdd;
         private System.Windows.Forms.ToolStripButton tsbRemove;
         private System.Windows.Forms.ListBox lbFilter;
         private System.Windows.Forms.RichTextBox rtbCustomMonitor;

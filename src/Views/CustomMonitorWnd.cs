@@ -140,12 +140,6 @@ namespace PriraLor
             }
         }
 
-        private void tsbAdd_Click(object sender, EventArgs e)
-        {
-            CopyMsgToFilter(tstbHeader.Text);
-            tstbHeader.Text = String.Empty;
-        }
-
         private void tsbRemove_Click(object sender, EventArgs e)
         {
             if (lbFilter.SelectedItem != null)
