@@ -386,7 +386,9 @@ namespace PriraLor
                         {
                             fileStream.Dispose();
                             fileStream = null;
+                            File.Delete(text);
                         }
+                        manifestResourceStream.Close();
                         MessageBox.Show("Application needs permission to be able to write product definition file.\r\n" + ex2.Message);
                     }
                 }

@@ -86,6 +86,38 @@ namespace PriraLor.Tests
             }
         }
 
+        // a window's placement is kept in WindowStates.xml when it closes; minimized is not kept
+        [Fact]
+        public void MinimizedAtCloseIsSavedAsNormal()
+        {
+            using (MainForm main = new MainForm())
+            using (Form form = new Form())
+            {
+                WindowPlacement placement = new WindowPlacement();
+                placement.ParentName = "Test";
+                placement.Parent = form;
+                form.WindowState = FormWindowState.Minimized;
+                placement.OnMove(form, EventArgs.Empty);   // Windows moves a window aside when it minimizes it
+                placement.OnClosing(form, new System.ComponentModel.CancelEventArgs());
+            }
+            string file = SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File);
+            System.Xml.XmlDocument doc = SettingConfig.GetXMLDocument(file);
+            doc.Load(file);
+            Assert.Equal(((int)FormWindowState.Normal).ToString(), XMLConfig.ReadFromConfigFile(doc, "TestWindowState"));
+        }
+
+        // the start reads the sessions from the registry: 1 marks session 0 busy, 0 marks it released
+        [Fact]
+        public void ReleasedSessionZeroIsNotBusy()
+        {
+            string old = RegiControl.GetRegValueStr("Settings", "Session_0", "");
+            RegiControl.SetRegValueStr("Settings", "Session_0", "0");
+            Assert.False(new SessionControl().PopulateSessList());
+            RegiControl.SetRegValueStr("Settings", "Session_0", "1");
+            Assert.True(new SessionControl().PopulateSessList());
+            RegiControl.SetRegValueStr("Settings", "Session_0", old);
+        }
+
         [Fact]
         public void CtrlEThenThePasswordTurnsOnEngineeringModeForTheNextStart()
         {

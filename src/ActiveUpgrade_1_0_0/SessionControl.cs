@@ -43,7 +43,7 @@ namespace PriraLor
 
                     m_SessInfoList.Add(si);
 
-                    if (count == 0)
+                    if (count == 0 && si.val == 1)
                         busy = true;
                 }
 

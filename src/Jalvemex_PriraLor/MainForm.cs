@@ -243,7 +243,7 @@ namespace PriraLor
 
         private void SetUserCmdItemByIndex(string sDesc, string sCmd, int indx)
         {
-            if (this.m_UserCmdItemList != null && this.m_UserCmdItemList.Count > 0 && indx < this.m_BasicCmdItemList.Count && sDesc != null && sCmd != null)
+            if (this.m_UserCmdItemList != null && this.m_UserCmdItemList.Count > 0 && indx < this.m_UserCmdItemList.Count && sDesc != null && sCmd != null)
             {
                 this.m_UserCmdItemList[indx].CmdDesc.Text = sDesc;
                 this.m_UserCmdItemList[indx].CmdNmea.Text = sCmd;

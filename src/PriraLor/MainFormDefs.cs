@@ -47,7 +47,7 @@ namespace PriraLor
 
     public enum UI_WND_TYPE
     {
-        UserCommandsWnd_TYPE = WND_OPEN_STS_ID.User_Commands
+        UserCommandsWnd_TYPE = (int)WND_OPEN_STS_ID.User_Commands
     }
 
     public enum WND_OPEN_CLOSE_STATE

@@ -134,6 +134,7 @@ namespace PriraLor
                 else
                 {
                     TheKey.SetValue(varName, var, RegistryValueKind.String);
+                    TheKey.Close();
                     retVal = true;
                 }
             }
@@ -156,6 +157,7 @@ namespace PriraLor
             else
             {
                 retStr = (string)TheKey.GetValue(varName, defVal);
+                TheKey.Close();
                 if (retStr == null) retStr = "";
             }
             return retStr;
@@ -175,6 +177,7 @@ namespace PriraLor
             else
             {
                 TheKey.DeleteValue(varName);
+                TheKey.Close();
             }
         }
 
@@ -206,6 +209,8 @@ namespace PriraLor
                 exc = exc1;
                 MessageBox.Show("DeleteKeyTree Error: \r\n" + exc.Message);
             }
+            if (TheKey != null)
+                TheKey.Close();
         }
 
         /////////////////////////
@@ -277,6 +282,7 @@ namespace PriraLor
                 rootKey = "SOFTWARE\\Microsoft\\PowerShell" + "\\" + "1";
                 TheKey = RootKey1.OpenSubKey(rootKey);
                 ps_installed = (int)TheKey.GetValue("Install", 0);
+                TheKey.Close();
                 if (ps_installed == 1)
                     retFlag = true;
             }
@@ -330,6 +336,7 @@ namespace PriraLor
                         TheKey.SetValue(exeName, IE_EMU_CURRENT, RegistryValueKind.DWord);
                         retVal = true;
                     }
+                    TheKey.Close();
                 }
             }
             catch (Exception exc1)
@@ -396,7 +403,7 @@ namespace PriraLor
                             }
                         }
                     }
-
+                    TheKey.Close();
                 }
             }
             catch (Exception exc1)

@@ -131,6 +131,7 @@ namespace PriraLor
 
                 // fire the saveStateEvent
                 raise_SaveStateEvent(this, thekey1);
+                thekey1.Close();
             }
             else
             {
@@ -148,6 +149,8 @@ namespace PriraLor
                     XMLConfig.WriteToConfigFile(xmlDoc, m_ParentName + WPLHEIGHT, m_normalHeight.ToString());
 
                     int idx = (int)m_windowState;
+                    if (!m_allowSaveMinimized && m_windowState == FormWindowState.Minimized)
+                        idx = (int)FormWindowState.Normal;
                     XMLConfig.WriteToConfigFile(xmlDoc, m_ParentName + WPLWINSTATE, idx.ToString());
 
                     xmlDoc.Save(filepath);                      // save document to file
@@ -155,6 +158,7 @@ namespace PriraLor
                     // fire the saveStateEvent
                     RegistryKey dummyRegKey = Registry.CurrentUser.CreateSubKey(DUMMY_);
                     raise_SaveStateEvent(this, dummyRegKey);
+                    dummyRegKey.Close();
 
                     SettingConfig.CloseXMLDocument(xmlDoc);
                 }
@@ -203,6 +207,7 @@ namespace PriraLor
                     FormWindowState state = (FormWindowState)thekey1.GetValue(m_ParentName + WPLWINSTATE, (int)m_parent.WindowState);
                     m_parent.WindowState = state;
                     raise_LoadStateEvent(this, thekey1);
+                    thekey1.Close();
                 }
             }
             else
@@ -233,6 +238,7 @@ namespace PriraLor
                     // fire the loadStateEvent
                     RegistryKey dummyRegKey = Registry.CurrentUser.CreateSubKey(DUMMY_);
                     raise_LoadStateEvent(this, dummyRegKey);
+                    dummyRegKey.Close();
                 }
             }
         }

@@ -20,7 +20,7 @@ namespace PriraLor
 
 
             root = xmlDoc.DocumentElement;
-            String path = String.Format("descendant::Parameter[Key='{0}']", keyName); ;
+            String path = String.Format(keyName.Contains("'") ? "descendant::Parameter[Key=\"{0}\"]" : "descendant::Parameter[Key='{0}']", keyName); ;
             node = root.SelectSingleNode(path);
             if (node != null)
             {
@@ -38,7 +38,7 @@ namespace PriraLor
             XmlNode node;
 
             XmlElement root = xmlDoc.DocumentElement;
-            string path = String.Format("descendant::Parameter[Key='{0}']", keyName);
+            string path = String.Format(keyName.Contains("'") ? "descendant::Parameter[Key=\"{0}\"]" : "descendant::Parameter[Key='{0}']", keyName);
             node = root.SelectSingleNode(path);
             if (node != null)
             {
@@ -60,7 +60,7 @@ namespace PriraLor
             XmlNode node;
 
             XmlElement root = xmlDoc.DocumentElement;
-            string path = String.Format("descendant::Parameter[Key='{0}']", keyName);
+            string path = String.Format(keyName.Contains("'") ? "descendant::Parameter[Key=\"{0}\"]" : "descendant::Parameter[Key='{0}']", keyName);
             node = root.SelectSingleNode(path);
             if (node != null)
             {
@@ -83,7 +83,7 @@ namespace PriraLor
                 XmlText myText;
 
                 // init path and init search on given node
-                string path = String.Format("descendant::Parameter[Key='{0}']", keyName);
+                string path = String.Format(keyName.Contains("'") ? "descendant::Parameter[Key=\"{0}\"]" : "descendant::Parameter[Key='{0}']", keyName);
 
                 node = root.SelectSingleNode(path);
                 if (node != null)
@@ -112,8 +112,9 @@ namespace PriraLor
                     root.LastChild.LastChild.AppendChild(myText);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show("WriteToConfigFile Error: \r\n" + ex.Message);
                 return;
             }
         }
@@ -235,18 +236,24 @@ namespace PriraLor
             Boolean retFlag = false;
 
             // open the settings file
-            if (type == 0)  // settings
+            try
             {
-                fileName = SettingConfig.GetSessionDirNameWithPath() + "\\" + "Settings.xml";
-
-                if (File.Exists(fileName))
+                if (type == 0)  // settings
                 {
-                    rdrxml = new System.Xml.XmlTextReader(fileName);
-                    retFlag = ReadValueFromSetting(rdrxml, ref paramData, paramName, numParams);
+                    fileName = SettingConfig.GetSessionDirNameWithPath() + "\\" + "Settings.xml";
+
+                    if (File.Exists(fileName))
+                    {
+                        rdrxml = new System.Xml.XmlTextReader(fileName);
+                        retFlag = ReadValueFromSetting(rdrxml, ref paramData, paramName, numParams);
+                    }
                 }
             }
-            if (rdrxml != null)
-                rdrxml.Close();
+            finally
+            {
+                if (rdrxml != null)
+                    rdrxml.Close();
+            }
             return retFlag;
 
         }
@@ -289,11 +296,10 @@ namespace PriraLor
                         if (findEleName == true)                        // a key node found - check for desired params
                         {
                             findEleName = false;                        // clarify it is the end of the tag name
-                            if (rdrxml.Value == paramName[numElements])      // match a key - elsewhere not desired
+                            param = Array.IndexOf(paramName, rdrxml.Value, 0, numb);     // store the idx of the return variable
+                            if (param >= 0)      // match a key, in any order - elsewhere not desired
                             {
                                 stateflag = true;
-                                param = numElements;                      // store the idx of the return variable
-
                             }
                             else
                             {

@@ -692,7 +692,7 @@ namespace PriraLor
         public void SetFileDLProtocol(IntTypeEventArgs e)
         {
             if (mtkHostMgrWnd != null && !mtkHostMgrWnd.IsDisposed) {
-                mtkHostMgrWnd.SetFileDLProtocol(2);
+                mtkHostMgrWnd.SetFileDLProtocol(e.Param1);
             }
         }
 

@@ -226,7 +226,8 @@ namespace PriraLor
                             prodInfo.prodType = twokens[0];
                             prodInfo.chsType = twokens[1];
 
-                            twokens[2].Trim();
+                            int.TryParse(twokens[2].Trim(), out prodInfo.chsId);
+                            prodChsInfoList.Add(prodInfo);
                         }
 
                         line = sr.ReadLine();

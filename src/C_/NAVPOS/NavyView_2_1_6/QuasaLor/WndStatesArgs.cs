@@ -26,6 +26,7 @@ namespace PriraLor
             m_normalTop = _top;
             m_normalWidth = _width;
             m_normalHeight = _height;
+            m_windowState = (FormWindowState)_state;
         }
 
         public string SettingDir
@@ -47,6 +48,10 @@ namespace PriraLor
         public int Hight
         {
             get { return m_normalHeight; }
+        }
+        public FormWindowState WindowState
+        {
+            get { return m_windowState; }
         }
     }
 }
