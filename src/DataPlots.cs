@@ -331,7 +331,7 @@ namespace PriraLor
                 DataXComboBox.SelectedIndex = 0;
                 chartData.ChartAreas[0].AxisX.Title = DataXComboBox.SelectedItem.ToString();
                 chartData.Series[0].XValueType = ChartValueType.DateTime;
-                chartData.ChartAreas[0].AxisX.LabelStyle.Format = "MM/dd/yyyy hh:mm:ss";
+                chartData.ChartAreas[0].AxisX.LabelStyle.Format = "MM/dd/yyyy HH:mm:ss";
             }
             if (DataYComboBox.Items.Count > 0)
             {
@@ -415,7 +415,7 @@ namespace PriraLor
                 {
                     case 0: // Time
                         chartData.Series[0].XValueType = ChartValueType.DateTime;
-                        chartData.ChartAreas[0].AxisX.LabelStyle.Format = "MM/dd/yyyy hh:mm:ss";
+                        chartData.ChartAreas[0].AxisX.LabelStyle.Format = "MM/dd/yyyy HH:mm:ss";
                         break;
                     case 1: // Altitude
                     case 2: // Speed

@@ -129,6 +129,8 @@ namespace PriraLor.Tests
                 wnd.UpdateMOImuRaw(DataSrc.m_NMEAJalvemex);
 
                 Assert.Equal(5.711, double.Parse(wnd.Controls.Find("lblXAngVal", true)[0].Text), 2);
+                // Z is the overall tilt of both angles, not the Y angle
+                Assert.Equal(5.711, double.Parse(wnd.Controls.Find("lblZAngVal", true)[0].Text), 2);
             }
         }
     }

@@ -95,7 +95,7 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                MessageBox.Show("{0}\r\n" + this.GetType().FullName + " " + " object: " + ex.Message);
+                MessageBox.Show("PostNavStates Error: \r\n" + this.GetType().FullName + " " + " object: " + ex.Message);
                 return;
             }
         }

@@ -423,6 +423,7 @@ namespace PriraLor
                             penRect.Width = 2;
                             penRect.LineJoin = System.Drawing.Drawing2D.LineJoin.Miter;
                             graph.DrawRectangle(penRect, rectGrph);
+                            penRect.Dispose();
 
                             if (Zone == ANG_VAL_ZONE.ZONE_2)
                             {
@@ -430,6 +431,7 @@ namespace PriraLor
 
                                 scaleCons = m_ScaleToPixBase * 10;
                                 DrawRoundDish(graph, m_AngCenter, scaleCons, 2, brushZone2);
+                                brushZone2.Dispose();
                                 DrawAxes(graph, 3.0f);
                             }
                             else if (Zone == ANG_VAL_ZONE.ZONE_1)
@@ -437,6 +439,7 @@ namespace PriraLor
                                 SolidBrush brushZone1 = new SolidBrush(Color.Yellow);
                                 scaleCons = m_ScaleToPixBase * 5;
                                 DrawRoundDish(graph, m_AngCenter, scaleCons, 2, brushZone1);
+                                brushZone1.Dispose();
                                 DrawAxes(graph, 6.0f);
                             }
                             else
@@ -456,10 +459,12 @@ namespace PriraLor
                             Rectangle rectTic = GetRectToDrawAt( pointAngle, 10, 2, ( int )( m_AspectRatio * 2 ) );
                             graph.DrawEllipse( penAngle, rectTic );
                             graph.FillEllipse(brushAngle, rectTic);
+                            penAngle.Dispose();
+                            brushAngle.Dispose();
 
                             lblXAngVal.Text = (xAng).ToString("F3");
                             lblYAngVal.Text = (yAng).ToString("F3");
-                            lblZAngVal.Text = (yAng).ToString("F3");
+                            lblZAngVal.Text = (zAng).ToString("F3");
 
                             if (IMRawZ < 0)
                             {
@@ -582,6 +587,11 @@ namespace PriraLor
                 rectLabel = GetRectToWriteOnY(ptPlot2, 20, 4);
                 graph.DrawString(sValue, fontText, brushText, rectLabel, stringFormatV);
             }
+            penAxes.Dispose();
+            brushText.Dispose();
+            fontText.Dispose();
+            stringFormatH.Dispose();
+            stringFormatV.Dispose();
         }
 
         private void DrawBoundaryCircle(Graphics graph, ValueType cntr, double scal, double radius)
@@ -592,6 +602,7 @@ namespace PriraLor
             int diameter = (int)(radius * 2);
             Rectangle rectZone = GetRectToDrawAt( cntr, scal, diameter, ( int)( m_AspectRatio * diameter) );
             graph.DrawEllipse(penZone, rectZone);
+            penZone.Dispose();
         }
 
         private void DrawRoundDish(Graphics graph, ValueType cntr, double scal, double radius, SolidBrush brush)
@@ -605,6 +616,7 @@ namespace PriraLor
             graph.DrawEllipse(penZone, rectZone);
             Rectangle rectZoneCenter = GetRectToDrawAt( cntr, scal - 0.5, diameter, ( int)( m_AspectRatio * diameter) );
             graph.FillEllipse(brush, rectZoneCenter);
+            penZone.Dispose();
         }
 
         // rectangle of (width x height) * scal pixels centred at the given point

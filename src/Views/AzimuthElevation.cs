@@ -140,6 +140,8 @@ namespace PriraLor
                     int radius = Math.Min(rectGrph.Width, rectGrph.Height) / 2 - 20;
                     if (radius <= 0)
                     {
+                        fontText.Dispose();
+                        stringFormat.Dispose();
                         return;
                     }
                     Point center = new Point(rectGrph.Width / 2, rectGrph.Height / 2);
@@ -186,7 +188,12 @@ namespace PriraLor
                                 graph.DrawString(satData.m_nPRN.ToString(), fontText, brushSat, rectSat, stringFormat);
                             }
                         }
+                        brushSat.Dispose();
+                        penSat.Dispose();
                     }
+                    penAxes.Dispose();
+                    fontText.Dispose();
+                    stringFormat.Dispose();
                 }
             }
             catch (Exception ex)

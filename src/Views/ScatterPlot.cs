@@ -285,7 +285,7 @@ namespace PriraLor
         private void RedrawPlot()
         {
             m_PlotImage.Clear();
-            m_PlotImage.DrawAxes(this.picScatter, new Pen(Brushes.Gray));
+            m_PlotImage.DrawAxes(this.picScatter, Pens.Gray);
             foreach (CScatterPlotPosition plotPos in m_listPosition)
             {
                 DrawPosition(plotPos);
@@ -297,7 +297,9 @@ namespace PriraLor
         {
             int coordX = m_MapInfo.m_nXOffset + (int)((plotPos.m_lLongitude - m_RefPos.m_lLongitude) * m_MapInfo.m_dXRatio);
             int coordY = m_MapInfo.m_nYOffset - (int)((plotPos.m_lLatitude - m_RefPos.m_lLatitude) * m_MapInfo.m_dYRatio);
-            m_PlotImage.DrawData(this.picScatter, coordX, coordY, new SolidBrush(Color.Blue));
+            SolidBrush brDot = new SolidBrush(Color.Blue);
+            m_PlotImage.DrawData(this.picScatter, coordX, coordY, brDot);
+            brDot.Dispose();
         }
 
         private void picScatter_Paint(object sender, PaintEventArgs e)
@@ -327,6 +329,7 @@ namespace PriraLor
                         graph.DrawString("CEP 50%", fontText, Brushes.Green, 4, 18);
                         graph.DrawString("CEP 95%", fontText, Brushes.Orange, 4, 32);
                     }
+                    fontText.Dispose();
                 }
             }
             catch (Exception ex)

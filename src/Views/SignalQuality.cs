@@ -141,6 +141,8 @@ namespace PriraLor
                     Rectangle rectPlot = new Rectangle(30, 20, rectGrph.Width - 40, rectGrph.Height - 40);
                     if ((rectPlot.Width <= 0) || (rectPlot.Height <= 0))
                     {
+                        fontText.Dispose();
+                        stringFormat.Dispose();
                         return;
                     }
 
@@ -188,7 +190,12 @@ namespace PriraLor
                             graph.DrawString(satInfo.nPRN.ToString(), fontText, brushSat, rectText, stringFormat);
                             xPos += barSpan;
                         }
+                        brushSat.Dispose();
+                        penSat.Dispose();
                     }
+                    penAxes.Dispose();
+                    fontText.Dispose();
+                    stringFormat.Dispose();
                 }
             }
             catch (Exception ex)

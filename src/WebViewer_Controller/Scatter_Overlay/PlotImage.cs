@@ -22,6 +22,7 @@ namespace PriraLor
         }
         public void Initialize()
         {
+            this.DisposeBitmap();
             Point point = new Point(1000, 1000);
             this.plotCenter = point;
             Bitmap bitmap = new Bitmap(point.X << 1, this.plotCenter.Y << 1);
@@ -29,6 +30,7 @@ namespace PriraLor
             Graphics graphics = Graphics.FromImage(bitmap);
             Color info = SystemColors.Info;
             graphics.Clear(info);
+            graphics.Dispose();
         }
         public void Clear()
         {
@@ -38,6 +40,7 @@ namespace PriraLor
                 Graphics graphics = Graphics.FromImage(bitmap);
                 Color info = SystemColors.Info;
                 graphics.Clear(info);
+                graphics.Dispose();
             }
         }
         public void DrawAxes(PictureBox clientRect, Pen pen)
@@ -80,13 +83,18 @@ namespace PriraLor
             pen3.Width = 1.0f;
             graphics.DrawLine(pen3, location3, size3);
             graphics.DrawLine(pen3, location4, size4);
+            pen3.Dispose();
+            pen2.Dispose();
+            graphics.Dispose();
         }
         public void DrawData(PictureBox clientRect, int coordX, int coordY, SolidBrush brDot)
         {
             int width = clientRect.Width;
             int height = clientRect.Height;
             Rectangle rect = new Rectangle(coordX - width / 2 + this.plotCenter.X - 2, coordY - height / 2 + this.plotCenter.Y - 2, 5, 5);
-            Graphics.FromImage(this.m_bitMap).FillRectangle(brDot, rect);
+            Graphics graphics = Graphics.FromImage(this.m_bitMap);
+            graphics.FillRectangle(brDot, rect);
+            graphics.Dispose();
         }
         public void ShowImage(Graphics clientGraphics, Rectangle clientRect, double marginPercentage)
         {
