@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -150,6 +151,33 @@ namespace PriraLor.Tests
                 Assert.False(ds.OpenCommPort("/dev/ttyUSB_none", "9600", "", Parity.None, 8, StopBits.One));
                 Assert.False(ds.IsSerialPortOpen());
                 Assert.False(ds.WriteSerialPortText("$PMTK605*31\r\n", false));
+            }
+        }
+
+        // a version reply that repeats the last character of its pattern is read for the log's setup info
+        [Fact]
+        public void VersionReplyRepeatingPatternEndIsRead()
+        {
+            SetupInfo info = new SetupInfo(null);
+            info.SetPollState(LOG_FILE.RAWDATA);
+            Assert.Equal("$PSRF125*21", info.GetSDKVerPollCommand(MODULE_SEL_TYPE.TYPE_SIRF));
+            info.SetSetupInfoStart();
+            byte[] reply = System.Text.Encoding.ASCII.GetBytes("$PSRF195,55_4.1.2*3A\r\n");
+            string ptws, sdk;
+            Assert.True(info.ScanDataForVer(out ptws, out sdk, reply, reply.Length, null));
+            Assert.Equal("$PSRF195,55_4.1.2*3A\r\n", sdk);
+        }
+
+        // the version set on the data source reaches the parser; an MTK switch to 4800 baud switches the PC port too
+        [Fact]
+        public void NmeaVersionAndMtk4800BaudAreTakenFromTheArgument()
+        {
+            using (MainForm form = NewForm())
+            {
+                form.dataSrc.SetNMEAVersion(NMEA_VER_STD.VER_4_10);
+                Assert.Equal(NMEA_VER_STD.VER_4_10, typeof(CNMEAParser).GetField("m_NmeaVer",
+                    BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DataSrc.m_NMEAParser32));
+                Assert.Equal("4800", form.dataSrc.CheckAndGetBaudStrPerModule("$PMTK251,4800*14"));
             }
         }
 

@@ -99,7 +99,7 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + " " + " object: " + ex.Message);
+                System.Windows.Forms.MessageBox.Show("ConnectDlg OK Error: \r\n" + GetType().FullName + " " + ex.Message);
             }
         }
 

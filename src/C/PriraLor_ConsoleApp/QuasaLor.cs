@@ -253,6 +253,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 					SAT_SRC_TYPE satSrc;
 					satSrc = m_NMEAParser32.GetSatSrcType(0, stringPointerSbyte);
+					Marshal.FreeHGlobal(ptr);
 					
 						if((satSrc != SAT_SRC_TYPE.SRC_NONE) && (navStateTestCtrl.CheckTrkState(satSrc, satTrkCount, (int)NavTrkUpdateSet) != 99))
 						{
@@ -447,6 +448,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		public void SetNMEAVersion(NMEA_VER_STD ver)
 		{
 				NMEA_VER_STD inVer;
+				m_NmeaVer = ver;
 				inVer = m_NmeaVer;
 				m_NMEAParser32.SetNMEAVersion(inVer);
 				((MainForm)theForm).SetNMEAVersion(ver);
@@ -1030,6 +1032,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
     				byte* stringPointerByte = (byte*)ptr.ToPointer();
 
 					m_NMEAParser32.ProcessNMEA(stringPointerByte, len, false);
+					Marshal.FreeHGlobal(ptr);
 			}
 			catch(Exception exc)
 			{
@@ -1663,6 +1666,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 												baud = Convert.ToUInt32(str2);
 												switch(baud)
 												{
+													case 4800:
     												case 9600:
 													case 19200:
     												case 38400:

@@ -430,7 +430,7 @@ namespace PriraLor
             }
            
             // safety condition check
-            else if(valCnt < valArray.Length)
+            else if(valCnt <= valArray.Length)
             {
                 for(idx = 0; idx < valCnt; idx ++)
                 {

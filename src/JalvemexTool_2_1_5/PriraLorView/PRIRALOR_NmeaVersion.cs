@@ -275,8 +275,8 @@ namespace PriraLor
 
                             if (NMEA_VER_STD.VER_4_10 == NMEAVerCompl.m_currNMEAVer)
                             {
-                                min = 1;
-                                max = 36;
+                                min = 65;
+                                max = 99;
                             }
                             else
                             {

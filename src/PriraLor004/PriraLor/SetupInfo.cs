@@ -505,7 +505,7 @@ namespace PriraLor
                         RespInfo pCurrentStr = m_VerPollTarget.respList.ToArray()[index1];
                         startIndx = pCurrentStr.srcIndx;
                         pRespBytes = pCurrentStr.byteArr;
-                        if (val == pRespBytes[startIndx])
+                        if ((pCurrentStr.matchCnt < pRespBytes.Length) && (val == pRespBytes[startIndx]))
                         {
                             tmpLen = pRespBytes.Length;
                             tmpIndx = startIndx + 1;

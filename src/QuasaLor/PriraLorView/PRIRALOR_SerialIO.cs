@@ -31,22 +31,24 @@ namespace PriraLor
                 }
                 else
                 {
-                    if (null != m_commPort)
+                    CSio local1 = m_commPort;
+                    SerialPort local2 = CSio._serialPort;
+                    if (null != local1)
                     {
-                        if (0 != m_commPort.IsSerialPortOpen())
+                        if (0 != local1.IsSerialPortOpen())
                         {
-                            if (null != CSio._serialPort)
+                            if (null != local2)
                             {
                                 if (null != aSioRxBuff)
                                 {
-                                    bytes =  CSio._serialPort.BytesToRead;
+                                    bytes =  local2.BytesToRead;
                                     if (bytes > 5)
                                     {
                                         if (bytes >= DataSrc.SIO_BLOCK_BUFF_SIZE)
                                         {
                                             bytes = DataSrc.SIO_BLOCK_BUFF_SIZE;
                                         }
-                                        CSio._serialPort.Read(aSioRxBuff, 0, bytes);
+                                        local2.Read(aSioRxBuff, 0, bytes);
                                         if (theData.fileIo.IsRawDataRecordFileOpened() == true)
                                         {
                                             theData.QueueRawData(aSioRxBuff, bytes);
@@ -63,7 +65,7 @@ namespace PriraLor
             catch (Exception ex)
             {
                 exSio = ex;
-                m_SioBW.CancelAsync();
+                worker.CancelAsync();
                 Program.Sleep(30);
 
                 if(null != m_SioBW)
@@ -71,6 +73,7 @@ namespace PriraLor
                     m_SioBW.Dispose();
                 }
                 m_SioBW = null;
+                MessageBox.Show("SerialWork Error: \r\n" + this.GetType().FullName + " " + exSio.Message);
             }
         }
 
