@@ -2113,6 +2113,8 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					{
 							if (m_MsgFileWThrd.IsAlive)
 								{
+										while (m_MsgFileWThrd.IsAlive && MsgDataQueue.Count > 0)
+											Module1.Sleep(5);		// let the writer drain the queue into this log
 										m_MsgFileWThrd.Abort();
 										m_MsgFileWThrd.Join();
 								}
@@ -2132,6 +2134,8 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					{
 							if (m_RawDataWThrd.IsAlive)
 								{
+									 while (m_RawDataWThrd.IsAlive && RawDataQueue.Count > 0)
+										Module1.Sleep(5);		// let the writer drain the queue into this log
 									 m_RawDataWThrd.Abort();
 									 m_RawDataWThrd.Join();
 								}
