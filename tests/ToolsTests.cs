@@ -40,6 +40,24 @@ namespace PriraLor.Tests
             return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        // the user answers a file dialog: the file name typed and Open/Save, or Cancel when file is null
+        static System.Windows.Forms.Timer Answer(FileDialog dlg, string file)
+        {
+            Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                if (!((Form)part("form")).Visible)
+                    return;
+                timer.Stop();
+                if (file != null)
+                    ((ComboBox)part("fileNameComboBox")).Text = file;
+                ((Button)part((file != null) ? "openSaveButton" : "cancelButton")).PerformClick();
+            };
+            timer.Start();
+            return timer;
+        }
+
         // a pty at <dir>/ttyUSB7 whose writes end in <dir>/cmd.log (open it with LD_PRELOAD=<output>/libptyshim.so)
         static Process StartPort(string dir)
         {
@@ -119,6 +137,50 @@ namespace PriraLor.Tests
             string track = File.ReadAllText(kml);
             Assert.Contains("<coordinates>\r\n9.1900117,45.4642183,122.5\r\n-151.2100000,-33.8686667,20.0\r\n</coordinates>", track);
             File.Delete(log); File.Delete(nmea); File.Delete(kml);
+        }
+
+        // User Commands: a loaded file is free to be saved over; cancelling the save dialog leaves the window usable
+        [Fact]
+        public void UserCommandsLoadReleasesFileAndCancelledSaveLeavesWindowEnabled()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<UserCommands><UserCommand>" +
+                                    "<Description>Hot start</Description><NMEACommand>$PMTK101*32</NMEACommand></UserCommand></UserCommands>");
+            using (UserCommandsWnd wnd = new UserCommandsWnd())
+            {
+                wnd.Show();
+                Answer(Get<OpenFileDialog>(wnd, "openUserCmdsFileDlg"), file);
+                Call(wnd, "bLoadUserCmdFile_Click", null, EventArgs.Empty);
+                Assert.Equal("Hot start", Get<DataGridView>(wnd, "dgUserCmds").Rows[0].Cells[1].Value);
+                File.WriteAllText(file, "");
+
+                Answer(Get<SaveFileDialog>(wnd, "saveUserCmdsFileDlg"), null);
+                Call(wnd, "bSaveUserCmdFile_Click", null, EventArgs.Empty);
+                Assert.True(wnd.Enabled);
+            }
+            File.Delete(file);
+        }
+
+        // Engineering tools, SatsInfo CSV: an epoch without RMC and GPS satellites keeps GGA and GLONASS under their headers
+        [Fact]
+        public void EngSatsInfoRowKeepsEmptyFieldsAndGroupsAsCells()
+        {
+            string csv = Path.GetTempFileName();
+            DataSrc data = new DataSrc(null, "PriraLor");
+            data.InitDataSrc(false);
+            data.OpenEngSatsInfoRecord(csv);
+            data.SetEngProc(true);
+            data.ProcessValidData("$GPGGA,101530.00,4527.8531,N,00911.4007,E,1,10,0.9,122.5,M,47.3,M,,*67", false);
+            data.ProcessValidData("$GLGSV,1,1,02,65,45,120,40,66,30,200,38*68", false);
+            data.ProcessValidData("$GPGGA,101531.00,4527.8531,N,00911.4007,E,1,10,0.9,122.5,M,47.3,M,,*66", false);
+            data.SetEngProc(false);
+            data.CloseEngSatsInfoRecord();
+
+            string[] lines = File.ReadAllLines(csv);
+            string[] header = lines[0].Split(','), row = lines[1].Split(',');
+            Assert.Equal(new[] { "GNSSQual", "Altitude(HAE)", "SatType", "SatType" }, new[] { header[6], header[7], header[8], header[37] });
+            Assert.Equal(new[] { "101530", "", "1", "122.5", "", "GLO", "65", "40" }, new[] { row[0], row[1], row[6], row[7], row[8], row[37], row[38], row[39] });
+            File.Delete(csv);
         }
 
         // EPO Aiding: time and position aiding, the EPO file in binary packets, back to PMTK, then the EPO query,

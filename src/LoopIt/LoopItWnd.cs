@@ -270,9 +270,9 @@ namespace PriraLor
             {
                 handle.StopTModeService();
                 theData.TurnOffNavTrkMonitor();
-                theData.CloseTestModeLogFile();
                 SetDelaySecDisplay("");
             }
+            theData.CloseTestModeLogFile();
 
             if (m_SimOpened)
             {

@@ -175,7 +175,6 @@ namespace PriraLor
                 strChecked = "1";
                 theData.LoggerMode = true;
                 LogModeInitArgs = new IntTypeEventArgs(1, 0);
-                SetLoggerModeEvent.Invoke(this, LogModeInitArgs);
             }
             else
             {

@@ -301,7 +301,7 @@ namespace PriraLor
                         if (path != null)
                         {
                             this.tbxEngBaseFilePath.Text = path;
-                            if ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag))
+                            if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
                             {
                                 this.btnStartProcess.Text = "Start";
                                 this.btnStartProcess.Enabled = flag;
@@ -427,6 +427,8 @@ namespace PriraLor
                                 break;
 
                             default:
+                                this.theData.CloseEngPosStatsRecord();
+                                this.theData.CloseEngSatsInfoRecord();
                                 return;
                         }
                         this.theData.SetChipsetVendor(header);
@@ -519,13 +521,13 @@ namespace PriraLor
             }
             else
             {
-                this.EngProcComplete(true);
+                this.EngProcComplete((int)e.Result != 0);
             }
         }
 
         private int StartEngFileProc(BackgroundWorker worker, DoWorkEventArgs e)
         {
-            StreamReader reader;
+            StreamReader reader = null;
             string str;
             int num;
             int num2 = 1;
@@ -605,14 +607,14 @@ namespace PriraLor
                                             num++;
                                             if (num == ((num / 10) * 10))
                                             {
-                                                this.m_EngProcBW.ReportProgress(0);
+                                                worker.ReportProgress(0);
                                             }
                                         }
                                     }
                                 }
                             }
                             this.theData.SetEngProc(false);
-                            this.m_EngProcBW.ReportProgress(0);
+                            worker.ReportProgress(0);
                         }
                         reader.Close();
                     }
@@ -621,6 +623,10 @@ namespace PriraLor
             catch (Exception exception)
             {
                 num2 = 0;
+                if (reader != null)
+                {
+                    reader.Close();
+                }
                 this.theData.CloseEngPosStatsRecord();
                 this.theData.CloseEngSatsInfoRecord();
                 MessageBox.Show("StartEngFileProc Error: \r\n" + base.GetType().FullName + " " + exception.Message);

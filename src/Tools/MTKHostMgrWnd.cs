@@ -218,6 +218,7 @@ namespace PriraLor
                 string[] fields = pmtk.Split('*')[0].Split(',');
                 if (fields[0] == "$PMTK707" && fields.Length >= 10)
                 {
+                    ClearEpoStatusDisplay();
                     // $PMTK707,Set,FWN,FTOW,LWN,LTOW,FCWN,FCTOW,LCWN,LCTOW
                     m_EpoInfo.Numb_Epoch = Convert.ToInt32(fields[1]);
                     m_EpoInfo.EpochWeek_First = Convert.ToInt32(fields[2]);

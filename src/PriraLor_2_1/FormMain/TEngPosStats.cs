@@ -71,7 +71,7 @@ namespace PriraLor
                                                         double num8 = num2 * 3.14159265 / 180.0;
                                                         double num9 = Math.Cos(num8) * Math.Cos(num7);
                                                         double num10 = Math.Cos(num6 * 3.14159265 / 180.0) * num9;
-                                                        double num11 = Math.Acos(Math.Sin(num8) * Math.Sin(num7) + num10) * 6371000.0;
+                                                        double num11 = Math.Acos(Math.Min(1.0, Math.Sin(num8) * Math.Sin(num7) + num10)) * 6371000.0;
                                                         engPosStatsData[30] = num11.ToString("F1");
                                                 }
                                                 text += engPosStatsData[0];

@@ -57,6 +57,11 @@ namespace PriraLor
                                                         {
                                                                 text = text + ',' + engSatsInfoData[i];
                                                         }
+                                                        else if (string.Join("", engSatsInfoData, i + 1, 11 - i).Length > 0)
+                                                        {
+                                                                // an empty field or satellite group before later data keeps its cells (SatType + 14 SVId,CNo)
+                                                                text += (i < 8) ? "," : new string(',', 29);
+                                                        }
                                                 }
                                                 m_EngDataCtrl.WriteEngSatsInfoFile(text + "\r\n");
                                         }

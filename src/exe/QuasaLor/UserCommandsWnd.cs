@@ -238,9 +238,9 @@ namespace PriraLor
                     }
 
                     xmlUserCmds.Save(path_usercmds);
-                    this.Enabled = true;
 
                 }
+                this.Enabled = true;
             }
             catch (Exception ex)
             {
@@ -262,7 +262,8 @@ namespace PriraLor
                 openUserCmdsFileDlg.FileName = "UserCommandsFile";
                 string path_usercmds = "";
                 if (openUserCmdsFileDlg.ShowDialog() == DialogResult.OK)
-                    if (openUserCmdsFileDlg.OpenFile() != null)
+                    using (Stream userCmdsStream = openUserCmdsFileDlg.OpenFile())
+                    if (userCmdsStream != null)
                     {
                         path_usercmds = openUserCmdsFileDlg.FileName;
                         XMLUserCmdsLoad(path_usercmds);
@@ -281,6 +282,7 @@ namespace PriraLor
 
         private void XMLUserCmdsLoad(string pathusercmds)
         {
+            XmlTextReader reader = null;
             try
             {
                 dgUserCmds.Rows.Clear();
@@ -288,8 +290,6 @@ namespace PriraLor
                 
                 string pathUCmds = pathusercmds;
                 XmlDocument xmlDocUserCmds = new XmlDocument();
-
-                XmlTextReader reader = null;
 
                 if (File.Exists(pathusercmds) == true)
                 {
@@ -516,6 +516,8 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
+                if (reader != null)
+                    reader.Close();
                 System.Windows.Forms.MessageBox.Show("XMLUserCmdsLoad Error: \r\n"
                      + this.GetType().FullName + " " + ex.Message);
             }

@@ -327,7 +327,8 @@ namespace PriraLor
                 if (openUserCmdsDlg.ShowDialog() == DialogResult.OK)
                 {
                     //Get the file to open.
-                    if (openUserCmdsDlg.OpenFile() != null)
+                    using (System.IO.Stream userCmdsStream = openUserCmdsDlg.OpenFile())
+                    if (userCmdsStream != null)
                     {
                         loadedUserCmdsFile = openUserCmdsDlg.FileName;
                         
