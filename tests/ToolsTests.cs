@@ -44,6 +44,8 @@ namespace PriraLor.Tests
         static System.Windows.Forms.Timer Answer(FileDialog dlg, string file)
         {
             Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
+            // Mono's dialog falls back to the desktop folder for the program's "C:\\", and stops on a message box where it is absent
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
