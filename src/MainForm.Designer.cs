@@ -1,4 +1,3 @@
-using PriraLor.Properties;
 namespace PriraLor
 {
     partial class MainForm

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading;
 using System.Xml;
-using System.Management.Automation;
-using PriraLor.Properties;
 using Microsoft.Win32;
 
 namespace PriraLor

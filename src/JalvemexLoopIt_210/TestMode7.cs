@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Timers;
-using JalvemexLibrary;
 using System.Diagnostics;
 using System.Runtime.Serialization.Formatters.Binary;
 

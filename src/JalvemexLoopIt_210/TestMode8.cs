@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Timers;
-using JalvemexLibrary;
 using System.Threading;
 using System.Diagnostics;
 using System.Runtime.Serialization.Formatters.Binary;

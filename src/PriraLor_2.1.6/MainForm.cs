@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Timers;
 using System.Xml;
 using System.IO;
-using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 
 
 namespace PriraLor

@@ -12,7 +12,6 @@ using System.Threading;
 using System.IO;
 using System.IO.Ports;
 using System.Text;
-using System.Management.Automation;
 using System.Windows.Forms.DataVisualization.Charting;
 namespace PriraLor
 {

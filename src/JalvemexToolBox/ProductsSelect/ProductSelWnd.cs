@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 using System.Xml;
-using System.Management.Automation;
 
 
 namespace PriraLor

@@ -1,5 +1,4 @@
 using System;
-using System.SysDriver;
 using System.IO.Ports;
 using System.IO;
 using System.Xml;
@@ -7,7 +6,6 @@ using System.Drawing; //(?color)
 using System.Windows.Forms;
 using System.Data; //(?DataView) 
 using System.Collections.Generic; //(?List )
-using System.NMEAParser;
 using System.Runtime.Serialization;  //(?SerializationInfo)
 
 

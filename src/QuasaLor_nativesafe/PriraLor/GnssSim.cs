@@ -1,5 +1,3 @@
-using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using System.Timers;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
