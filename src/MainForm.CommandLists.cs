@@ -419,7 +419,7 @@ namespace PriraLor
 
                     moDRControlWnd.Show();
                     dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_MODRIMU1T);
-                    WindowOpenStatus[13] = 49;
+                    WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_Control] = (byte)'1';
                 }
                 else
                 {
@@ -463,7 +463,7 @@ namespace PriraLor
                 this.moDRImuRawDataView.MODRImuRawDataViewClosingEvent += new MODRImuRawDataView.MODRImuRawDataViewClosingEventHandler(CloseForm);
                 this.moDRImuRawDataView.Show();
                 DataSrc.m_NMEAParser32.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_MODRIMURAW);
-                this.WindowOpenStatus[16] = 49;
+                this.WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_RawDataView] = (byte)'1';
             }
             else
             {
@@ -560,7 +560,7 @@ namespace PriraLor
                 this.moDRImu1TDataView.MODRImu1TDataViewClosingEvent += new MODRImu1TDataView.MODRImu1TDataViewClosingEvHandler(CloseForm);
                 this.moDRImu1TDataView.Show();
                 DataSrc.m_NMEAParser32.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_MODRIMU1T);
-                this.WindowOpenStatus[15] = 49;
+                this.WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_DataView] = (byte)'1';
             }
             else
             {
@@ -582,7 +582,7 @@ namespace PriraLor
                 this.moDRSetupWnd.MODRSetupWndClosingEvent += new MODRSetupWnd.MODRSetupWndClosingEvHandler(CloseForm);
                 this.moDRSetupWnd.Show();
                 DataSrc.m_NMEAParser32.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_MODRIMURAW);
-                this.WindowOpenStatus[14] = 49;
+                this.WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_Setup] = (byte)'1';
             }
             else
             {
@@ -762,10 +762,9 @@ namespace PriraLor
 
         private void ReleaseResources()
         {
-            IDisposable disposable = this.m_DataEpoInfo;
-            if (disposable != null)
+            if (this.m_DataEpoInfo != null)
             {
-                disposable.Dispose();
+                this.m_DataEpoInfo.Dispose();
             }
             this.m_DataEpoInfo = null;
         }
@@ -775,10 +774,9 @@ namespace PriraLor
             if (disposing)
             {
 
-                IDisposable disposable = this.m_DataEpoInfo;
-                if (disposable != null)
+                if (this.m_DataEpoInfo != null)
                 {
-                    disposable.Dispose();
+                    this.m_DataEpoInfo.Dispose();
                 }
                 this.m_DataEpoInfo = null;
             }

@@ -36,9 +36,8 @@ namespace PriraLor
 
         private void SessionSelRunFeature(object sender, SessionSelRunEventArgs e)
         {
-            bool bTrue = true;
             {
-                m_ModSelOrDetected = bTrue;
+                m_ModSelOrDetected = true;
                 m_ModNameSelOrDetected = e.ModuleType;
                 string lastCfgFileName, defCfgFileName;
                 bool read_from_last_cfg, new_session_dir;
@@ -131,7 +130,7 @@ namespace PriraLor
                 stateStr = stateStr + "State: " + "Connected [" + e.PortName + ", Baud " + e.BaudRate + "]";
                 
                 mainWndStatusLabel.Text = stateStr;
-                ((CNMEAParser)m_NMEAParser32).SetAutoDetCount(false);
+                m_NMEAParser32.SetAutoDetCount(false);
                 KeepSystemAwake(true);
                 m_NewTTFFTime = 0;
                 m_FixType = NMEA_GGA_FIXTYPE.FIXTYPE_INVALID;
@@ -297,10 +296,9 @@ namespace PriraLor
 
         void KeepSystemAwake(bool set)
         {
-            bool bTrue = true;
             SystemSleepCtrl sysCtrl = new SystemSleepCtrl();
             if (sysCtrl != null) {
-                if (set == bTrue) {
+                if (set) {
                     sysCtrl.KeepSystemAwake();
                 }
                 else {
@@ -379,7 +377,6 @@ namespace PriraLor
         
         public void ParsePropNMEAMessage(string str)
         {
-            bool bTrue = true;
             // Add this test to ensure PMTK ack or response is not blocked by CustomMonitor or
             // NMEA Monitor.
             string[] tempStringArray = str.Split(',');
@@ -393,7 +390,7 @@ namespace PriraLor
                             if (contentStr.Substring(0, index) == "001") {
                                 if (mtkHostMgrWnd != null && !mtkHostMgrWnd.IsDisposed)
                                 {
-                                    if (m_DisMtkEASY == bTrue) {
+                                    if (m_DisMtkEASY) {
                                         // mimic user click on button DisMTKEasy in MTKHostMgrWnd.
                                         DisableMTKEasy();
                                     }
@@ -423,7 +420,7 @@ namespace PriraLor
                     mtkHostMgrWnd.FileDLCtrlCmdEvent += fileDLCtrl.FileDLCtrlCmdFeature;
                     mtkHostMgrWnd.MTKHostMgrCmdEvent += MTKHostMgrCmdFeature;
                     mtkHostMgrWnd.Show();
-                    WindowOpenStatus[11] = 49;  // '1': window open
+                    WindowOpenStatus[(int)WND_OPEN_STS_ID.MTK_Host_Mgr] = (byte)'1';
                 }
                 else
                 {
@@ -459,9 +456,9 @@ namespace PriraLor
                 stmDRGyroDataView.STMDRGyroViewClosingEvent += CloseForm;
                 stmDRGyroDataView.Show();
                 // Register for 3DGyro msg updates ...
-                ((CNMEAParser)DataSrc.m_NMEAParser32).RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_STM_3DGYRO);
-                ((CNMEAParser)DataSrc.m_NMEAParser32).RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_STM_3DACC);
-                WindowOpenStatus[9] = 49;  // '1': window open
+                DataSrc.m_NMEAParser32.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_STM_3DGYRO);
+                DataSrc.m_NMEAParser32.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_STM_3DACC);
+                WindowOpenStatus[(int)WND_OPEN_STS_ID.Gyro_Data_View] = (byte)'1';
             }
             else
             {
@@ -525,10 +522,9 @@ namespace PriraLor
         void SetLoggerMode(object sender, IntTypeEventArgs e)
         {
             System.Drawing.Color lmodeColor;
-            bool bTrue = true;
             bool Logger = (e.Param1 == 1);
             m_LoggerMode = Logger;
-            if (Logger == bTrue) {
+            if (Logger) {
                 lmodeColor = LoggerModeColor;
             } else {
                 lmodeColor = StdLogModeColor;
@@ -648,20 +644,19 @@ namespace PriraLor
 
         void DllOutputDbg(StringTypeEventArgs e)
         {
-            bool bTrue = true;
             string str;
             str = e.StrStr;
             try
             {
                 if (mtkHostMgrWnd != null && !mtkHostMgrWnd.IsDisposed) {
 
-                    if (str.Contains("Open EPO file:") == bTrue || str.Contains("SysTime aiding sent:") == bTrue || str.Contains("RefPos aiding sent:") == bTrue || str.Contains("Send the current packet 0") == bTrue || str.Contains(" been sent!") == bTrue) {
+                    if (str.Contains("Open EPO file:") || str.Contains("SysTime aiding sent:") || str.Contains("RefPos aiding sent:") || str.Contains("Send the current packet 0") || str.Contains(" been sent!")) {
                         string tempStr;
                         string timeStr;
                         timeStr = PriraLorFuncs.GetPCTimestamp();
                         tempStr = "[" + timeStr + "] " + str + "\n";
                         mtkHostMgrWnd.MessagePanelUpdate(tempStr);
-                    } else if (str.Contains(" back to PMTK!") == bTrue) {
+                    } else if (str.Contains(" back to PMTK!")) {
                         mtkHostMgrWnd.MessagePanelUpdate(str);
                         mtkHostMgrWnd.MessagePanelUpdate("EPO transfer complete!");
                     } else {
@@ -798,7 +793,7 @@ namespace PriraLor
                     mapWnd.MdiParent = this;
                     mapWnd.MapWndClosingEvent += new MapWnd.MapWndClosingEvHandler(CloseForm);
                     mapWnd.Show();
-                    WindowOpenStatus[12] = 49;  // '1': window open
+                    WindowOpenStatus[(int)WND_OPEN_STS_ID.Map_Window] = (byte)'1';
                 }
                 else
                 {

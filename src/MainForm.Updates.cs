@@ -24,9 +24,9 @@ public partial class
       bool dataPlotsIsOpen = (m_LoggerMode == false) && (dataPlots != null);
 
       if (!isPaused) {
-         switch (e.Param1 - 1) {
-            case 0:
-            case 7:
+         switch ((NMEA_MESSAGE_ID)e.Param1) {
+            case NMEA_MESSAGE_ID.ID_GPGGA:
+            case NMEA_MESSAGE_ID.ID_GNGGA:
               {
                if (panelStatusWndIsOpen) {
                   panelStatusWnd.UpdatePanelStatus(ref m_NMEAParser32, m_NewTTFFTime, m_FixType);
@@ -43,11 +43,11 @@ public partial class
                break;
                }
 
-            case 1:
-            case 8:
-            case 9:
-            case 10:
-            case 11:
+            case NMEA_MESSAGE_ID.ID_GPGSA:
+            case NMEA_MESSAGE_ID.ID_GLGSA:
+            case NMEA_MESSAGE_ID.ID_GAGSA:
+            case NMEA_MESSAGE_ID.ID_GNGSA:
+            case NMEA_MESSAGE_ID.ID_BDGSA:
                {
                if (panelStatusWndIsOpen) {
                   panelStatusWnd.UpdatePanelStatus(ref m_NMEAParser32, m_NewTTFFTime, m_FixType);
@@ -67,12 +67,12 @@ public partial class
                break;
                }
 
-            case 2:
-            case 3:
-            case 12:
-            case 13:
-            case 14:
-            case 15:
+            case NMEA_MESSAGE_ID.ID_GPGSV:
+            case NMEA_MESSAGE_ID.ID_GLGSV:
+            case NMEA_MESSAGE_ID.ID_GAGSV:
+            case NMEA_MESSAGE_ID.ID_BDGSV:
+            case NMEA_MESSAGE_ID.ID_GBGSV:
+            case NMEA_MESSAGE_ID.ID_QZGSV:
                {
                 // Update the info panel window (TTFF + fix type + gsa stats)
                 if (panelStatusWndIsOpen) {
@@ -91,8 +91,8 @@ public partial class
                 break; 
                 }
 
-            case 4:
-            case 17:
+            case NMEA_MESSAGE_ID.ID_GPRMC:
+            case NMEA_MESSAGE_ID.ID_GNRMC:
                {
                 if (panelStatusWndIsOpen) {
                    panelStatusWnd.UpdatePanelStatus(ref m_NMEAParser32, m_NewTTFFTime, m_FixType);
@@ -356,7 +356,7 @@ public partial class
             customMonitorWnd.MdiParent = this;
             customMonitorWnd.CustomMonitorClosingEvent += CloseForm;
             customMonitorWnd.Show();
-            WindowOpenStatus[10] = 49;
+            WindowOpenStatus[(int)WND_OPEN_STS_ID.Custom_Monitor] = (byte)'1';
          }
          else {
             if (customMonitorWnd.WindowState == FormWindowState.Minimized) {
@@ -392,7 +392,7 @@ public partial class
             dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_STM_DRCAL);
             dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_STM_3DGYRO);
 
-            WindowOpenStatus[8] = 49;
+            WindowOpenStatus[(int)WND_OPEN_STS_ID.STM_DR_Control] = (byte)'1';
          }
          else {
             if (stmDRControlWnd.WindowState == FormWindowState.Minimized) {
@@ -562,8 +562,7 @@ public partial class
 
          // Clear the SignalQuality window.
          if (signalQualityWnd != null) {
-            IntTypeEventArgs evArgObject = new IntTypeEventArgs(7, 0);
-            signalQualityWnd.ClearGSVSatInfoDataEvent(this, evArgObject);
+            signalQualityWnd.ClearGSVSatInfoDataEvent(this, new IntTypeEventArgs((int)gsv_sat_key_type.CLEAR_SAT_GSV_DATA, 0));
          }
 
          if (clrStateData == 2)

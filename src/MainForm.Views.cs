@@ -85,8 +85,6 @@ namespace PriraLor
 		}
 		void LoadReceiverCmdsFeature(DialogBoxEventArgs e)
 		{
-			bool Success = true;
-
 			// We need to load the matching PM command template
 			if (e.StrStr.Equals("NON-SPECIFIC"))
 			{
@@ -102,9 +100,9 @@ namespace PriraLor
 			}
 			else
 			{
-				((CNMEAParser)m_NMEAParser32).SetAutoDetCount(false); // Let's disable auto det while we are loading commands using standard rate
+				m_NMEAParser32.SetAutoDetCount(false); // Let's disable auto det while we are loading commands using standard rate
 
-				if (XMLBasicCmdsParserLoadMenu(e) == Success)
+				if (XMLBasicCmdsParserLoadMenu(e))
 				{
 					string moduleType = e.StrStr;
 					m_ModNameSelOrDetected = moduleType;
@@ -129,7 +127,7 @@ namespace PriraLor
 		void LoadReceiverCmdsMenu(Object sender, DialogBoxEventArgs e)
 		{
 			AbortEngFilesEventFeature(null,null);
-			((CNMEAParser)m_NMEAParser32).SetAutoDetCount(false); // Let's disable auto det while we are loading commands using standard rate
+			m_NMEAParser32.SetAutoDetCount(false); // Let's disable auto det while we are loading commands using standard rate
 			// Need to adjust auto detect possibilities when a product has been selected
 			if (sessionSelWnd != null)
 			{
@@ -153,7 +151,6 @@ namespace PriraLor
 		{
 			String portConfig = null;
 			DialogBoxEventArgs defaultProductArgs = null;
-			System.Exception ex = null;
 			String moduleType = e.ModuleType;
 			
 			try
@@ -181,15 +178,14 @@ namespace PriraLor
 				defaultProductArgs = new DialogBoxEventArgs(moduleType,(int)CmdLoadType.STD_RATE_ONLY);
 				LoadReceiverCmdsFeature(defaultProductArgs);
 			}
-			catch(Exception ex0)
+			catch(Exception ex)
 			{
-				ex = ex0;
 				MessageBox.Show("Start Error:\n" + ex.Message, "Error", 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);					
 			}
 			m_NewTTFFTime = 0.0;
 			m_FixType = NMEA_GGA_FIXTYPE.FIXTYPE_INVALID;
-			((CNMEAParser)DataSrc.m_NMEAParser32).StopTTFFProc();
+			DataSrc.m_NMEAParser32.StopTTFFProc();
 			ClearAllDisplays();
 		}
 		void XMLUserCmdsParserLoadMenu(String pathusercmds)
@@ -340,13 +336,12 @@ namespace PriraLor
 		#region Timer Event Handlers
 		private void OnTimer(Object myObject, EventArgs myEventArgs)
 		{
-			Boolean Success = true;
 			try
 			{
 				if (myObject == TID_200MS_TIMEOUT)
 				{
 					if (++m_One5thSecCount >= 5) m_One5thSecCount = 0;
-					if ((m_EngConfigEntryOn == Success) && (m_One5thSecCount == 0))
+					if (m_EngConfigEntryOn && (m_One5thSecCount == 0))
 					{
 						if (m_EngConfigSecCount > 15)
 						{
@@ -359,7 +354,7 @@ namespace PriraLor
 					}
 					if (m_ClearDispTimeoutCnt > 0)
 					{
-						if(--m_ClearDispTimeoutCnt == 0 && (m_ClearAllDisplayPanels == Success))
+						if(--m_ClearDispTimeoutCnt == 0 && m_ClearAllDisplayPanels)
 						{
 							m_ClearAllDisplayPanels = false;
 							ClearAllDisplays();
@@ -488,10 +483,8 @@ namespace PriraLor
 		}
 		void stopLogFileFeature()
 		{
-			Boolean wasOpen = false;;
-			Boolean Success = true;
+			Boolean wasOpen = false;
 			IntTypeEventArgs result = null;
-			Exception ex = null;
 			try
 			{
 				if (dataSrc != null)
@@ -499,7 +492,7 @@ namespace PriraLor
 					wasOpen = false;
 					dataSrc.CloseMsgRecordFile();
 					dataSrc.CloseRawDataRecordFile();
-					logFileRecordSet(Success);
+					logFileRecordSet(true);
 					if (m_LogEngSatsInfoFileName.Length > 0)
 					{
 						m_LogEngSatsInfoStatusStr = "[Log EngSatsInfo file Closed: " + 
@@ -528,9 +521,8 @@ namespace PriraLor
 					this.SetLoggerMode(this,result);
 				}
 			}
-			catch(Exception ex0)
+			catch(Exception ex)
 			{
-				ex = ex0;
 				MessageBox.Show("Stop Error:\n" + ex.Message, "Error", 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);					
 			}
@@ -569,7 +561,6 @@ namespace PriraLor
 		#region Window Launch Event Handers
 		private void LaunchNMEAMonitorWnd()
 		{
-			Boolean Success = true;
 			try
 			{
 				if (nmeaMonitorWnd == null)
@@ -581,9 +572,9 @@ namespace PriraLor
 					nmeaMonitorWnd.CopyMsgToCustomFilterEvent = 
 						new NMEAMonitorWnd.CopyMsgToCustomFilterHandler(CopyMsgToCustomFilter);
 					nmeaMonitorWnd.Show();
-					WindowOpenStatus[1] = (byte)'1';
+					WindowOpenStatus[(int)WND_OPEN_STS_ID.NMEA_Monitor] = (byte)'1';
 					m_NmeaMonWndBackColor = nmeaMonitorWnd.BackColor;
-					if (m_ModSelOrDetected == Success)
+					if (m_ModSelOrDetected)
 					{
 						SetModuleTypeReady(this.m_ModNameSelOrDetected);
 						PriraLorFuncs.InitToolHostCmdPerModule(this.m_ModuleSelType);
@@ -617,7 +608,7 @@ namespace PriraLor
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSA);
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSV);
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_RMC);
-					WindowOpenStatus[0] = (byte)'1';
+					WindowOpenStatus[(int)WND_OPEN_STS_ID.Panel_Status] = (byte)'1';
 				}
 				else
 				{
@@ -650,7 +641,7 @@ namespace PriraLor
 					signalQualityWnd.Show();
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSA);
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSV);
-					WindowOpenStatus[2] = (byte)'1';
+					WindowOpenStatus[(int)WND_OPEN_STS_ID.Signal_Quality] = (byte)'1';
 					signalQualityWnd.ClearGSVSatInfoDataEvent = 
 						new SignalQuality.ClearGSVSatInfoEventHandler(m_NMEAParser32.ClearGSVSatInfoData);
 					IntTypeEventArgs args = new IntTypeEventArgs((int)gsv_sat_key_type.CLEAR_SAT_GSV_DATA, 0);
@@ -688,7 +679,7 @@ namespace PriraLor
 						new AzimuthElevation.ClearGSVSatInfoEventHandler(m_NMEAParser32.ClearGSVSatInfoData);
 					azimuthElevation.Show();
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSV);
-					WindowOpenStatus[3] = (byte)'1';
+					WindowOpenStatus[(int)WND_OPEN_STS_ID.Azimuth_Elevation] = (byte)'1';
 				}
 				else
 				{
@@ -754,13 +745,10 @@ namespace PriraLor
 					m_NMEAParser32.GetGPGSVData(out data2);
 					m_NMEAParser32.GetGLGSVData(out data3);
 					m_NMEAParser32.GetGAGSVData(out data4);
-					uint uGLGSVRxTimeout, uGAGSVRxTimeout, uGPGSVRxTimeout;
 					IntTypeEventArgs args2, args3, args4;
 					if (m_uOldGLGSVRxCount == data3.uRxCount)
 					{
-						uGLGSVRxTimeout = m_uGLGSVRxTimeout + 1;
-						m_uGLGSVRxTimeout = uGLGSVRxTimeout;
-						if(uGLGSVRxTimeout >= 5)
+						if(++m_uGLGSVRxTimeout >= 5)
 						{
 							m_uGLGSVRxTimeout=0;
 							if (signalQualityWnd != null)
@@ -778,9 +766,7 @@ namespace PriraLor
 					m_uOldGLGSVRxCount=data3.uRxCount;
 					if (m_uOldGAGSVRxCount == data4.uRxCount)
 					{
-						uGAGSVRxTimeout = m_uGAGSVRxTimeout + 1;
-						m_uGAGSVRxTimeout = uGAGSVRxTimeout;
-						if(uGAGSVRxTimeout >= 5)
+						if(++m_uGAGSVRxTimeout >= 5)
 						{
 							m_uGAGSVRxTimeout=0;
 							if (signalQualityWnd != null)
@@ -798,9 +784,7 @@ namespace PriraLor
 					m_uOldGAGSVRxCount=data4.uRxCount;
 					if (m_uOldGPGSVRxCount == data2.uRxCount)
 					{
-						uGPGSVRxTimeout = m_uGPGSVRxTimeout + 1;
-						m_uGPGSVRxTimeout = uGPGSVRxTimeout;
-						if(uGPGSVRxTimeout >= 5)
+						if(++m_uGPGSVRxTimeout >= 5)
 						{
 							m_uGPGSVRxTimeout=0;
 							if (signalQualityWnd != null)
@@ -843,7 +827,7 @@ namespace PriraLor
 					scatterPlot.Show();
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GGA);
 					dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSA);
-					WindowOpenStatus[4] = (byte)'1';
+					WindowOpenStatus[(int)WND_OPEN_STS_ID.Scatter_Plot] = (byte)'1';
 				}
 				else
 				{

@@ -34,7 +34,6 @@ namespace PriraLor
         /// <param name="e"></param>
         private void SendUserCmdItem16(System.Object sender, System.EventArgs e)
         {
-            const bool IGNORE = true;
             try
             {
                 string tempStr = UserCmdNMEAItem16.Text;
@@ -42,11 +41,7 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                const bool ID = true;
-                if (ID == IGNORE)
-                {
-                    MessageBox.Show("SendUserCmdItem16: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
-                }
+                MessageBox.Show("SendUserCmdItem16: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
             }         
         }
         /// <summary>
@@ -73,7 +68,6 @@ namespace PriraLor
         /// <param name="e"></param>
         private void SendUserCmdItem17(System.Object sender, System.EventArgs e)
         {
-            const bool IGNORE = true;
             try
             {
                 string tempStr = UserCmdNMEAItem17.Text;
@@ -81,11 +75,7 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                const bool ID = true;
-                if (ID == IGNORE)
-                {
-                    MessageBox.Show("SendUserCmdItem17: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
-                }
+                MessageBox.Show("SendUserCmdItem17: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
             }
         }
         /// <summary>
@@ -112,7 +102,6 @@ namespace PriraLor
         /// <param name="e"></param>
         private void SendUserCmdItem18(System.Object sender, System.EventArgs e)
         {
-            const bool IGNORE = true;
             try
             {
                 string tempStr = UserCmdNMEAItem18.Text;
@@ -120,11 +109,7 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                const bool ID = true;
-                if (ID == IGNORE)
-                {
-                    MessageBox.Show("SendUserCmdItem18: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
-                }
+                MessageBox.Show("SendUserCmdItem18: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
             }
         }
         /// <summary>
@@ -151,7 +136,6 @@ namespace PriraLor
         /// <param name="e"></param>
         private void SendUserCmdItem19(System.Object sender, System.EventArgs e)
         {
-            const bool IGNORE = true;
             try
             {
                 string tempStr = UserCmdNMEAItem19.Text;
@@ -159,11 +143,7 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                const bool ID = true;
-                if (ID == IGNORE)
-                {
-                    MessageBox.Show("SendUserCmdItem19: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
-                }
+                MessageBox.Show("SendUserCmdItem19: " + "\r\n" + this.GetType().FullName + " " + ex.Message);
             }
         }
         /// <summary>
@@ -188,7 +168,7 @@ namespace PriraLor
                     dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSA);
                     dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSV);
                     dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_RMC);
-                    WindowOpenStatus[5] = (byte)'1'; //Data Overview Event has been pressed
+                    WindowOpenStatus[(int)WND_OPEN_STS_ID.Data_Overview] = (byte)'1'; //Data Overview Event has been pressed
                 }
                 else
                 {
@@ -233,7 +213,7 @@ namespace PriraLor
                     dataPlots.Show();
                     dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GGA);
                     dataSrc.RegisterUpdateSrc(FRONT_UPDATE_SRC.SRC_GSA);
-                    WindowOpenStatus[6] = (byte)'1';
+                    WindowOpenStatus[(int)WND_OPEN_STS_ID.Data_Charts] = (byte)'1';
                 }
                 else
                 {
@@ -256,17 +236,17 @@ namespace PriraLor
         }
         private void CascadeMenuItem_Click(object sender, EventArgs e)
         {
-            ((Form)this).LayoutMdi(MdiLayout.Cascade);
+            LayoutMdi(MdiLayout.Cascade);
         }
 
         private void TitleHorizontalMenuItem_Click(object sender, EventArgs e)
         {
-            ((Form)this).LayoutMdi(MdiLayout.TileHorizontal);
+            LayoutMdi(MdiLayout.TileHorizontal);
         }
 
         private void TitleVerticalMenuItem_Click(object sender, EventArgs e)
         {
-            ((Form)this).LayoutMdi(MdiLayout.TileVertical);
+            LayoutMdi(MdiLayout.TileVertical);
         }
         /// <summary>
         /// Disconnects from all open Connections and aborts pending processes
@@ -280,15 +260,13 @@ namespace PriraLor
                 KillAutoBaudThread();
                 AbortEngFilesEventFeature(null, null);
 
-                LoopItWnd varLoop = loopItWnd;
-                if (varLoop != null)
+                if (loopItWnd != null)
                 {
-                    varLoop.StopTheTest();
+                    loopItWnd.StopTheTest();
                 }
-                DataSrc data = dataSrc;
-                if (data != null)
+                if (dataSrc != null)
                 {
-                    data.CloseCommPort();
+                    dataSrc.CloseCommPort();
                     currentDataSrcState(DATA_SRC_TYPE.COMM_PORT, false);
                     dataSrc.CloseReplayFile();
                     currentDataSrcState(DATA_SRC_TYPE.REPLAY_FILE, false);
@@ -434,7 +412,6 @@ namespace PriraLor
         /// </summary>
         void LaunchProductSelWnd(int callerId)
         {
-            Exception ex1 = null;
             try
             {
                 if (productSelWnd == null)
@@ -456,14 +433,12 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                ex1 = ex;
-                MessageBox.Show("Product Selection Error:\n" + ex1.Message, "Error",
+                MessageBox.Show("Product Selection Error:\n" + ex.Message, "Error",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         void CloseForm(object myObject, FormClosingEventArgs e)
         {
-            bool TRUE = true;
             try
             {
                 #region COMMON Message Box
@@ -471,14 +446,13 @@ namespace PriraLor
                 if (e.CloseReason != CloseReason.UserClosing && !m_WndClosePend)
                 {
                     // Close all going processes
-                    if ((this.IsComPortOpen() == TRUE || dataSrc.IsReplayFileOpened() == TRUE))
+                    if ((this.IsComPortOpen() || dataSrc.IsReplayFileOpened()))
                     {
                         dataSrc.CloseCommPort();
                         dataSrc.CloseReplayFile();
-                        LoopItWnd varLoop = loopItWnd;
-                        if (varLoop != null)
+                        if (loopItWnd != null)
                         {
-                            varLoop.StopTheTest();
+                            loopItWnd.StopTheTest();
                         }
                         MessageBox.Show("You are closing PriraLor application", "Information",
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -491,7 +465,7 @@ namespace PriraLor
                     nmeaMonitorWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[1] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.NMEA_Monitor] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(PanelStatusWnd))
@@ -504,7 +478,7 @@ namespace PriraLor
                     
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[0] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Panel_Status] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(SignalQuality))
@@ -514,7 +488,7 @@ namespace PriraLor
                     signalQualityWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[2] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Signal_Quality] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(AzimuthElevation))
@@ -523,7 +497,7 @@ namespace PriraLor
                     azimuthElevation = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[3] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Azimuth_Elevation] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(ScatterPlot))
@@ -533,7 +507,7 @@ namespace PriraLor
                     scatterPlot = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[4] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Scatter_Plot] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(AboutPriraLorWnd))
@@ -545,7 +519,7 @@ namespace PriraLor
                     userCommandsWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[7] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.User_Commands] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(DataOverviewWnd))
@@ -557,7 +531,7 @@ namespace PriraLor
                     dataOverviewWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[5] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Data_Overview] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(DataPlots))
@@ -567,7 +541,7 @@ namespace PriraLor
                     dataPlots = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[6] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Data_Charts] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(STMDRControlWnd))
@@ -579,7 +553,7 @@ namespace PriraLor
                     stmDRControlWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[8] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.STM_DR_Control] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(CustomMonitorWnd))
@@ -587,7 +561,7 @@ namespace PriraLor
                     customMonitorWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[10] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Custom_Monitor] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(ProductSelWnd))
@@ -608,7 +582,7 @@ namespace PriraLor
                     mtkHostMgrWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[11] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.MTK_Host_Mgr] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(NavStatesMonitorWnd))
@@ -623,7 +597,7 @@ namespace PriraLor
 
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[9] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Gyro_Data_View] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(SessionSelWnd))
@@ -647,7 +621,7 @@ namespace PriraLor
                     mapWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[12] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.Map_Window] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(MODRControlWnd))
@@ -656,7 +630,7 @@ namespace PriraLor
                     moDRControlWnd = null;
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[13] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_Control] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(MODRSetupWnd))
@@ -665,7 +639,7 @@ namespace PriraLor
                     moDRSetupWnd = null;    
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[14] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_Setup] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(MODRImu1TDataView))
@@ -675,7 +649,7 @@ namespace PriraLor
 
                     if (e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[15] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_DataView] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(MODRImuRawDataView))
@@ -685,7 +659,7 @@ namespace PriraLor
 
                     if(e.CloseReason == CloseReason.UserClosing)
                     {
-                        WindowOpenStatus[16] = (byte)'0';
+                        WindowOpenStatus[(int)WND_OPEN_STS_ID.MODR_RawDataView] = (byte)'0';
                     }
                 }
                 else if (myObject.GetType() == typeof(JalvemexEngToolWnd))
@@ -711,7 +685,6 @@ namespace PriraLor
         #region ********************* Set and Get Registry-Entry ************************
         private void LoadState(object sender, RegistryKey key)
         {
-            bool TRUE = true;
             int count1;
             int i;
 
@@ -719,7 +692,7 @@ namespace PriraLor
             byte[] WindowOpenStatusTemp = new byte[50];
 
             // Open Window Start Status
-            if (SettingConfig.UseRegistry == TRUE)
+            if (SettingConfig.UseRegistry)
             {
                 WindowOpenStatusTemp = (byte[])key.GetValue("WndOpenStates", WindowOpenStatusTemp);
             }
@@ -760,7 +733,7 @@ namespace PriraLor
                 {
                     switch (i)
                     {
-                        case (byte)WND_OPEN_STS_ID.Panel_Srtaus: // 0
+                        case (byte)WND_OPEN_STS_ID.Panel_Status: // 0
                             LaunchPanelStatusWnd();
                             break;
                         case (byte)WND_OPEN_STS_ID.NMEA_Monitor:
@@ -815,30 +788,29 @@ namespace PriraLor
                 }
             }
             String tempStr = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
-            if (File.Exists(tempStr) == TRUE || CreateXMLFileNew(tempStr) == TRUE)
+            if (File.Exists(tempStr) || CreateXMLFileNew(tempStr))
             {
-                    SettingConfig.UseRegistry = !TRUE;
+                    SettingConfig.UseRegistry = false;
             }
         }
         private void SaveState(object sender, RegistryKey key)
         {
-            bool TRUE = true;
             // Free the Session Registry for other App instances
             RegiControl.SetSessionIDBusy(RegiControl.m_SessionID, false);
 
             // Save the Defined Status
             String myConfigFileName = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
-            string str1 = System.Text.Encoding.UTF8.GetString(WindowOpenStatus);
+            string wndOpenStates = System.Text.Encoding.UTF8.GetString(WindowOpenStatus);
 
             XmlDocument xmldoc = SettingConfig.GetXMLDocument(myConfigFileName);
             if (xmldoc != null)
             {
                 xmldoc.Load(myConfigFileName);
-                XMLConfig.WriteToConfigFile(xmldoc, "WndOpenStates", str1);
+                XMLConfig.WriteToConfigFile(xmldoc, "WndOpenStates", wndOpenStates);
                 xmldoc.Save(myConfigFileName);
                 SettingConfig.CloseXMLDocument(xmldoc);
             }
-            if (m_EngConfigRun == TRUE)
+            if (m_EngConfigRun)
             {
                 RegiControl.ResetIEEmulation(m_ModuleFullName);
             }
@@ -850,13 +822,12 @@ namespace PriraLor
         /// </summary>
         void InitModules()
         {
-            bool TRUE = true;
-            if (m_EngConfigRun == TRUE)
+            if (m_EngConfigRun)
             {
-                navStateTestToolStripMenuItem.Visible = TRUE;
-                navStateTestToolStripMenuItem.Enabled = TRUE;
-                engineeringToolsToolStripMenuItem.Visible = TRUE;
-                engineeringToolsToolStripMenuItem.Enabled = TRUE;               
+                navStateTestToolStripMenuItem.Visible = true;
+                navStateTestToolStripMenuItem.Enabled = true;
+                engineeringToolsToolStripMenuItem.Visible = true;
+                engineeringToolsToolStripMenuItem.Enabled = true;               
                 string tempTitleStr = "PriraLor 2.1.6";
                 string newTitleStr;
                 if (tempTitleStr[tempTitleStr.Length - 1] == '.')
@@ -878,9 +849,8 @@ namespace PriraLor
             m_AppTitleStr = titleStr;
             
             /***** Initialize Data Source *****/
-            DataSrc varData = new DataSrc(this, titleStr);
-            dataSrc = varData;
-            varData.InitDataSrc(m_EngConfigRun);
+            dataSrc = new DataSrc(this, titleStr);
+            dataSrc.InitDataSrc(m_EngConfigRun);
             dataSrc.ConnectToGPSOKEvent += new DataSrc.ConnectToGPSOKEventHandler(StartFeatures);  //This is done by Event only!
             dataSrc.SelProductEvent += new DataSrc.SelProductEvHandler(ConnSelectProduct);
             dataSrc.ReplayFileCloseEvent += new DataSrc.ReplayFileCloseEvHandler(ReplayFileClosed);//This is done by Event only!

@@ -26,7 +26,7 @@ namespace PriraLor
     // Index of each window in MainForm.WindowOpenStatus.
     public enum WND_OPEN_STS_ID
     {
-        Panel_Srtaus = 0,
+        Panel_Status = 0,
         NMEA_Monitor,
         Signal_Quality,
         Azimuth_Elevation,

@@ -16,13 +16,6 @@ namespace PriraLor
             CHS_MTK
         }
 
-        private class prodChsInfo
-        {
-            public string prodType;
-
-            public string chsType;
-        }
-
         private List<prodChsInfo> prodChsInfoList;
 
         public ProductCtrl()
@@ -84,20 +77,20 @@ namespace PriraLor
             string[] array = null;
             if (prodChsInfoList.Count > 0)
             {
-                string[] array3 = new string[prodChsInfoList.Count];
-                for (int num3 = 0; num3 < prodChsInfoList.Count; num3++)
+                string[] chipsets = new string[prodChsInfoList.Count];
+                for (int i = 0; i < prodChsInfoList.Count; i++)
                 {
-                    array3[num3] = "";
+                    chipsets[i] = "";
                 }
-                array3[0] = prodChsInfoList[0].chsType;
-                int num2 = 1;
-                for (int num4 = 0; num4 < prodChsInfoList.Count; num4++)
+                chipsets[0] = prodChsInfoList[0].chsType;
+                int chsCount = 1;
+                for (int j = 0; j < prodChsInfoList.Count; j++)
                 {
-                    string chsType = prodChsInfoList[num4].chsType;
+                    string chsType = prodChsInfoList[j].chsType;
                     bool found = false;
-                    for (int num5 = 0; num5 < num2; num5++)
+                    for (int k = 0; k < chsCount; k++)
                     {
-                        if (chsType == array3[num5])
+                        if (chsType == chipsets[k])
                         {
                             found = true;
                             break;
@@ -105,14 +98,14 @@ namespace PriraLor
                     }
                     if (!found)
                     {
-                        array3[num2] = chsType;
-                        num2 = num2 + 1;
+                        chipsets[chsCount] = chsType;
+                        chsCount = chsCount + 1;
                     }
                 }
-                array = new string[num2];
-                for (int num = 0; num < num2; num++)
+                array = new string[chsCount];
+                for (int n = 0; n < chsCount; n++)
                 {
-                    array[num] = array3[num];
+                    array[n] = chipsets[n];
                 }
             }
             return array;
@@ -157,44 +150,39 @@ namespace PriraLor
             return result;
         }
 
-        public string GetPrimaryModuleName(string modu)
+        public string GetPrimaryModuleName(string sMod)
         {
-            bool flag = true;
             string result = "NON-SPECIFIC";
-            bool flag2 = false;
+            bool found = false;
             int num = 0;
             string chsType;
             if (0 < prodChsInfoList.Count)
             {
-                while (!flag2)
+                while (!found)
                 {
-                    if (modu == prodChsInfoList[num].prodType)
+                    if (sMod == prodChsInfoList[num].prodType)
                     {
                         chsType = prodChsInfoList[num].chsType;
                         if (chsType != null)
                         {
-                            if (IsChipFamilyModule(CHIPSET_VENDOR.CHS_SIRF, chsType) == flag)
+                            if (IsChipFamilyModule(CHIPSET_VENDOR.CHS_SIRF, chsType))
                             {
                                 result = "JF2";
-                                flag2 = true;
+                                found = true;
                             }
                             else
                             {
-                                string strB = "Teseo 2";
-                                string strB2 = "Teseo 3";
-                                if (string.Compare("Teseo 2", 0, chsType, 0, strB.Length, true) == 0 || string.Compare("Teseo 3", 0, chsType, 0, strB2.Length, true) == 0)
+                                if (string.Compare("Teseo 2", 0, chsType, 0, "Teseo 2".Length, true) == 0 || string.Compare("Teseo 3", 0, chsType, 0, "Teseo 3".Length, true) == 0)
                                 {
                                     result = "SL869";
-                                    flag2 = true;
+                                    found = true;
                                 }
                                 else
                                 {
-                                    string strB3 = "MT3333";
-                                    string strB4 = "MT3337";
-                                    if (string.Compare("MT3333", 0, chsType, 0, strB3.Length, true) == 0 || string.Compare("MT3337", 0, chsType, 0, strB4.Length, true) == 0)
+                                    if (string.Compare("MT3333", 0, chsType, 0, "MT3333".Length, true) == 0 || string.Compare("MT3337", 0, chsType, 0, "MT3337".Length, true) == 0)
                                     {
                                         result = "SL869-V2";
-                                        flag2 = true;
+                                        found = true;
                                     }
                                 }
                             }
@@ -213,41 +201,41 @@ namespace PriraLor
         public string GetAllModulesPerChipset(string sMod)
         {
             int num;
-            int num2;
-            string text;
-            string result = null;
-            string text2 = null;
-            for (num2 = 0; num2 < prodChsInfoList.Count; num2++)
+            int modIndex;
+            string modules;
+            string chsType = null;
+            string allModules = null;
+            for (modIndex = 0; modIndex < prodChsInfoList.Count; modIndex++)
             {
-                if (sMod == prodChsInfoList[num2].prodType)
+                if (sMod == prodChsInfoList[modIndex].prodType)
                 {
-                    result = prodChsInfoList[num2].chsType;
+                    chsType = prodChsInfoList[modIndex].chsType;
                     break;
                 }
             }
-            if (result != null)
+            if (chsType != null)
             {
-                text = sMod;
-                num = num2 + 1;
+                modules = sMod;
+                num = modIndex + 1;
                 if (num < prodChsInfoList.Count)
                 {
                     do
                     {
-                        if (result == prodChsInfoList[num].chsType)
+                        if (chsType == prodChsInfoList[num].chsType)
                         {
                             string prodType = prodChsInfoList[num].prodType;
-                            text = text + "/" + prodType;
+                            modules = modules + "/" + prodType;
                         }
                         num = num + 1;
                     }
                     while (num < prodChsInfoList.Count);
                 }
-                if (text.Length > 0)
+                if (modules.Length > 0)
                 {
-                    text2 = text;
+                    allModules = modules;
                 }
             }
-            return text2;
+            return allModules;
         }
 
         public string GetChipsetVendorFileKey(string sMod)
@@ -270,7 +258,6 @@ namespace PriraLor
 
         public MODULE_SEL_TYPE GetChipsetVendor(string sMod)
         {
-            bool flag = true;
             string chipsetName = null;
             if (sMod == "NON-SPECIFIC")
             {
@@ -291,23 +278,19 @@ namespace PriraLor
             MODULE_SEL_TYPE result = MODULE_SEL_TYPE.TYPE_NONE;
             if (chipsetName != null)
             {
-                if (IsChipFamilyModule(CHIPSET_VENDOR.CHS_SIRF, chipsetName) == flag)
+                if (IsChipFamilyModule(CHIPSET_VENDOR.CHS_SIRF, chipsetName))
                 {
                     result = MODULE_SEL_TYPE.TYPE_SIRF;
                 }
                 else
                 {
-                    string strB = "Teseo 2";
-                    string strB2 = "Teseo 3";
-                    if (String.Compare("Teseo 2", 0, chipsetName, 0, strB.Length, true) == 0 || String.Compare("Teseo 3", 0, chipsetName, 0, strB2.Length, true) == 0)
+                    if (String.Compare("Teseo 2", 0, chipsetName, 0, "Teseo 2".Length, true) == 0 || String.Compare("Teseo 3", 0, chipsetName, 0, "Teseo 3".Length, true) == 0)
                     {
                         result = MODULE_SEL_TYPE.TYPE_STM;
                     }
                     else
                     {
-                        string strB3 = "MT3333";
-                        string strB4 = "MT3337";
-                        if (String.Compare("MT3333", 0, chipsetName, 0, strB3.Length, true) == 0 || String.Compare("MT3337", 0, chipsetName, 0, strB4.Length, true) == 0)
+                        if (String.Compare("MT3333", 0, chipsetName, 0, "MT3333".Length, true) == 0 || String.Compare("MT3337", 0, chipsetName, 0, "MT3337".Length, true) == 0)
                         {
                             result = MODULE_SEL_TYPE.TYPE_MTK;
                         }
@@ -320,15 +303,11 @@ namespace PriraLor
         private bool IsChipFamilyModule(CHIPSET_VENDOR ven, string sChip)
         {
             bool result = false;
-            string strB;
             switch (ven)
             {
                 case CHIPSET_VENDOR.CHS_SIRF:
                     {
-                        strB = "SiRFstar 4e";
-                        string strB3 = "SiRFstar 5e B01";
-                        string strB4 = "SiRFstar 5e B02";
-                        if (String.Compare("SiRFstar 4e", 0, sChip, 0, strB.Length, true) == 0 || String.Compare("SiRFstar 5e B01", 0, sChip, 0, strB3.Length, true) == 0 || String.Compare("SiRFstar 5e B02", 0, sChip, 0, strB4.Length, true) == 0)
+                        if (String.Compare("SiRFstar 4e", 0, sChip, 0, "SiRFstar 4e".Length, true) == 0 || String.Compare("SiRFstar 5e B01", 0, sChip, 0, "SiRFstar 5e B01".Length, true) == 0 || String.Compare("SiRFstar 5e B02", 0, sChip, 0, "SiRFstar 5e B02".Length, true) == 0)
                         {
                             result = true;
                         }
@@ -336,9 +315,7 @@ namespace PriraLor
                     }
                 case CHIPSET_VENDOR.CHS_STM:
                     {
-                        strB = "Teseo 2";
-                        string strB2 = "Teseo 3";
-                        if (String.Compare("Teseo 2", 0, sChip, 0, strB.Length, true) == 0 || String.Compare("Teseo 3", 0, sChip, 0, strB2.Length, true) == 0)
+                        if (String.Compare("Teseo 2", 0, sChip, 0, "Teseo 2".Length, true) == 0 || String.Compare("Teseo 3", 0, sChip, 0, "Teseo 3".Length, true) == 0)
                         {
                             result = true;
                         }
@@ -346,9 +323,7 @@ namespace PriraLor
                     }
                 case CHIPSET_VENDOR.CHS_MTK:
                     {
-                        strB = "MT3333";
-                        string strB2 = "MT3337";
-                        if (String.Compare("MT3333", 0, sChip, 0, strB.Length, true) == 0 || String.Compare("MT3337", 0, sChip, 0, strB2.Length, true) == 0)
+                        if (String.Compare("MT3333", 0, sChip, 0, "MT3333".Length, true) == 0 || String.Compare("MT3337", 0, sChip, 0, "MT3337".Length, true) == 0)
                         {
                             result = true;
                         }
@@ -360,7 +335,7 @@ namespace PriraLor
 
         private void ExtractFile()
         {
-            string text = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "ProductsDef.txt");
+            string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "ProductsDef.txt");
             FileStream fileStream = null;
             try
             {
@@ -369,9 +344,9 @@ namespace PriraLor
                 {
                     try
                     {
-                        if (!File.Exists(text))
+                        if (!File.Exists(path))
                         {
-                            fileStream = new FileStream(text, FileMode.CreateNew);
+                            fileStream = new FileStream(path, FileMode.CreateNew);
                             if (fileStream != null)
                             {
                                 manifestResourceStream.CopyTo(fileStream);
@@ -380,16 +355,16 @@ namespace PriraLor
                         }
                         manifestResourceStream.Close();
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
                         if (fileStream != null)
                         {
                             fileStream.Dispose();
                             fileStream = null;
-                            File.Delete(text);
+                            File.Delete(path);
                         }
                         manifestResourceStream.Close();
-                        MessageBox.Show("Application needs permission to be able to write product definition file.\r\n" + ex2.Message);
+                        MessageBox.Show("Application needs permission to be able to write product definition file.\r\n" + ex.Message);
                     }
                 }
             }

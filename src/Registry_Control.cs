@@ -66,7 +66,6 @@ namespace PriraLor
             String rootKey;
             RegistryKey RootKey1;
             RegistryKey TheKey = null;
-            Exception exc = null;
 
             RootKey1 = Registry.CurrentUser;
 
@@ -103,9 +102,8 @@ namespace PriraLor
                     TheKey = RootKey1.OpenSubKey(rootKey, true);
                 }
             }
-            catch (Exception exc1)
+            catch (Exception exc)
             {
-                exc = exc1;
                 MessageBox.Show("GetRegSettingKey Error: \r\n" + exc.Message);
             }
             return TheKey;
@@ -185,7 +183,6 @@ namespace PriraLor
         {
             RegistryKey RootKey;
             RegistryKey TheKey = null;
-            Exception exc = null;
 
             RootKey = Registry.CurrentUser;
 
@@ -204,9 +201,8 @@ namespace PriraLor
                     TheKey.DeleteSubKeyTree(keyName);
                 }
             }
-            catch (Exception exc1)
+            catch (Exception exc)
             {
-                exc = exc1;
                 MessageBox.Show("DeleteKeyTree Error: \r\n" + exc.Message);
             }
             if (TheKey != null)
@@ -217,19 +213,18 @@ namespace PriraLor
 
         static public void SetSessionIDBusy(int sessId, Boolean busy)
         {
-            const Boolean match = true;
             String strIdBusy, strStartupSessId;
 
             String SessionName = SettingConfig.GetSessionName(sessId);
 
-            if (busy == match)
+            if (busy)
             { strIdBusy = "1"; }
             else
             { strIdBusy = "0"; }
 
             SetRegValueStr(SETTINGS_KEY, SessionName, strIdBusy);
 
-            if (busy == match)
+            if (busy)
             { strStartupSessId = "0"; }
             else
             { strStartupSessId = sessId.ToString(); }
@@ -271,7 +266,6 @@ namespace PriraLor
             RegistryKey TheKey = null;
             String rootKey;
             Boolean retFlag;
-            Exception exc = null;
             int ps_installed;
 
             retFlag = false;
@@ -286,9 +280,8 @@ namespace PriraLor
                 if (ps_installed == 1)
                     retFlag = true;
             }
-            catch (Exception exc1)
+            catch (Exception exc)
             {
-                exc = exc1;
                 MessageBox.Show("IsPSInstalled Error: \r\n" + exc.Message);
             }
 
@@ -300,15 +293,13 @@ namespace PriraLor
 
         static public Boolean SetIEEmuSubkey(String subKeyName, String exeName)
         {
-            Boolean retFlag = true;                             
             RegistryKey RootKey1;
             RegistryKey TheKey = null;
             String[] valNames = null;
-            Exception exc = null;
             Boolean retVal = false;
 
-            if (String.IsNullOrWhiteSpace(subKeyName) == retFlag ||
-                String.IsNullOrWhiteSpace(exeName) == retFlag)
+            if (String.IsNullOrWhiteSpace(subKeyName) ||
+                String.IsNullOrWhiteSpace(exeName))
             {
                 return retVal;
             }
@@ -339,9 +330,8 @@ namespace PriraLor
                     TheKey.Close();
                 }
             }
-            catch (Exception exc1)
+            catch (Exception exc)
             {
-                exc = exc1;
                 MessageBox.Show("SetIEEmuSubkey Error: \r\n" + exc.Message);
             }
 
@@ -358,13 +348,12 @@ namespace PriraLor
 
         static public void ResetIEEmulation(String exeName)
         {
-            Boolean checkFlag = true;          
             String subKeyName64bit, subKeyName32bit;
 
             subKeyName64bit = REG_IE_64_FEATURE_EMU;
             subKeyName32bit = REG_IE_32_FEATURE_EMU;
 
-            if (String.IsNullOrWhiteSpace(exeName) != checkFlag)
+            if (!String.IsNullOrWhiteSpace(exeName))
             {
                 ResetIEEmuSubkey(subKeyName64bit, exeName);
                 ResetIEEmuSubkey(subKeyName32bit, exeName);
@@ -372,14 +361,12 @@ namespace PriraLor
         }
         static public void ResetIEEmuSubkey(String subKeyName, String exeName)
         {
-            Boolean checkFlag = true;                               // check for empty string
             RegistryKey RootKey1;
             RegistryKey TheKey = null;
             String[] valNames = null;
-            Exception exc = null;
 
-            if (String.IsNullOrWhiteSpace(subKeyName) == checkFlag ||
-                String.IsNullOrWhiteSpace(exeName) == checkFlag)
+            if (String.IsNullOrWhiteSpace(subKeyName) ||
+                String.IsNullOrWhiteSpace(exeName))
             {
                 return;
             }
@@ -406,9 +393,8 @@ namespace PriraLor
                     TheKey.Close();
                 }
             }
-            catch (Exception exc1)
+            catch (Exception exc)
             {
-                exc = exc1;
                 MessageBox.Show("ResetIEEmuSubkey Error: \r\n" + exc.Message);
             }
         }

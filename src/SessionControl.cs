@@ -64,7 +64,6 @@ namespace PriraLor
 
         public int GetStartSessionID()
         {
-            const bool isPerUser = true;
             int k;
             int setNum = -1;
             string s;
@@ -73,7 +72,7 @@ namespace PriraLor
             s = RegiControl.GetRegValueStr(   "Settings", "StartupSessID", "");
             try
             {
-                if (String.IsNullOrEmpty(s) != isPerUser)
+                if (!String.IsNullOrEmpty(s))
                 {
                     k = 0;
                     if (PriraLorFuncs.IsDigitOnly(s) == 1)

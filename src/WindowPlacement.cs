@@ -105,14 +105,12 @@ namespace PriraLor
 
         public void OnClosing(object sender, CancelEventArgs e)
         {
-            Boolean flag = true;                                        // constant
-
             XmlDocument xmlDoc;
             RegistryKey thekey1;
             String filepath;
 
             // use the Registry or the xml file?
-            if (SettingConfig.UseRegistry == flag)
+            if (SettingConfig.UseRegistry)
             {
                 thekey1 = Registry.CurrentUser.CreateSubKey(m_setPath);
 
@@ -188,13 +186,12 @@ namespace PriraLor
         // takes the place of the open or executeintialization
         public void OnLoad(object sender, System.EventArgs e)
         {
-            Boolean flag = true;                                        // constant
             RegistryKey thekey1;
             XmlDocument xmlDoc;
             String filepath;
 
             // use the Registry or the xml file?
-            if (SettingConfig.UseRegistry == flag)
+            if (SettingConfig.UseRegistry)
             {
                 thekey1 = Registry.CurrentUser.CreateSubKey(m_setPath);
 

@@ -20,7 +20,7 @@ namespace PriraLor
 
 
             root = xmlDoc.DocumentElement;
-            String path = String.Format(keyName.Contains("'") ? "descendant::Parameter[Key=\"{0}\"]" : "descendant::Parameter[Key='{0}']", keyName); ;
+            String path = String.Format(keyName.Contains("'") ? "descendant::Parameter[Key=\"{0}\"]" : "descendant::Parameter[Key='{0}']", keyName);
             node = root.SelectSingleNode(path);
             if (node != null)
             {
@@ -33,7 +33,6 @@ namespace PriraLor
         // reading value from the appropriate XML file
         public static String ReadFromConfigFile(XmlDocument xmlDoc, String keyName, String defVal)
         {
-            Boolean retFlag = true;
             String retStr = null;
             XmlNode node;
 
@@ -44,7 +43,7 @@ namespace PriraLor
             {
                 retStr = node.LastChild.InnerText;
             }
-            if (String.IsNullOrWhiteSpace(retStr) == retFlag)
+            if (String.IsNullOrWhiteSpace(retStr))
             {
                 retStr = defVal;
             }
@@ -55,7 +54,6 @@ namespace PriraLor
         // - returns the key - which can be used as a default
         public static String ReadFromConfigFile(XmlDocument xmlDoc, String keyName)
         {
-            Boolean retFlag = true;
             String retStr = null;
             XmlNode node;
 
@@ -66,7 +64,7 @@ namespace PriraLor
             {
                 retStr = node.LastChild.InnerText;
             }
-            if (String.IsNullOrWhiteSpace(retStr) == retFlag)
+            if (String.IsNullOrWhiteSpace(retStr))
             {
                 retStr = keyName;
             }
@@ -184,9 +182,8 @@ namespace PriraLor
         // return a new document if the file exists, otherwise null
         static public XmlDocument GetXMLDocument(String fileName)
         {
-            Boolean retFlag = true;
             XmlDocument xmlDoc = null;
-            if (String.IsNullOrEmpty(fileName) != retFlag && File.Exists(fileName) == retFlag)
+            if (!String.IsNullOrEmpty(fileName) && File.Exists(fileName))
             {
                 xmlDoc = new XmlDocument();
             }
@@ -260,7 +257,6 @@ namespace PriraLor
 
         static public Boolean ReadValueFromSetting(System.Xml.XmlTextReader rdrxml, ref String[] paramData, String[] paramName, int numb)
         {
-            Boolean retFlag = true;
             int numElements;
             Boolean findEleName, foundParamData;
             Boolean retVal = false;
@@ -284,7 +280,7 @@ namespace PriraLor
                         }
                         else
                         {
-                            if (rdrxml.Name == "Value" && stateflag == retFlag)     // found a colon-delimited one
+                            if (rdrxml.Name == "Value" && stateflag)     // found a colon-delimited one
                             {
                                 foundParamData = true;
                             }
@@ -331,7 +327,7 @@ namespace PriraLor
                 {
                     if (numElements >= numb)
                     {
-                        retVal = retFlag;
+                        retVal = true;
                     }
                     break;
                 }

@@ -46,7 +46,7 @@ namespace PriraLor.Tests
             {
                 form.Show();
                 Item(form, "Navigation States").PerformClick();
-                Assert.Equal((byte)'1', form.WindowOpenStatus[(int)WND_OPEN_STS_ID.Panel_Srtaus]);
+                Assert.Equal((byte)'1', form.WindowOpenStatus[(int)WND_OPEN_STS_ID.Panel_Status]);
                 int err = -1;
                 form.dataSrc.ReplayFileCloseEvent += (s, e) => err = e.Param1;
 

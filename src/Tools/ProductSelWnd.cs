@@ -38,7 +38,6 @@ namespace PriraLor
         private Label lbModuleType;
         private String m_ModuleType;
         private String m_InitialModule;
-        private ValueType setASutoDet;
         PROD_SELECTOR_ID m_CallerId;
         public bool StatusOK;
 
@@ -95,20 +94,20 @@ namespace PriraLor
 
         private void SetChipSetAndModuleType(String mod)
         {
-            string theit;
+            string chipset;
 
-            theit = theData.GetChsNamePerModType(mod);
+            chipset = theData.GetChsNamePerModType(mod);
 
-            if (String.IsNullOrEmpty(theit) != true)
+            if (String.IsNullOrEmpty(chipset) != true)
             {
-                int ndx1 = cbChipsetType.FindString(theit);
+                int ndx1 = cbChipsetType.FindString(chipset);
                 if (ndx1 >= 0)
                 {
                     cbChipsetType.SelectedIndex = ndx1;
                 }
             }
 
-            if (UpdateModuleListOfChipset(mod, theit) != true)
+            if (UpdateModuleListOfChipset(mod, chipset) != true)
             {
                 cbChipsetType.SelectedIndex = 0;
             }
@@ -116,7 +115,7 @@ namespace PriraLor
 
         private bool UpdateModuleListOfChipset(String mod, String chs)
         {
-            bool boolTheit = false;
+            bool updated = false;
 
             if (chs != null)
             {
@@ -158,10 +157,10 @@ namespace PriraLor
                             lbChipsetModList.SelectedIndex = -1;
                         }
                     }
-                    boolTheit = true;
+                    updated = true;
                 }
             }
-            return boolTheit;
+            return updated;
         }
 
         private void ModSelUpdateChipSel(String mod)
@@ -187,7 +186,7 @@ namespace PriraLor
         ///
         public ProductSelWnd(int callerId, Form form)
         {
-            bool theBoolit = false;
+            bool constructed = false;
             InitializeComponent();
 
             try
@@ -205,27 +204,27 @@ namespace PriraLor
 
                 if (File.Exists(theFile) == true)
                 {
-                    string[] twokens;
+                    string[] tokens;
 
                     StreamReader sr = new StreamReader(theFile);
                     string line = sr.ReadLine();
 
                     while (line != null)
                     {
-                        twokens = line.Split(new char[] { ',' });
+                        tokens = line.Split(new char[] { ',' });
 
-                        if (twokens.Length == 3 && 
-                            String.IsNullOrEmpty(twokens[0]) != true &&
-                            String.IsNullOrEmpty(twokens[1]) != true &&
-                            String.IsNullOrEmpty(twokens[2]) != true)
+                        if (tokens.Length == 3 && 
+                            String.IsNullOrEmpty(tokens[0]) != true &&
+                            String.IsNullOrEmpty(tokens[1]) != true &&
+                            String.IsNullOrEmpty(tokens[2]) != true)
                         {
                             //Extract the are three tokens.
                             prodChsInfo prodInfo = new prodChsInfo();
 
-                            prodInfo.prodType = twokens[0];
-                            prodInfo.chsType = twokens[1];
+                            prodInfo.prodType = tokens[0];
+                            prodInfo.chsType = tokens[1];
 
-                            int.TryParse(twokens[2].Trim(), out prodInfo.chsId);
+                            int.TryParse(tokens[2].Trim(), out prodInfo.chsId);
                             prodChsInfoList.Add(prodInfo);
                         }
 
@@ -234,18 +233,18 @@ namespace PriraLor
 
                     sr.Close();
 
-                    theBoolit = true;
+                    constructed = true;
 
                     return;
                 }
 
                 MessageBox.Show("Product crosss reference file is missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                theBoolit = true;
+                constructed = true;
             }
             finally
             {
-                if (theBoolit == false)
+                if (constructed == false)
                 {
                     //Things went wrong - Get out of here
                     base.Dispose();  //Get out of here
@@ -396,8 +395,6 @@ namespace PriraLor
         /// </summary>
         private void ProductSelWnd_Load(object sender, EventArgs e)
         {
-            bool b = true;
-  
             if (theData != null)
             {
                 //Fill the module list and the chip list
@@ -416,7 +413,7 @@ namespace PriraLor
 
                 m_InitialModule = sModuleType;
 
-                if (SetModuleType(sModuleType) == b)
+                if (SetModuleType(sModuleType))
                 {
                     SetChipSetAndModuleType(m_InitialModule);
                 }
@@ -473,7 +470,7 @@ namespace PriraLor
         /// </summary>
         private void btOK_Click(object sender, EventArgs e)
         {
-            RunProdSelectioOK();
+            RunProdSelectionOK();
         }
         #endregion BtOK_Click
 
@@ -493,9 +490,7 @@ namespace PriraLor
         /// </summary>
         private void cbModuleType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool btmp = true;
-
-            if (m_WndOpen == btmp)
+            if (m_WndOpen)
             {
                 if (cbModuleType.Items.Count > 0)
                 {
@@ -526,9 +521,7 @@ namespace PriraLor
         /// </summary>
         private void cbChipsetType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool bTheit = true;
-
-            if (m_WndOpen == bTheit)
+            if (m_WndOpen)
             {
                 if (cbChipsetType.Items.Count > 0)
                 {
@@ -586,14 +579,12 @@ namespace PriraLor
         private void lbChipsetModList_DoubleClick(object sender, EventArgs e)
         {
             RunChipModuleSelection();
-            RunProdSelectioOK();
+            RunProdSelectionOK();
         }
 
         private void RunChipModuleSelection()
         {
-            bool bTheit = true;
-
-            if (m_WndOpen == bTheit)
+            if (m_WndOpen)
             {
                 if (lbChipsetModList.SelectedIndices.Count > 0)
                 {
@@ -609,7 +600,7 @@ namespace PriraLor
             }
         }
 
-        private void RunProdSelectioOK()
+        private void RunProdSelectionOK()
         {
             if (cbModuleType.SelectedIndex < 0)
             {
@@ -631,7 +622,7 @@ namespace PriraLor
                 if (m_CallerId == PROD_SELECTOR_ID.PRODUCTSEL && m_InitialModule != sModuleType)
                 {
 
-                    bool bVersionDirChange = false;
+                    bool updateSession = false;
                     int sessionNo = RegiControl.m_SessionID;
                     if (MessageBox.Show("You are running Session = " + sessionNo.ToString() + ".\n\n" +
                     "You have changed the Module type from the saved value for the Session.\n\n" +  
@@ -639,7 +630,7 @@ namespace PriraLor
                     "Product Selection",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        bVersionDirChange = true;
+                        updateSession = true;
                     }
 
                     //Update the xml config file
@@ -652,7 +643,7 @@ namespace PriraLor
                         xmlDoc.Load(configFile);
                         XMLConfig.WriteToConfigFile(xmlDoc, "Last JalvemexModule", m_ModuleType);
 
-                        if (bVersionDirChange == true)
+                        if (updateSession == true)
                         {
                             XMLConfig.WriteToConfigFile(xmlDoc, "JalvemexModule", m_ModuleType);
                         }
@@ -662,21 +653,16 @@ namespace PriraLor
                     }
                 }
 
-                string sModuleType1;
-
-                sModuleType1 = m_ModuleType;
-                m_InitialModule = sModuleType1;
-                SetProdInConn(sModuleType1);
+                m_InitialModule = m_ModuleType;
+                SetProdInConn(m_ModuleType);
                 SetProdInParser(m_ModuleType);
 
                 //Next call back into the client with the selection
 
-                PROD_SELECTOR_ID callrId = m_CallerId;
-
-                if (callrId != PROD_SELECTOR_ID.SELECTORNONE)
+                if (m_CallerId != PROD_SELECTOR_ID.SELECTORNONE)
                 {
                     DialogBoxEventArgs theEvent;
-                    theEvent = new DialogBoxEventArgs(m_ModuleType, (int)callrId);
+                    theEvent = new DialogBoxEventArgs(m_ModuleType, (int)m_CallerId);
 
                     raise_ProductSelOKEvent(this, theEvent);
                 }
