@@ -31,8 +31,7 @@ namespace PriraLor
                         {
                             dataSrc.WriteSerialPortBin(array, size);
                         }
-                        Form form = theForm;
-                        form.BeginInvoke(((MainForm)form).EpoProgBrStepEvent);
+                        theForm.BeginInvoke(((MainForm)theForm).EpoProgBrStepEvent);
                         if (array[4] == 253 && array[5] == 0)
                         {
                             int type = 2;
@@ -41,15 +40,13 @@ namespace PriraLor
                             {
                                 intTypeEventArgs
                             };
-                            Form form2 = theForm;
-                            form2.Invoke(((MainForm)form2).SetFileDLProtoEvent, args);
+                            theForm.Invoke(((MainForm)theForm).SetFileDLProtoEvent, args);
                             Module1.Sleep(1000u);
                             
                             if (ReConnectPortNewBaud() == flag)
                             {
                                 Module1.Sleep(200u);
-                                Form form3 = theForm;
-                                form3.Invoke(((MainForm)form3).ClearEpoStatusDispEvent);
+                                theForm.Invoke(((MainForm)theForm).ClearEpoStatusDispEvent);
                                 Module1.Sleep(200u);
                                 QueryEPOStatus();
                             }
@@ -96,8 +93,7 @@ namespace PriraLor
                     {
                         if (theData.IsSerialPortOpen())
                         {
-                            Form form = theForm;
-                            form.Invoke(((MainForm)form).QueryEPOStatusEvent);
+                            theForm.Invoke(((MainForm)theForm).QueryEPOStatusEvent);
                             return;
                         }
                         MessageBox.Show("COM port is not open.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

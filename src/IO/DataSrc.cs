@@ -100,12 +100,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void UpdateAllWindows(int param)
 		{
-			System.Windows.Forms.Form o;
 			try
 			{
-				IntTypeEventArgs n;
-				o = theForm;
-				((MainForm)o).Invoke(((MainForm)o).UpdateAllWindowsEvent, new object[1] { n = new IntTypeEventArgs(param, 0) });
+				theForm.Invoke(((MainForm)theForm).UpdateAllWindowsEvent, new object[1] { new IntTypeEventArgs(param, 0) });
 			}
 			catch (System.Exception)
 			{
@@ -114,12 +111,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void WriteRcTBoxRx(string message, int len)
 		{
-			System.Windows.Forms.Form o;
 			try
 			{
-				StringTypeEventArgs n;
-				o = theForm;
-				((MainForm)o).Invoke(((MainForm)o).WriteRcTBoxRxEvent, new object[1] { n = new StringTypeEventArgs(message, len) });
+				theForm.Invoke(((MainForm)theForm).WriteRcTBoxRxEvent, new object[1] { new StringTypeEventArgs(message, len) });
 			}
 			catch (System.Exception)
 			{
@@ -128,18 +122,13 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void WriteRcTBoxCustom(string message, int len)
 		{
-			System.Windows.Forms.Form o;
-			StringTypeEventArgs n;
-			o = theForm;
-			((MainForm)o).BeginInvoke(((MainForm)o).WriteRcTBoxCustomEvent, new object[1] { n = new StringTypeEventArgs(message, len) });
+			theForm.BeginInvoke(((MainForm)theForm).WriteRcTBoxCustomEvent, new object[1] { new StringTypeEventArgs(message, len) });
 		}
 	
 
 		public void SetAutoModuleDet(string str)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).SetAutoModuleDetEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
+			theForm.Invoke(((MainForm)theForm).SetAutoModuleDetEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
 		}
 
 		public void AutoSwitchPortBaudrate(string strCmd)
@@ -192,9 +181,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void SetPosFixTTFF(int fixType, uint ttffTime)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).PosFixTTFFEvent, new object[1] { new IntTypeEventArgs((int)ttffTime, fixType) });
+			theForm.Invoke(((MainForm)theForm).PosFixTTFFEvent, new object[1] { new IntTypeEventArgs((int)ttffTime, fixType) });
 		}
 
 		public void StopTTFFProc()
@@ -256,9 +243,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					
 						if((satSrc != SAT_SRC_TYPE.SRC_NONE) && (navStateTestCtrl.CheckTrkState(satSrc, satTrkCount, (int)NavTrkUpdateSet) != 99))
 						{
-							Form o;
-							o = theForm;
-							((MainForm)o).Invoke(((MainForm)o).PostTrkInfoEvent, new object[1] { new SatTrkInfoEventArgs((int)satSrc, satTrkCount, cnoMin, cnoMax) });
+							theForm.Invoke(((MainForm)theForm).PostTrkInfoEvent, new object[1] { new SatTrkInfoEventArgs((int)satSrc, satTrkCount, cnoMin, cnoMax) });
 						}
 						
 				}
@@ -275,9 +260,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 							navTType = navStateTestCtrl.CheckNavState(str, (int)NavTrkUpdateSet);
 							if(navTType != 99)
 							{
-								Form o;
-								o = theForm;
-								((MainForm)o).Invoke(((MainForm)o).PostNavInfoEvent, new object[1] { new IntTypeEventArgs(navTType, 0) });
+								theForm.Invoke(((MainForm)theForm).PostNavInfoEvent, new object[1] { new IntTypeEventArgs(navTType, 0) });
 							}
 					}
 			}
@@ -342,9 +325,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			
 		public int ConfigureSigMute(string str)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).BeginInvoke(((MainForm)o).ConfigureSigMuteEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
+			theForm.BeginInvoke(((MainForm)theForm).ConfigureSigMuteEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
 
 			return 0;
 		}
@@ -369,9 +350,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void SetBaudrateDisp(string strBaud)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).SetAutoDetBaudEvent, new object[1] { new IntTypeEventArgs(1, 0) });
+			theForm.Invoke(((MainForm)theForm).SetAutoDetBaudEvent, new object[1] { new IntTypeEventArgs(1, 0) });
 		}
 		
 		public void ParsePropNMEAMessage(string msg)
@@ -393,9 +372,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 				EpoAcq.result = m_NMEAParser32.m_MTKIO.EpoAcq.result;
 			}
 
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).ImportPropSpecMessageEvent, new object[1] { new IntTypeEventArgs(prodType, msgId) });
+			theForm.Invoke(((MainForm)theForm).ImportPropSpecMessageEvent, new object[1] { new IntTypeEventArgs(prodType, msgId) });
 		}
 
 		public void RegisterUpdateSrc(FRONT_UPDATE_SRC src)
@@ -410,12 +387,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void UpdateAllWindowsByPropNMEA(int param)
 		{
-			System.Windows.Forms.Form o;
 			try
 			{
-					IntTypeEventArgs n;
-					o = theForm;
-					((MainForm)o).Invoke(((MainForm)o).UpdateAllWindowsByPropNmeaEvent, new object[1] { n = new IntTypeEventArgs(param, 0) });
+					theForm.Invoke(((MainForm)theForm).UpdateAllWindowsByPropNmeaEvent, new object[1] { new IntTypeEventArgs(param, 0) });
 			}
 			catch (System.Exception)
 			{
@@ -439,9 +413,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void EngFilesClose(bool result)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).CloseEngFilesEvent, new object[1] { new IntTypeEventArgs((result == true) ? 1:0, 0) });
+			theForm.Invoke(((MainForm)theForm).CloseEngFilesEvent, new object[1] { new IntTypeEventArgs((result == true) ? 1:0, 0) });
 		}
 
 		public void SetNMEAVersion(NMEA_VER_STD ver)

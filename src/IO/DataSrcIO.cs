@@ -34,11 +34,9 @@ namespace PriraLor
                 tmpFileIO.WriteNavStateRecordLog(strLine);
             }
 
-            System.Windows.Forms.Form o;
             try
             {
-                o = theForm;
-                ((MainForm)o).Invoke(((MainForm)o).PostNavStatesEvent, new object[1] { e });
+                theForm.Invoke(((MainForm)theForm).PostNavStatesEvent, new object[1] { e });
             }
             catch (System.Exception)
             {
