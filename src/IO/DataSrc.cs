@@ -791,10 +791,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 
 			}
 			return fPath;
@@ -862,7 +859,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		public bool WriteSerialPortText(string str, bool armTime)
 		{
 			bool result;
-			Exception ex = null;
 			result = false;
 
 			try
@@ -879,11 +875,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						result = serialIO.Write(str);
 					}
 			}
-			catch(Exception exc)
+			catch(Exception ex)
 			{
-					ex = exc;
-				   System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("WriteSerialPortText Error: \r\n", GetType().FullName), 
-					                                   " "), ex.Message ));
+				   System.Windows.Forms.MessageBox.Show("WriteSerialPortText Error: \r\n" + GetType().FullName + " " + ex.Message);
 			}
 			
 			return result;
@@ -934,15 +928,13 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("WriteSerialPortBin Error: \r\n", GetType().FullName), 
-					                                   " "), ex.Message ));
+   				System.Windows.Forms.MessageBox.Show("WriteSerialPortBin Error: \r\n" + GetType().FullName + " " + ex.Message);
 			}
 			return result;
 		}
 
 		public void CloseCommPort()
 		{
-			Exception e = null;
 			try
 			{
 					if(serialIO != null)
@@ -956,18 +948,13 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-				e = ex;
-				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 e.Message));
+				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}			
 		}
 
 
 		public void CloseReplayFile()
 		{
-			Exception ex = null;
 
 			try
 			{
@@ -982,19 +969,14 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						}
 					}
 			}
-            catch(Exception exc)
+            catch(Exception ex)
    			{
-   					ex = exc;
-					System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+					System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 		}
 
 		unsafe public void ReadNMEA(string message, uint len)
 		{
-			Exception ex = null;
 
 			try
 			{
@@ -1005,31 +987,22 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					m_NMEAParser32.ProcessNMEA(stringPointerByte, len, false);
 					Marshal.FreeHGlobal(ptr);
 			}
-			catch(Exception exc)
+			catch(Exception ex)
 			{
-					ex = exc;
-				   System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+				   System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 		}
 
 		public void ReadNMEA(byte[] message, uint len)
 		{
-			Exception ex = null;
 
 			try
 			{	
 					m_NMEAParser32.PumpProtocol(message, len);
 			}
-			catch(Exception exc)
+			catch(Exception ex)
 			{
-					ex = exc;
-				   System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+				   System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 		}
 				
@@ -1203,10 +1176,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch (System.IO.IOException exc)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 exc.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + exc.Message);
 			}
 			return fPath;
 		}
@@ -1268,10 +1238,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch (System.IO.IOException exc)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 exc.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + exc.Message);
 			}
 			return fPath;
 		}
@@ -1349,7 +1316,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 			Stream myStream;
 			XmlDocument xmlDocument = null;
-			Exception ex = null;
 			string newStr = null;
 			
 			try
@@ -1401,13 +1367,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 								}
 					}
 			}
-			catch (System.Exception ex1)
+			catch (System.Exception ex)
 			{
-					ex = ex1;
-   					System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+   					System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 			return fPath;
 		}
@@ -1488,9 +1450,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " object: "),
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + " object: " + ex.Message);
 			}
 			return fPath;
 		 }
@@ -1533,9 +1493,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			 }
 			 catch(Exception ex)
 			 {
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " object: "),
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + " object: " + ex.Message);
 			 }
 			 return fPath;
 		 }
@@ -1888,10 +1846,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 			return fPath;
 		}
@@ -1926,9 +1881,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " object: "),
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + " object: " + ex.Message);
 			}
 			return fPath;
 		}

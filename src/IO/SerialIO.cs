@@ -21,7 +21,6 @@ namespace PriraLor
         protected void SerialWork(BackgroundWorker worker, DoWorkEventArgs e)
         {
             int bytes;
-            Exception exSio = null;
 
             try
             {
@@ -64,7 +63,6 @@ namespace PriraLor
             }
             catch (Exception ex)
             {
-                exSio = ex;
                 worker.CancelAsync();
                 Program.Sleep(30);
 
@@ -73,7 +71,7 @@ namespace PriraLor
                     m_SioBW.Dispose();
                 }
                 m_SioBW = null;
-                MessageBox.Show("SerialWork Error: \r\n" + this.GetType().FullName + " " + exSio.Message);
+                MessageBox.Show("SerialWork Error: \r\n" + this.GetType().FullName + " " + ex.Message);
             }
         }
 
