@@ -30,24 +30,24 @@ namespace PriraLor
                 }
                 else
                 {
-                    CSio local1 = m_commPort;
-                    SerialPort local2 = CSio._serialPort;
-                    if (null != local1)
+                    CSio commPort = m_commPort;
+                    SerialPort port = CSio._serialPort;
+                    if (null != commPort)
                     {
-                        if (0 != local1.IsSerialPortOpen())
+                        if (0 != commPort.IsSerialPortOpen())
                         {
-                            if (null != local2)
+                            if (null != port)
                             {
                                 if (null != aSioRxBuff)
                                 {
-                                    bytes =  local2.BytesToRead;
+                                    bytes =  port.BytesToRead;
                                     if (bytes > 5)
                                     {
                                         if (bytes >= DataSrc.SIO_BLOCK_BUFF_SIZE)
                                         {
                                             bytes = DataSrc.SIO_BLOCK_BUFF_SIZE;
                                         }
-                                        local2.Read(aSioRxBuff, 0, bytes);
+                                        port.Read(aSioRxBuff, 0, bytes);
                                         if (theData.fileIo.IsRawDataRecordFileOpened() == true)
                                         {
                                             theData.QueueRawData(aSioRxBuff, bytes);
@@ -103,7 +103,7 @@ namespace PriraLor
 
             if (null != m_commPort)
             {
-                ((IDisposable)m_commPort).Dispose();
+                m_commPort.Dispose();
                 m_commPort = null;
             }
 
@@ -137,16 +137,15 @@ namespace PriraLor
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
 
-            bool bool1 = true;
-            BackgroundWorker local1;
-            BackgroundWorker local2 = sender as BackgroundWorker;
+            BackgroundWorker current;
+            BackgroundWorker worker = sender as BackgroundWorker;
 
             while (true)
             {
 
-                local1 = m_SioBW;
-                if ((null == local1) ||
-                    (local1.CancellationPending == bool1))
+                current = m_SioBW;
+                if ((null == current) ||
+                    (current.CancellationPending == true))
                 {
                     e.Cancel = true;
                     break;
@@ -155,7 +154,7 @@ namespace PriraLor
                 {
                     Thread.Sleep(50);
                     if( null != m_SioBW)
-                        SerialWork(local2, e);
+                        SerialWork(worker, e);
 
                 }
                 catch (Exception ex)
@@ -168,9 +167,9 @@ namespace PriraLor
 
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            BackgroundWorker local1 = sender as BackgroundWorker;
-            local1.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(this.bw_RunWorkerCompleted);
-            local1.DoWork -= new DoWorkEventHandler(this.bw_DoWork); 
+            BackgroundWorker worker = sender as BackgroundWorker;
+            worker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(this.bw_RunWorkerCompleted);
+            worker.DoWork -= new DoWorkEventHandler(this.bw_DoWork); 
 
             if (e.Error != null)
             {
@@ -187,16 +186,14 @@ namespace PriraLor
 
         public bool OpenComPort(string portName, string baudRate, Parity parity, int numBit, StopBits stopBits)
         {
-            bool bool1 = false;
+            bool result = false;
 
             try
             {
 
                 if (null != m_commPort)
                 {
-                    CSio local1 = m_commPort;
-
-                    ((IDisposable)local1).Dispose();
+                    m_commPort.Dispose();
                     m_commPort = null;
 
                     if (null != m_DelayWork)
@@ -204,12 +201,11 @@ namespace PriraLor
                         m_DelayWork.DelayInMs(100);
                     }
                 }
-                CSio local2 = new CSio();
-                m_commPort = local2;
+                m_commPort = new CSio();
 
-                if (null != local2.OpenPort(portName, baudRate, parity, numBit, stopBits))
+                if (null != m_commPort.OpenPort(portName, baudRate, parity, numBit, stopBits))
                 {
-                    bool1 = true;
+                    result = true;
                 }
 
             }
@@ -217,7 +213,7 @@ namespace PriraLor
             {
                 MessageBox.Show("OpenComPort Error: \r\n" + this.GetType().FullName + " " + ex.Message);
             }
-            return bool1;
+            return result;
         }
 
 
@@ -225,17 +221,14 @@ namespace PriraLor
         {
             try
             {
-                CSio local2;
-                BackgroundWorker local1;
-
                 if (null != m_SioBW)
                 {
                     m_SioBW.CancelAsync();
                     Program.Sleep(30);
 
-                    local1 = m_SioBW;
-                    if (null != local1)
-                        local1.Dispose();
+                    BackgroundWorker worker = m_SioBW;
+                    if (null != worker)
+                        worker.Dispose();
                     m_SioBW = null;
                 }
 
@@ -248,9 +241,8 @@ namespace PriraLor
                 {
                     m_commPort.Close();
 
-                    local2 = m_commPort;
-                    if (null != local2)
-                        ((IDisposable)local2).Dispose();
+                    if (null != m_commPort)
+                        m_commPort.Dispose();
                     m_commPort = null;
 
                   }
@@ -266,10 +258,9 @@ namespace PriraLor
         public bool IsSerialPortOpen()
         {
             bool bRet = false;
-            CSio local1;
-            local1 = m_commPort;
-            if ((null != local1) &&
-                (local1.IsSerialPortOpen() != 0))
+            CSio commPort = m_commPort;
+            if ((null != commPort) &&
+                (commPort.IsSerialPortOpen() != 0))
             {
                 bRet = true;
             }
@@ -280,26 +271,26 @@ namespace PriraLor
 
         public bool StartSerialTimer()
         {
-            bool bool1 = false;
-            CSio local2 = m_commPort;
+            bool result = false;
+            CSio commPort = m_commPort;
 
-            if ((null != local2) && (local2.IsSerialPortOpen() != 0))
+            if ((null != commPort) && (commPort.IsSerialPortOpen() != 0))
             {
                 InitializeBackgroundWorker();
 
                 m_SioBW.RunWorkerAsync();
-                bool1 = true;
+                result = true;
             }
 
-            return bool1;
+            return result;
         }
 
         public bool Write(byte[] data, int size)
         {
 
-            CSio local2 = m_commPort;
+            CSio commPort = m_commPort;
 
-            if ((null != local2) && (local2.IsSerialPortOpen() != 0))
+            if ((null != commPort) && (commPort.IsSerialPortOpen() != 0))
             {
                 return m_commPort.Write(data, size);
             }
@@ -309,9 +300,9 @@ namespace PriraLor
         public bool Write(string str)
         {
 
-            CSio local2 = m_commPort;
+            CSio commPort = m_commPort;
 
-            if ((null != local2) && (local2.IsSerialPortOpen() != 0))
+            if ((null != commPort) && (commPort.IsSerialPortOpen() != 0))
             {
                 return m_commPort.Write(str);
             }
