@@ -20,30 +20,21 @@ namespace PriraLor
 
                 public unsafe void OutputBinForDll(byte* data, int size)
                 {
-                    bool flag = true;
                     byte[] array = new byte[size];
-                    System.IntPtr source = new System.IntPtr((void*)data);
-                    System.Runtime.InteropServices.Marshal.Copy(source, array, 0, size);
+                    Marshal.Copy(new IntPtr(data), array, 0, size);
                     try
                     {
-                        DataSrc dataSrc = theData;
-                        if (dataSrc != null)
+                        if (theData != null)
                         {
-                            dataSrc.WriteSerialPortBin(array, size);
+                            theData.WriteSerialPortBin(array, size);
                         }
                         theForm.BeginInvoke(((MainForm)theForm).EpoProgBrStepEvent);
                         if (array[4] == 253 && array[5] == 0)
                         {
-                            int type = 2;
-                            IntTypeEventArgs intTypeEventArgs = new IntTypeEventArgs(type, 0);
-                            object[] args = new object[1]
-                            {
-                                intTypeEventArgs
-                            };
-                            theForm.Invoke(((MainForm)theForm).SetFileDLProtoEvent, args);
+                            theForm.Invoke(((MainForm)theForm).SetFileDLProtoEvent, new object[1] { new IntTypeEventArgs((int)COMPORT_PROTOCOL.PROTOCOL_ASCII, 0) });
                             Module1.Sleep(1000u);
                             
-                            if (ReConnectPortNewBaud() == flag)
+                            if (ReConnectPortNewBaud())
                             {
                                 Module1.Sleep(200u);
                                 theForm.Invoke(((MainForm)theForm).ClearEpoStatusDispEvent);
@@ -60,21 +51,18 @@ namespace PriraLor
 
                 public bool ReConnectPortNewBaud()
                 {
-                    bool flag = true;
                     bool result = false;
                     try
                     {
-                        DataSrc dataSrc = theData;
-                        if (dataSrc != null)
+                        if (theData != null)
                         {
-                            uint num = Convert.ToUInt32(dataSrc.InitBaud);
-                            string mTKBaudString = theData.GetMTKBaudString(num);
-                            if (mTKBaudString != null)
+                            string baudCmd = theData.GetMTKBaudString(Convert.ToUInt32(theData.InitBaud));
+                            if (baudCmd != null)
                             {
-                                theData.WriteSerialPortText(mTKBaudString, false);
+                                theData.WriteSerialPortText(baudCmd, false);
                             }
                             Module1.Sleep(100u);
-                            if (theData.ReConnectPortNewBaud(theData.InitBaud) == flag)
+                            if (theData.ReConnectPortNewBaud(theData.InitBaud))
                             {
                                 result = true;
                             }
