@@ -241,7 +241,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					satSrc = m_NMEAParser32.GetSatSrcType(0, stringPointerSbyte);
 					Marshal.FreeHGlobal(ptr);
 					
-						if((satSrc != SAT_SRC_TYPE.SRC_NONE) && (navStateTestCtrl.CheckTrkState(satSrc, satTrkCount, (int)NavTrkUpdateSet) != 99))
+						if((satSrc != SAT_SRC_TYPE.SRC_NONE) && (navStateTestCtrl.CheckTrkState(satSrc, satTrkCount, (int)NavTrkUpdateSet) != NavStateTestControl.NO_POST))
 						{
 							theForm.Invoke(((MainForm)theForm).PostTrkInfoEvent, new object[1] { new SatTrkInfoEventArgs((int)satSrc, satTrkCount, cnoMin, cnoMax) });
 						}
@@ -258,7 +258,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					{
 							int navTType;
 							navTType = navStateTestCtrl.CheckNavState(str, (int)NavTrkUpdateSet);
-							if(navTType != 99)
+							if(navTType != NavStateTestControl.NO_POST)
 							{
 								theForm.Invoke(((MainForm)theForm).PostNavInfoEvent, new object[1] { new IntTypeEventArgs(navTType, 0) });
 							}
@@ -286,27 +286,27 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			{
 					switch(testMode)
 					{
-						case 0:
-						case 1:
-						case 2:
-						case 3:
-						case 4:
+						case (int)TEST_MODE_TYPE.DEFAULT:
+						case (int)TEST_MODE_TYPE.COLD_START_ACQ_SENSITIVITY:
+						case (int)TEST_MODE_TYPE.COLD_START_TTFF_SENSITIVITY:
+						case (int)TEST_MODE_TYPE.WARM_START_TTFF_SENSITIVITY:
+						case (int)TEST_MODE_TYPE.HOT_START_TTFF_SENSITIVITY:
     							strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag, TTFF Second, GPS dBm, GLONASS dBm, BEIDOU dBm\n";
 							break;
-						case 5:
+						case (int)TEST_MODE_TYPE.NAV_SENSITIVITY:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag1, TTFFSec, Data Tag2, NavSec\n"; 
 							break;
-						case 6:
+						case (int)TEST_MODE_TYPE.TRK_SENSITIVITY:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag1, TTFFSec, Data Tag2, TrkSec\n"; 
 							break;
-						case 7:
+						case (int)TEST_MODE_TYPE.RE_ACQ_TTFF_AT_SIGNAL_LEVEL:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag, Re-acq Sec\n"; 
 							break;
-						case 8:
+						case (int)TEST_MODE_TYPE.NAV_TRK_SENSITIVITY:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag, Nav Sec, Trk Sec, GPSSatCount, GPSCnoMin, GPSCnoMax, GLOSatCount, GLOCnoMin, GLOCnoMax, BDSSatCount, BDSCnoMin, BDSCnoMax\n"; 
 							break;

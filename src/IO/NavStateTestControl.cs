@@ -7,7 +7,7 @@ namespace PriraLor
     internal class NavStateTestControl
     {
         private const int MSG_GAP_SEC = 3;    // seconds without GGA taken as a message pause
-        private const int NO_POST = 99;
+        internal const int NO_POST = 99;
 
         private DataSrc theData;
         private System.Timers.Timer m_MsgGapTimer;

@@ -217,7 +217,7 @@ namespace PriraLor
             theData = _dataSrc;
             m_SetupInfoCtrl = new SetupInfoCtrl(SETUP_POLL_STATE.IDLE, 0);
             m_VerStr = new byte[160];
-            m_VerPollList = new VerPollInfo[4];
+            m_VerPollList = new VerPollInfo[(int)VERINFO_TYPE.MAX];
             m_VerPollTarget = new VerPollInfo();
 
             if (m_VerPollList != null)
