@@ -30,7 +30,6 @@ namespace PriraLor
 
         private void bConnectToGPSOK_Click(object sender, EventArgs e)
         {
-            bool b = true;
             string szPortName;
             string szBaudrate;
             int id;
@@ -43,7 +42,7 @@ namespace PriraLor
                     id = cbBaudRate.SelectedIndex;
                     szBaudrate = cbBaudRate.SelectedItem.ToString();
                     szModuleType = tbModuleType.Text;
-                    if ((theData != null) && (theData.OpenCommPort(szPortName, szBaudrate, szModuleType, Parity.None, 8, StopBits.One) == b))
+                    if ((theData != null) && (theData.OpenCommPort(szPortName, szBaudrate, szModuleType, Parity.None, 8, StopBits.One) == true))
                     {
                         if ((szPortName != m_InitialPort) || (szBaudrate != m_InitialBaud) || (szModuleType != m_InitialModType))
                         {
@@ -308,7 +307,6 @@ namespace PriraLor
 
         public void LoadComPortList()
         {
-            bool IsAvailable = true;
             String sConfigFile;
             string szComPort;
             string szBaudrate;
@@ -324,7 +322,7 @@ namespace PriraLor
 
                 for (int i = 0; i < arySerialPort.Length; i++)
                 { /* Only add the ports that exist */
-                    if (PriraLorFuncs.IsPortOpen(arySerialPort[i]) == IsAvailable)
+                    if (PriraLorFuncs.IsPortOpen(arySerialPort[i]) == true)
                         cbCOMPort.Items.Add(arySerialPort[i]);
                 }
 

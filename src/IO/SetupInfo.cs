@@ -87,7 +87,6 @@ namespace PriraLor
 
         public bool CheckAndGetVerInfo(out String ptwsStr, out String sdkStr, String msgStr)
         {
-            bool retVal = true;
             String verStr;
             int index, index1, count, count1;
             bool result = false;
@@ -100,7 +99,7 @@ namespace PriraLor
                 {
                     if ((msgStr != null) && (msgStr != ""))
                     {
-                        if ((m_SetupInfoCtrl.sdkFwVerDetected != retVal) || !msgStr.Contains("Skip"))
+                        if ((m_SetupInfoCtrl.sdkFwVerDetected != true) || !msgStr.Contains("Skip"))
                         {
                             if (!m_SetupInfoCtrl.sdkFwVerDetected)
                             {
@@ -301,7 +300,6 @@ namespace PriraLor
 
         public bool ScanDataForVer(out String ptwsStr, out String sdkStr, byte[] btData, int dtLen, Fio fileIo)
         {
-            bool retVal = true;
             int count, index, k;
             String ptwSVerStr;
             String sdkVerStr;
@@ -319,9 +317,9 @@ namespace PriraLor
             {
                 do
                 {
-                    if ((Char.IsControl((Char)btData[index]) != retVal) || (btData[index] == 0x0a))
+                    if ((Char.IsControl((Char)btData[index]) != true) || (btData[index] == 0x0a))
                     {
-                        if ((m_SetupInfoCtrl.sdkFwVerDetected == retVal) && (btData[index] == 0x0a))
+                        if ((m_SetupInfoCtrl.sdkFwVerDetected == true) && (btData[index] == 0x0a))
                         {
                             if (m_SetupInfoCtrl.rawCntToAbort == 0)
                             {
@@ -389,7 +387,7 @@ namespace PriraLor
                                             CheckAndGetVerInfo(out ptwSVerStr, out sdkVerStr, remarkStr);
                                             ptwsStr = ptwSVerStr;
                                             sdkStr = sdkVerStr;
-                                            return retVal;
+                                            return true;
                                         }
                                     }
                                     break;
@@ -418,7 +416,7 @@ namespace PriraLor
 
                                     m_SetupInfoCtrl.rawCntToAbort = 0;
                                     m_State = VERSTR_STATE.STATE_START;
-                                    if (CheckAndGetVerInfo(out ptwSVerStr, out sdkVerStr, remarkStr) == retVal)
+                                    if (CheckAndGetVerInfo(out ptwSVerStr, out sdkVerStr, remarkStr) == true)
                                     {
                                         ptwsStr = ptwSVerStr;
                                         sdkStr = sdkVerStr;
