@@ -348,14 +348,14 @@ namespace PriraLor
                     if (index < 0)
                         cbCOMPort.SelectedIndex = 0;
                     else
-                        cbCOMPort.SelectedIndex = (int)index;
+                        cbCOMPort.SelectedIndex = index;
                     m_InitialPort = szComPortDef;
 
                     index = cbBaudRate.FindString(szBaudrate);
                     if (index < 0)
                         cbBaudRate.SelectedIndex = 0;
                     else
-                        cbBaudRate.SelectedIndex = (int)index;
+                        cbBaudRate.SelectedIndex = index;
                     m_InitialBaud = szBaudrateDef;
                 }
                 else

@@ -646,7 +646,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 					if(prodCtrl != null)
 					{
-						IDisposable prodDisp = (object)prodCtrl as IDisposable;
+						IDisposable prodDisp = prodCtrl as IDisposable;
 						if(prodDisp != null)
 						{
 							prodDisp.Dispose();
@@ -662,7 +662,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 					if(engDataCtrl != null)
 					{
-						IDisposable engDisp = (object)engDataCtrl as IDisposable;
+						IDisposable engDisp = engDataCtrl as IDisposable;
 						if(engDisp != null)
 						{
 							engDisp.Dispose();

@@ -46,7 +46,7 @@ namespace PriraLor
 
         public static NMEA_VER_STD GetNMEAVer(string nmeaMsg)
         {
-            uint nmeaVer = 0;
+            NMEA_VER_STD nmeaVer = NMEA_VER_STD.VER_NONE;
 
             int len;
             int cmdEnd;
@@ -64,10 +64,10 @@ namespace PriraLor
                 // from after Cmd, ","to the end.
                 data = nmeaMsg.Substring(cmdEnd+1, len - cmdEnd - 1);
 
-                nmeaVer = (uint)GetNMEAVer(cmd, data);
+                nmeaVer = GetNMEAVer(cmd, data);
                 
             }
-            return (NMEA_VER_STD)nmeaVer;
+            return nmeaVer;
 
         }
 
