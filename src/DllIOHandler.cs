@@ -98,7 +98,7 @@ namespace PriraLor
                     theData = src;
                 }
 
-                protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+                protected virtual void Dispose(bool disposing)
                 {
                 }
 

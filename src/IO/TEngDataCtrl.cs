@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -30,17 +29,16 @@ namespace PriraLor
 		{
 		}
 
-		public void SetEngPosStatsStart([MarshalAs(UnmanagedType.U1)] bool set)
+		public void SetEngPosStatsStart(bool set)
 		{
 			m_TEngPosStats.EngPosStatsStart = set;
 		}
 
-		public void SetEngSatsInfoStart([MarshalAs(UnmanagedType.U1)] bool set)
+		public void SetEngSatsInfoStart(bool set)
 		{
 			m_TEngSatsInfo.EngSatsInfoStart = set;
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsEngPosStatsFileOpened()
 		{
 			Fio fio = fileIo;
@@ -63,7 +61,6 @@ namespace PriraLor
 		    fileIo.WriteEngPosStatsLog(line);
 		}
 
-		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsEngSatsInfoFileOpened()
 		{
 		    Fio fio = fileIo;
@@ -198,7 +195,7 @@ namespace PriraLor
 		    }
 		    catch (Exception ex)
 		    {
-		    	MessageBox.Show("EngDataProc Error: \r\n" + base.GetType().FullName + " " + ex.Message);
+		    	MessageBox.Show("EngDataProc Error: \r\n" + GetType().FullName + " " + ex.Message);
 		    }
 		}
 
@@ -372,7 +369,7 @@ namespace PriraLor
 			rawCntToAbort = 0;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 		}
 
@@ -431,7 +428,7 @@ namespace PriraLor
 		{
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 		}
 
