@@ -201,48 +201,48 @@ namespace PriraLor
 
 		private void GGAPopulate(object pData)
 		{
-			NP_DATA_GGA nP_DATA_GGA = (NP_DATA_GGA)pData;
-			if (nP_DATA_GGA != null)
+			NP_DATA_GGA gga = (NP_DATA_GGA)pData;
+			if (gga != null)
 			{
-				string strQual = nP_DATA_GGA.nGPSQuality.ToString();
+				string strQual = gga.nGPSQuality.ToString();
 				m_TEngPosStats.AttachToEngPosStats(strQual, ENG_POSSTATS_TYPE.EPS_GGAGPSQUAL, true);
 				m_TEngSatsInfo.AttachToEngSatsInfo(strQual, ENG_SATSINFO_TYPE.ESI_GGAGPSQUAL, true);
-				string strHae = nP_DATA_GGA.dAltitudeMSL.ToString("F1");
+				string strHae = gga.dAltitudeMSL.ToString("F1");
 				m_TEngSatsInfo.AttachToEngSatsInfo(strHae, ENG_SATSINFO_TYPE.ESI_ALT_HAE, true);
 			}
 		}
 
 		private void RMCPopulate(object pData)
 		{
-			NP_DATA_RMC nP_DATA_RMC = (NP_DATA_RMC)pData;
-			if (nP_DATA_RMC != null)
+			NP_DATA_RMC rmc = (NP_DATA_RMC)pData;
+			if (rmc != null)
 			{
-				string strRmcValid = ((nP_DATA_RMC.nDataValid != 65) ? 0 : 1).ToString();
+				string strRmcValid = ((rmc.nDataValid != 65) ? 0 : 1).ToString();
 				m_TEngPosStats.AttachToEngPosStats(strRmcValid, ENG_POSSTATS_TYPE.EPS_RMCVAL, true);
 				m_TEngSatsInfo.AttachToEngSatsInfo(strRmcValid, ENG_SATSINFO_TYPE.ESI_RMCVAL, true);
-				string text = nP_DATA_RMC.dLatitude.ToString("F8");
-				m_TEngPosStats.AttachToEngPosStats(text, ENG_POSSTATS_TYPE.EPS_RMCLAT, true);
-				m_TEngSatsInfo.AttachToEngSatsInfo(text, ENG_SATSINFO_TYPE.ESI_RMCLAT, true);
-				string text2 = nP_DATA_RMC.dLongitude.ToString("F8");
-				m_TEngPosStats.AttachToEngPosStats(text2, ENG_POSSTATS_TYPE.EPS_RMCLON, true);
-				m_TEngSatsInfo.AttachToEngSatsInfo(text2, ENG_SATSINFO_TYPE.ESI_RMCLON, true);
-				string strGspeed = nP_DATA_RMC.dGroundSpeed.ToString("F3");
+				string strLat = rmc.dLatitude.ToString("F8");
+				m_TEngPosStats.AttachToEngPosStats(strLat, ENG_POSSTATS_TYPE.EPS_RMCLAT, true);
+				m_TEngSatsInfo.AttachToEngSatsInfo(strLat, ENG_SATSINFO_TYPE.ESI_RMCLAT, true);
+				string strLon = rmc.dLongitude.ToString("F8");
+				m_TEngPosStats.AttachToEngPosStats(strLon, ENG_POSSTATS_TYPE.EPS_RMCLON, true);
+				m_TEngSatsInfo.AttachToEngSatsInfo(strLon, ENG_SATSINFO_TYPE.ESI_RMCLON, true);
+				string strGspeed = rmc.dGroundSpeed.ToString("F3");
 				m_TEngSatsInfo.AttachToEngSatsInfo(strGspeed, ENG_SATSINFO_TYPE.ESI_SPEED, true);
-				string strCourse = nP_DATA_RMC.dCourse.ToString("F3");
+				string strCourse = rmc.dCourse.ToString("F3");
 				m_TEngSatsInfo.AttachToEngSatsInfo(strCourse, ENG_SATSINFO_TYPE.ESI_COURSE, true);
 			}
 		}
 
 		private void GSAPopulate(object pData)
 		{
-			NP_DATA_GSA nP_DATA_GSA = (NP_DATA_GSA)pData;
-			if (nP_DATA_GSA != null)
+			NP_DATA_GSA gsa = (NP_DATA_GSA)pData;
+			if (gsa != null)
 			{
-				string strPdop = string.Format("{0}", nP_DATA_GSA.dPDOP);
+				string strPdop = string.Format("{0}", gsa.dPDOP);
 				m_TEngPosStats.AttachToEngPosStats(strPdop, ENG_POSSTATS_TYPE.EPS_PDOP, true);
-				string strHdop = string.Format("{0}", nP_DATA_GSA.dHDOP);
+				string strHdop = string.Format("{0}", gsa.dHDOP);
 				m_TEngPosStats.AttachToEngPosStats(strHdop, ENG_POSSTATS_TYPE.EPS_HDOP, true);
-				string strVdop = string.Format("{0}", nP_DATA_GSA.dVDOP);
+				string strVdop = string.Format("{0}", gsa.dVDOP);
 				m_TEngPosStats.AttachToEngPosStats(strVdop, ENG_POSSTATS_TYPE.EPS_VDOP, true);
 			}
 		}
@@ -308,12 +308,12 @@ namespace PriraLor
 
 		private void IMU1TPopulate(object pData)
 		{
-			DATA_MODRIMU1T dATA_MODRIMU1T = (DATA_MODRIMU1T)pData;
-			if (dATA_MODRIMU1T != null)
+			DATA_MODRIMU1T imu1T = (DATA_MODRIMU1T)pData;
+			if (imu1T != null)
 			{
-				string strImuLat = string.Format("{0}", dATA_MODRIMU1T.dLatitude);
+				string strImuLat = string.Format("{0}", imu1T.dLatitude);
 				m_TEngPosStats.AttachToEngPosStats(strImuLat, ENG_POSSTATS_TYPE.EPS_IMULAT, true);
-				string strImuLon = string.Format("{0}", dATA_MODRIMU1T.dLongitude);
+				string strImuLon = string.Format("{0}", imu1T.dLongitude);
 				m_TEngPosStats.AttachToEngPosStats(strImuLon, ENG_POSSTATS_TYPE.EPS_IMULON, true);
 			}
 		}
