@@ -1,25 +1,22 @@
-using System.IO.Ports;
-using System.Timers;
 using System.Windows.Forms;
 
 namespace PriraLor
 {
-   internal enum SAT_SRC_OPCODE
+   public enum ENG_SATSINFO_TYPE
    {
-      OP_HIDE,
-      OP_NOT_USED,
-      OP_USED,
-   };
+      ESI_UTC,
+      ESI_RMCVAL,
+      ESI_RMCLAT,
+      ESI_RMCLON,
+      ESI_SPEED,
+      ESI_COURSE,
+      ESI_GGAGPSQUAL,
+      ESI_ALT_HAE,
+      ESI_SATS_GPS,
+      ESI_SATS_GLONASS,
+      ESI_SATS_GALILEO,
+      ESI_SATS_BEIDOU,
 
-   internal enum SIM_SCENREW_MODE
-   {
-      NONE,
-      COLD_START,
-      EVERY_1,
-      EVERY_2,
-      EVERY_3,
-      EVERY_4,
-      ENTER_VALUE,
-      MODE_LAST,
+      ESI_MAX,
    };
 }

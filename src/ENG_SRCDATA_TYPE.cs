@@ -1,26 +1,27 @@
-using System.Timers;
 using System.Windows.Forms;
 
 namespace PriraLor
 {
-   enum NAV_TRACK_STATE_TYPE
+   public enum ENG_SRCDATA_TYPE
    {
-      STATUS_NOCHANGE,
-      STATUS_NAV_OFF,
-      STATUS_NAV_ON,
-      STATUS_TRK_GPS_ON,
-      STATUS_TRK_GPS_OFF,
-      STATUS_TRK_GLONASS_ON,
-      STATUS_TRK_GLONASS_OFF,
-      STATUS_TRK_BDS_ON,
-      STATUS_TRK_BDS_OFF,
-
-   };
-
-   internal enum ANG_VAL_ZONE
-   {
-      ZONE_0,
-      ZONE_1,
-      ZONE_2,
+      SRCDATA_NONE,
+      NMEA_GGA,
+      NMEA_RMC,
+      NMEA_GSA,
+      UTC_TIME,
+      UTC_TIMESTEP,
+      SATS_GPSINVW,
+      SATS_GPSUSE,
+      SATS_GLOINVW,
+      SATS_GLOUSE,
+      SATS_GALINVW,
+      SATS_GALUSE,
+      SATS_BDSINVW,
+      SATS_BDSUSE,
+      TELITIMU1T,
+      SATSINFO_GPS,
+      SATSINFO_GLO,
+      SATSINFO_GAL,
+      SATSINFO_BDS,
    };
 }

@@ -1,57 +1,74 @@
+using System.Windows;
 using System.Windows.Forms;
 
 namespace PriraLor
 {
-   public enum ENG_POSSTATS_TYPE
+   public enum RESTART_DET_TYPE
    {
-      EPS_UTC,
-      EPS_UTCSTEP,
-      EPS_RMCVAL,
-      EPS_GGAGPSQUAL,
-      EPS_GPINVW,
-      EPS_GPUSED,
-      EPS_GPCNMAX,
-      EPS_GPCNAVG,
-      EPS_GPCNMIN,
-      EPS_GLINVW,
-      EPS_GLUSED,
-      EPS_GLCNMAX,
-      EPS_GLCNAVG,
-      EPS_GLCNMIN,
-      EPS_GAINVW,
-      EPS_GAUSED,
-      EPS_GACNMAX,
-      EPS_GACNAVG,
-      EPS_GACNMIN,
-      EPS_BDINVW,
-      EPS_BDUSED,
-      EPS_BDCNMAX,
-      EPS_BDCNAVG,
-      EPS_BDCNMIN,
-      EPS_IMULAT,
-      EPS_IMULON,
-      EPS_RMCLAT,
-      EPS_RMCLON,
-      EPS_DELTA_LAT,
-      EPS_DELTA_LON,
-      EPS_DISTANCE,
-      EPS_PDOP,
-      EPS_HDOP,
-      EPS_VDOP,
-      EPS_MAX,
+      DET_NONE,
+      DET_PROP,
+      DET_GGA,
+      DET_RMC,
+   };
+   
+   public enum LOG_FILE
+   {
+      RAWDATA,
+      NMEAMSG,
+   };
+   public enum COMPORT_PROTOCOL
+   {
+      PROTOCOL_UNKNOWN,
+      PROTOCOL_BINARY,
+      PROTOCOL_ASCII,
    };
 
-   public enum FIX_MSGTYPE
+   public enum SETUP_POLL_STATE
    {
-      FIX_NONE,
-      FIX_PROP,
-      FIX_GGA,
-      FIX_RMC
+      IDLE,
+      POLL,
+      RECV,
+      COMPLETE,
    };
 
-   public enum SIM_SIGSTEP_SIZE
+   public enum FRONT_UPDATE_SRC
    {
-      SIZE_0_5 = 0,
-      SIZE_1_0 = 1,
+      SRC_NONE,
+      SRC_GGA,
+      SRC_GSA,
+      SRC_GSV,
+      SRC_RMC,
+      SRC_RMB,
+      SRC_ZDA,
+      SRC_STM_DRSTATE,
+      SRC_STM_DRSTEP,
+      SRC_STM_DRUPD,
+      SRC_STM_3DGYRO,
+      SRC_STM_3DACC,
+      SRC_STM_DRCAL,
+      SRC_MODRIMURAW,
+      SRC_MODRIMU1T,
+      SRC_MAX,
+   };
+   public enum NAV_TRK_UPDATE_TYPE
+   {
+      UPDATE_NONE,
+      UPDATE_CHANGE_ONLY,
+      UPDATE_CONTINUOUS
+   };
+
+   internal enum MODR_FIX_STATE
+   {
+      FIX_NO,
+      FIX_VALID,
+      DGPS_VALID,
+   };
+
+   internal enum MODR_STATUS
+   {
+      MODR_IDLE,
+      MODR_GNSS_ONLY,
+      MODR_DR_ONLY,
+      MODR_GNSS_DR,
    };
 }

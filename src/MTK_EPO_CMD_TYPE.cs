@@ -1,40 +1,34 @@
+using System.IO.Ports;
+using System.Timers;
 using System.Windows.Forms;
 
 namespace PriraLor
 {
-   public enum NMEA_GGA_FIXTYPE
+   internal enum MTK_EPO_CMD_TYPE
    {
-      FIXTYPE_INVALID,
-      FIXTYPE_VALID,
-      FIXTYPE_DGPS_VALID,
-      FIXTYPE_NSUP1,
-      FIXTYPE_NSUP2,
-      FIXTYPE_NSUP3,
-      FIXTYPE_DR_VALID,
+      CMD_SET_SP_PROT_MTKBIN,
+      CMD_SET_SP_PROT_PMTK,
+      CMD_QUERY_EPO,
+      CMD_CLEAR_EPO,
+      CMD_SET_REF_TIME,
+      CMD_SET_REF_POS,
+      HOST_QUERY_EPO = CMD_QUERY_EPO,
+      HOST_RST_PROP_CMDS = CMD_CLEAR_EPO,
+      HOST_RESTART_COLD = CMD_CLEAR_EPO,
    };
-
-   public enum NMEA_RETCODE
+   internal enum STM_CMD_TYPE
    {
-      MSG_ERRPOR,
-      MSG_PROP_NMEA_NO_PROC,
-      MSG_STANDARD_NMEA,
-      MSG_PROP_NMEA,
-      MSG_PROP_PASSTHRU,
-      MSG_GGA_COMPLETE,
-      MSG_GSA_COMPLETE,
-      MSG_GSA_MULTI_COMPLETE,
-      MSG_GSV_COMPLETE,
-      MSG_GSV_MULTI_COMPLETE,
-      MSG_RMC_COMPLETE,
-      MSG_GPTXT_COMPLETE,
+      CMD_CLR_DR_CAL,
    };
-
-   public enum NMEA_VER_STD
+   internal enum SYSTEM_AIDING_CMD_TYPE
    {
-      VER_NONE,
-      VER_2_00,
-      VER_2_30,
-      VER_4_10,
-
+      CMD_MTKEPO_DLL_INIT,
+      CMD_UPDATE_EPO_STOP,
+      CMD_UPDATE_EPO_START,
+      CMD_HOST_SEND_TIMEAIDING,
+      CMD_HOST_SEND_POSAIDING,
+      CMD_HOST_SEND_EPO,
+      CMD_SET_PROTO_BINBARY,
+      CMD_SET_PROTO_TEXT,
    };
 }

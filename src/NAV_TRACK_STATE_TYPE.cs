@@ -1,18 +1,26 @@
-using System.IO.Ports;
-using System.Windows;
+using System.Timers;
 using System.Windows.Forms;
 
 namespace PriraLor
 {
-   public enum MODULE_SEL_TYPE
+   enum NAV_TRACK_STATE_TYPE
    {
-      TYPE_NONE,
-      TYPE_SIRF,
-      TYPE_STM,
-      TYPE_MTK,
-      TYPE_TP1,
-      TYPE_MAX,
-      MODULE_SEL_INVALID,
-      TYPE_SL869,
+      STATUS_NOCHANGE,
+      STATUS_NAV_OFF,
+      STATUS_NAV_ON,
+      STATUS_TRK_GPS_ON,
+      STATUS_TRK_GPS_OFF,
+      STATUS_TRK_GLONASS_ON,
+      STATUS_TRK_GLONASS_OFF,
+      STATUS_TRK_BDS_ON,
+      STATUS_TRK_BDS_OFF,
+
+   };
+
+   internal enum ANG_VAL_ZONE
+   {
+      ZONE_0,
+      ZONE_1,
+      ZONE_2,
    };
 }

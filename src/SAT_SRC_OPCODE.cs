@@ -1,22 +1,25 @@
-using System.Windows.Forms.DataVisualization.Charting;
+using System.IO.Ports;
+using System.Timers;
+using System.Windows.Forms;
 
 namespace PriraLor
 {
-   public enum VERINFO_TYPE
+   internal enum SAT_SRC_OPCODE
    {
-      JALVEMEX_PTWS,
-      CSR_PSRF,
-      MTK_PMTK,
-      STM_PSTM,
-      MAX,
+      OP_HIDE,
+      OP_NOT_USED,
+      OP_USED,
    };
 
-   public enum VERSTR_STATE
+   internal enum SIM_SCENREW_MODE
    {
-      STATE_START,
-      STATE_MINILEN,
-      STATE_MSGBODY,
-      STATE_CHECKSUM_1,
-      STATE_CHECKSUM_2
-   }
+      NONE,
+      COLD_START,
+      EVERY_1,
+      EVERY_2,
+      EVERY_3,
+      EVERY_4,
+      ENTER_VALUE,
+      MODE_LAST,
+   };
 }

@@ -1,22 +1,22 @@
-using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 
 namespace PriraLor
 {
-   public enum ENG_SATSINFO_TYPE
+   public enum VERINFO_TYPE
    {
-      ESI_UTC,
-      ESI_RMCVAL,
-      ESI_RMCLAT,
-      ESI_RMCLON,
-      ESI_SPEED,
-      ESI_COURSE,
-      ESI_GGAGPSQUAL,
-      ESI_ALT_HAE,
-      ESI_SATS_GPS,
-      ESI_SATS_GLONASS,
-      ESI_SATS_GALILEO,
-      ESI_SATS_BEIDOU,
-
-      ESI_MAX,
+      JALVEMEX_PTWS,
+      CSR_PSRF,
+      MTK_PMTK,
+      STM_PSTM,
+      MAX,
    };
+
+   public enum VERSTR_STATE
+   {
+      STATE_START,
+      STATE_MINILEN,
+      STATE_MSGBODY,
+      STATE_CHECKSUM_1,
+      STATE_CHECKSUM_2
+   }
 }
