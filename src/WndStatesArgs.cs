@@ -45,7 +45,7 @@ namespace PriraLor
         {
             get { return m_normalWidth; }
         }
-        public int Hight
+        public int Height
         {
             get { return m_normalHeight; }
         }

@@ -472,7 +472,7 @@ namespace PriraLor
             else if (msgNum != m_GSVNextMsg[idx])
             {
                 m_GSVNextMsg[idx] = 1;
-                return NMEA_RETCODE.MSG_ERRPOR;
+                return NMEA_RETCODE.MSG_ERROR;
             }
             m_GSVNextMsg[idx] = msgNum + 1;
             work.nTotalNumOfMsg = total;

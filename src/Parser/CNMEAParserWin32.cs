@@ -494,7 +494,7 @@ namespace PriraLor
                     default:
                         break;
                 }
-                if ((idx > -1) && (ret != NMEA_RETCODE.MSG_ERRPOR) && (f[0].EndsWith("GSV")))
+                if ((idx > -1) && (ret != NMEA_RETCODE.MSG_ERROR) && (f[0].EndsWith("GSV")))
                 {
                     // satellites of this GSV part: "GPS,prn,cno,..." on the first part, ",prn,cno,..." on the next ones
                     StringBuilder info = new StringBuilder((ToInt(f, 2) == 1) ? EngInfoName[idx] : "");

@@ -15,7 +15,7 @@ namespace PriraLor
 
    public enum NMEA_RETCODE
    {
-      MSG_ERRPOR,
+      MSG_ERROR,
       MSG_PROP_NMEA_NO_PROC,
       MSG_STANDARD_NMEA,
       MSG_PROP_NMEA,
