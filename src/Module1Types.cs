@@ -1,5 +1,5 @@
-// Plain declarations of the MSVC run-time types that the decompiled C++/CLI Module1.cs names.
-// They stand in for the native types of the original mixed-mode assembly: nothing reads them;
+// Plain declarations of the MSVC run-time types that the C++/CLI Module1.cs names.
+// They stand in for the native types of the mixed-mode assembly: nothing reads them;
 // only Module1.Sleep and Module1.avb are used by the program.
 
 

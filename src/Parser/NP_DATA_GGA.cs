@@ -43,7 +43,7 @@ namespace PriraLor
             uRxCount = 0;
 
         }
-        #region IDisposable Membgis
+        #region IDisposable Members
 
         protected virtual void  Dispose(bool bDisposing)
         {

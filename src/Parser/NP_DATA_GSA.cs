@@ -38,7 +38,7 @@ namespace PriraLor
             GALSatsCount = 0;
             BDSSatsCount = 0;
         }
-        #region IDisposable Membgis
+        #region IDisposable Members
 
         protected virtual void  Dispose(bool bDisposing)
         {

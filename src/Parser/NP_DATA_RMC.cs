@@ -48,7 +48,7 @@ namespace PriraLor
             nOldDataValid = 0;
             fixCheck = 0;
         }
-        #region IDisposable Membgis
+        #region IDisposable Members
 
         protected virtual void Dispose(bool bDisposing)
         {

@@ -23,7 +23,7 @@ namespace PriraLor
             
         }
 
-        #region IDisposable Membgis
+        #region IDisposable Members
 
         protected virtual void Dispose(bool bDisposing)
         {

@@ -17,7 +17,7 @@ namespace PriraLor
 
         }
 
-        #region IDisposable Membgis
+        #region IDisposable Members
 
         protected virtual void Dispose(bool bDisposing)
         {
