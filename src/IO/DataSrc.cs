@@ -418,10 +418,8 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void SetNMEAVersion(NMEA_VER_STD ver)
 		{
-				NMEA_VER_STD inVer;
 				m_NmeaVer = ver;
-				inVer = m_NmeaVer;
-				m_NMEAParser32.SetNMEAVersion(inVer);
+				m_NMEAParser32.SetNMEAVersion(m_NmeaVer);
 				((MainForm)theForm).SetNMEAVersion(ver);
 		}	
 
@@ -1311,12 +1309,11 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		public string OpenReplayFile(string defUserDir)
 		{
 			string fPath = null;
-			string curModule, primaryModuleName, pcUserPath, iniFile;
-			curModule = null; primaryModuleName = null; pcUserPath = null; iniFile = null;
+			string curModule, primaryModuleName, iniFile;
+			curModule = null; primaryModuleName = null; iniFile = null;
 
 			Stream myStream;
 			XmlDocument xmlDocument = null;
-			string newStr = null;
 			
 			try
 			{
@@ -1583,7 +1580,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 				{
    						if(sCommand.Contains("$PMTK251"))
 						{
-								int index, index1;
+								int index;
 								index = sCommand.IndexOf(',', 0);
 								if(index > -1)
 								{
@@ -1613,7 +1610,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						}
 						else if(sCommand.Contains("$PSRF100"))
 						{
-								int index, index1, index2, size;
+								int index, index1, index2;
 								string baudstr, baudstrNoInit;
 								index = sCommand.IndexOf(',', 0);
 								if(index > -1)
@@ -1648,7 +1645,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						}
 						else if(sCommand.Contains("$PSTMSETPAR"))
 						{
-								int index, index1, size;
+								int index, index1;
 								string baudstr, baudstrNoInit;
 								index = sCommand.IndexOf(',', 0);
 								if(index > -1)
@@ -1901,7 +1898,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		{
 			SetupInfo tmpSetupInfo;
 			string logDataStr = null;
-			string verInfo;
 			string sdkVer = null, ptwsVer = null;
 			ptwsVer = null;
 			bool result;
@@ -1932,7 +1928,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 							}
 							else
 							{
-									LOG_FILE logType = LOG_FILE.NMEAMSG;
 									result = tmpSetupInfo.CheckAndGetVerInfo(out ptwsVer, out sdkVer, logDataStr);
 									if((result == true)&&(m_LogfileSetupInfo.SetupInfoWriteEnable(LOG_FILE.NMEAMSG) == true))
 									{
@@ -1961,7 +1956,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			SetupInfo tmpSetupInfo;
 			byte[] pData;
 			bool result;
-			string verInfo;
 			string sdkVer = null, ptwsVer = null;
 			ptwsVer = null;
 
@@ -2004,7 +1998,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 										}
 										else
 										{
-												LOG_FILE logType = LOG_FILE.RAWDATA;
 												result = tmpSetupInfo.ScanDataForVer(out ptwsVer, out sdkVer, cpPData, len, fileIo);
 
 												if((result == true)&&(m_LogfileSetupInfo.SetupInfoWriteEnable(LOG_FILE.RAWDATA) == true))
@@ -2086,17 +2079,16 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void QueueRawData(byte[] pData, int len)
 		{
-			int i, subLen;
+			int subLen;
 			byte[] subData;
 			int temLen;
-			int subIndex, index;
+			int index;
 
 			if((pData != null)&&(len > 0))
     		{
 				Monitor.Enter(this.RawDataQLock);
     			try
     			{
-					subIndex = 0;
     				index = 0;
     				while(index < len)
 					{
@@ -2121,7 +2113,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						{
 							break;
 						}
-					      subIndex++;
 					}
 			    }
 			    finally
@@ -2194,8 +2185,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					
 					string LINE1 = "*********** Setup Info Block ************\r\n";
 					string LINE2 = "*****************************************\r\n";
-					string str2 = m_AppNameVer;
-  					string appInfo = "PriraLor: " + str2 + "\r\n";
+  					string appInfo = "PriraLor: " + m_AppNameVer + "\r\n";
 					
 					if(m_LoggerMode == true)
 					{
