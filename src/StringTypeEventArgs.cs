@@ -4,18 +4,18 @@ namespace PriraLor
 {
     public class StringTypeEventArgs : EventArgs
     {
-        private String @string;
+        private String text;
         private int strLen;
 
         public StringTypeEventArgs(String str, int len)
      {
-       @string = str;
+       text = str;
        strLen  = len;
      }
 
       public String StrStr
       {
-          get { return @string; }
+          get { return text; }
       }
 
       public int StrLen
@@ -29,19 +29,19 @@ namespace PriraLor
 
     public class DialogBoxEventArgs : EventArgs
     {
-        private String    @string;
+        private String    text;
         private int       val;
 
         public DialogBoxEventArgs(String _str, int _val)
          {
-           @string     =  _str;           
+           text        =  _str;           
            val         =  _val;
          
          }
   
       public String StrStr
       {
-          get { return @string; }
+          get { return text; }
       }
 
       public int Val
