@@ -907,7 +907,7 @@ internal partial class Module1
   internal static _s__CatchableType auz;
 
   [FixedAddressValueType]
-  internal static uint avb;
+  internal static uint uOldRMCRxCount;
 
   [FixedAddressValueType]
   internal static _s__ThrowInfo avc;

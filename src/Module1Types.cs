@@ -1,6 +1,6 @@
 // Plain declarations of the MSVC run-time types that the C++/CLI Module1.cs names.
 // They stand in for the native types of the mixed-mode assembly: nothing reads them;
-// only Module1.Sleep and Module1.avb are used by the program.
+// only Module1.Sleep and Module1.uOldRMCRxCount are used by the program.
 
 
 internal struct FrameInfo { }

@@ -746,7 +746,7 @@ namespace PriraLor
 			{
 				data5 = new NP_DATA_RMC();
 				m_NMEAParser32.GetGPRMCData(out data5);
-				if(Module1.avb != data5.uRxCount)
+				if(Module1.uOldRMCRxCount != data5.uRxCount)
 				{
 					data2 = new NP_DATA_GSV();
 					data3 = new NP_DATA_GSV();
@@ -817,7 +817,7 @@ namespace PriraLor
 					}
 					m_uOldGPGSVRxCount=data2.uRxCount;
 				}
-				Module1.avb = data5.uRxCount;
+				Module1.uOldRMCRxCount = data5.uRxCount;
 			}
 			catch(Exception ex)
 			{
