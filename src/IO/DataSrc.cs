@@ -100,12 +100,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void UpdateAllWindows(int param)
 		{
-			System.Windows.Forms.Form o;
 			try
 			{
-				IntTypeEventArgs n;
-				o = theForm;
-				((MainForm)o).Invoke(((MainForm)o).UpdateAllWindowsEvent, new object[1] { n = new IntTypeEventArgs(param, 0) });
+				theForm.Invoke(((MainForm)theForm).UpdateAllWindowsEvent, new object[1] { new IntTypeEventArgs(param, 0) });
 			}
 			catch (System.Exception)
 			{
@@ -114,12 +111,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void WriteRcTBoxRx(string message, int len)
 		{
-			System.Windows.Forms.Form o;
 			try
 			{
-				StringTypeEventArgs n;
-				o = theForm;
-				((MainForm)o).Invoke(((MainForm)o).WriteRcTBoxRxEvent, new object[1] { n = new StringTypeEventArgs(message, len) });
+				theForm.Invoke(((MainForm)theForm).WriteRcTBoxRxEvent, new object[1] { new StringTypeEventArgs(message, len) });
 			}
 			catch (System.Exception)
 			{
@@ -128,18 +122,13 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void WriteRcTBoxCustom(string message, int len)
 		{
-			System.Windows.Forms.Form o;
-			StringTypeEventArgs n;
-			o = theForm;
-			((MainForm)o).BeginInvoke(((MainForm)o).WriteRcTBoxCustomEvent, new object[1] { n = new StringTypeEventArgs(message, len) });
+			theForm.BeginInvoke(((MainForm)theForm).WriteRcTBoxCustomEvent, new object[1] { new StringTypeEventArgs(message, len) });
 		}
 	
 
 		public void SetAutoModuleDet(string str)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).SetAutoModuleDetEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
+			theForm.Invoke(((MainForm)theForm).SetAutoModuleDetEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
 		}
 
 		public void AutoSwitchPortBaudrate(string strCmd)
@@ -192,9 +181,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void SetPosFixTTFF(int fixType, uint ttffTime)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).PosFixTTFFEvent, new object[1] { new IntTypeEventArgs((int)ttffTime, fixType) });
+			theForm.Invoke(((MainForm)theForm).PosFixTTFFEvent, new object[1] { new IntTypeEventArgs((int)ttffTime, fixType) });
 		}
 
 		public void StopTTFFProc()
@@ -254,11 +241,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					satSrc = m_NMEAParser32.GetSatSrcType(0, stringPointerSbyte);
 					Marshal.FreeHGlobal(ptr);
 					
-						if((satSrc != SAT_SRC_TYPE.SRC_NONE) && (navStateTestCtrl.CheckTrkState(satSrc, satTrkCount, (int)NavTrkUpdateSet) != 99))
+						if((satSrc != SAT_SRC_TYPE.SRC_NONE) && (navStateTestCtrl.CheckTrkState(satSrc, satTrkCount, (int)NavTrkUpdateSet) != NavStateTestControl.NO_POST))
 						{
-							Form o;
-							o = theForm;
-							((MainForm)o).Invoke(((MainForm)o).PostTrkInfoEvent, new object[1] { new SatTrkInfoEventArgs((int)satSrc, satTrkCount, cnoMin, cnoMax) });
+							theForm.Invoke(((MainForm)theForm).PostTrkInfoEvent, new object[1] { new SatTrkInfoEventArgs((int)satSrc, satTrkCount, cnoMin, cnoMax) });
 						}
 						
 				}
@@ -273,11 +258,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					{
 							int navTType;
 							navTType = navStateTestCtrl.CheckNavState(str, (int)NavTrkUpdateSet);
-							if(navTType != 99)
+							if(navTType != NavStateTestControl.NO_POST)
 							{
-								Form o;
-								o = theForm;
-								((MainForm)o).Invoke(((MainForm)o).PostNavInfoEvent, new object[1] { new IntTypeEventArgs(navTType, 0) });
+								theForm.Invoke(((MainForm)theForm).PostNavInfoEvent, new object[1] { new IntTypeEventArgs(navTType, 0) });
 							}
 					}
 			}
@@ -303,27 +286,27 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			{
 					switch(testMode)
 					{
-						case 0:
-						case 1:
-						case 2:
-						case 3:
-						case 4:
+						case (int)TEST_MODE_TYPE.DEFAULT:
+						case (int)TEST_MODE_TYPE.COLD_START_ACQ_SENSITIVITY:
+						case (int)TEST_MODE_TYPE.COLD_START_TTFF_SENSITIVITY:
+						case (int)TEST_MODE_TYPE.WARM_START_TTFF_SENSITIVITY:
+						case (int)TEST_MODE_TYPE.HOT_START_TTFF_SENSITIVITY:
     							strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag, TTFF Second, GPS dBm, GLONASS dBm, BEIDOU dBm\n";
 							break;
-						case 5:
+						case (int)TEST_MODE_TYPE.NAV_SENSITIVITY:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag1, TTFFSec, Data Tag2, NavSec\n"; 
 							break;
-						case 6:
+						case (int)TEST_MODE_TYPE.TRK_SENSITIVITY:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag1, TTFFSec, Data Tag2, TrkSec\n"; 
 							break;
-						case 7:
+						case (int)TEST_MODE_TYPE.RE_ACQ_TTFF_AT_SIGNAL_LEVEL:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag, Re-acq Sec\n"; 
 							break;
-						case 8:
+						case (int)TEST_MODE_TYPE.NAV_TRK_SENSITIVITY:
 								strLine = "Cycle Params: " + m_SimSetup + "\r\n" + 
 								       "Seq#, PC Time, Type, Data Tag, Nav Sec, Trk Sec, GPSSatCount, GPSCnoMin, GPSCnoMax, GLOSatCount, GLOCnoMin, GLOCnoMax, BDSSatCount, BDSCnoMin, BDSCnoMax\n"; 
 							break;
@@ -342,9 +325,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			
 		public int ConfigureSigMute(string str)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).BeginInvoke(((MainForm)o).ConfigureSigMuteEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
+			theForm.BeginInvoke(((MainForm)theForm).ConfigureSigMuteEvent, new object[1] { new DialogBoxEventArgs(str, 0) });
 
 			return 0;
 		}
@@ -369,9 +350,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void SetBaudrateDisp(string strBaud)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).SetAutoDetBaudEvent, new object[1] { new IntTypeEventArgs(1, 0) });
+			theForm.Invoke(((MainForm)theForm).SetAutoDetBaudEvent, new object[1] { new IntTypeEventArgs(1, 0) });
 		}
 		
 		public void ParsePropNMEAMessage(string msg)
@@ -393,9 +372,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 				EpoAcq.result = m_NMEAParser32.m_MTKIO.EpoAcq.result;
 			}
 
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).ImportPropSpecMessageEvent, new object[1] { new IntTypeEventArgs(prodType, msgId) });
+			theForm.Invoke(((MainForm)theForm).ImportPropSpecMessageEvent, new object[1] { new IntTypeEventArgs(prodType, msgId) });
 		}
 
 		public void RegisterUpdateSrc(FRONT_UPDATE_SRC src)
@@ -410,12 +387,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void UpdateAllWindowsByPropNMEA(int param)
 		{
-			System.Windows.Forms.Form o;
 			try
 			{
-					IntTypeEventArgs n;
-					o = theForm;
-					((MainForm)o).Invoke(((MainForm)o).UpdateAllWindowsByPropNmeaEvent, new object[1] { n = new IntTypeEventArgs(param, 0) });
+					theForm.Invoke(((MainForm)theForm).UpdateAllWindowsByPropNmeaEvent, new object[1] { new IntTypeEventArgs(param, 0) });
 			}
 			catch (System.Exception)
 			{
@@ -439,17 +413,13 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void EngFilesClose(bool result)
 		{
-			System.Windows.Forms.Form o;
-			o = theForm;
-			((MainForm)o).Invoke(((MainForm)o).CloseEngFilesEvent, new object[1] { new IntTypeEventArgs((result == true) ? 1:0, 0) });
+			theForm.Invoke(((MainForm)theForm).CloseEngFilesEvent, new object[1] { new IntTypeEventArgs((result == true) ? 1:0, 0) });
 		}
 
 		public void SetNMEAVersion(NMEA_VER_STD ver)
 		{
-				NMEA_VER_STD inVer;
 				m_NmeaVer = ver;
-				inVer = m_NmeaVer;
-				m_NMEAParser32.SetNMEAVersion(inVer);
+				m_NMEAParser32.SetNMEAVersion(m_NmeaVer);
 				((MainForm)theForm).SetNMEAVersion(ver);
 		}	
 
@@ -674,7 +644,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 					if(prodCtrl != null)
 					{
-						IDisposable prodDisp = (object)prodCtrl as IDisposable;
+						IDisposable prodDisp = prodCtrl as IDisposable;
 						if(prodDisp != null)
 						{
 							prodDisp.Dispose();
@@ -690,7 +660,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 					if(engDataCtrl != null)
 					{
-						IDisposable engDisp = (object)engDataCtrl as IDisposable;
+						IDisposable engDisp = engDataCtrl as IDisposable;
 						if(engDisp != null)
 						{
 							engDisp.Dispose();
@@ -819,10 +789,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 
 			}
 			return fPath;
@@ -890,7 +857,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		public bool WriteSerialPortText(string str, bool armTime)
 		{
 			bool result;
-			Exception ex = null;
 			result = false;
 
 			try
@@ -907,11 +873,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						result = serialIO.Write(str);
 					}
 			}
-			catch(Exception exc)
+			catch(Exception ex)
 			{
-					ex = exc;
-				   System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("WriteSerialPortText Error: \r\n", GetType().FullName), 
-					                                   " "), ex.Message ));
+				   System.Windows.Forms.MessageBox.Show("WriteSerialPortText Error: \r\n" + GetType().FullName + " " + ex.Message);
 			}
 			
 			return result;
@@ -962,15 +926,13 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("WriteSerialPortBin Error: \r\n", GetType().FullName), 
-					                                   " "), ex.Message ));
+   				System.Windows.Forms.MessageBox.Show("WriteSerialPortBin Error: \r\n" + GetType().FullName + " " + ex.Message);
 			}
 			return result;
 		}
 
 		public void CloseCommPort()
 		{
-			Exception e = null;
 			try
 			{
 					if(serialIO != null)
@@ -984,18 +946,13 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-				e = ex;
-				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 e.Message));
+				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}			
 		}
 
 
 		public void CloseReplayFile()
 		{
-			Exception ex = null;
 
 			try
 			{
@@ -1010,19 +967,14 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						}
 					}
 			}
-            catch(Exception exc)
+            catch(Exception ex)
    			{
-   					ex = exc;
-					System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+					System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 		}
 
 		unsafe public void ReadNMEA(string message, uint len)
 		{
-			Exception ex = null;
 
 			try
 			{
@@ -1033,31 +985,22 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					m_NMEAParser32.ProcessNMEA(stringPointerByte, len, false);
 					Marshal.FreeHGlobal(ptr);
 			}
-			catch(Exception exc)
+			catch(Exception ex)
 			{
-					ex = exc;
-				   System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+				   System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 		}
 
 		public void ReadNMEA(byte[] message, uint len)
 		{
-			Exception ex = null;
 
 			try
 			{	
 					m_NMEAParser32.PumpProtocol(message, len);
 			}
-			catch(Exception exc)
+			catch(Exception ex)
 			{
-					ex = exc;
-				   System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+				   System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 		}
 				
@@ -1231,10 +1174,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch (System.IO.IOException exc)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 exc.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + exc.Message);
 			}
 			return fPath;
 		}
@@ -1296,10 +1236,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch (System.IO.IOException exc)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 exc.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + exc.Message);
 			}
 			return fPath;
 		}
@@ -1372,13 +1309,11 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		public string OpenReplayFile(string defUserDir)
 		{
 			string fPath = null;
-			string curModule, primaryModuleName, pcUserPath, iniFile;
-			curModule = null; primaryModuleName = null; pcUserPath = null; iniFile = null;
+			string curModule, primaryModuleName, iniFile;
+			curModule = null; primaryModuleName = null; iniFile = null;
 
 			Stream myStream;
 			XmlDocument xmlDocument = null;
-			Exception ex = null;
-			string newStr = null;
 			
 			try
 			{
@@ -1429,13 +1364,9 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 								}
 					}
 			}
-			catch (System.Exception ex1)
+			catch (System.Exception ex)
 			{
-					ex = ex1;
-   					System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+   					System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 			return fPath;
 		}
@@ -1516,9 +1447,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " object: "),
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + " object: " + ex.Message);
 			}
 			return fPath;
 		 }
@@ -1561,9 +1490,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			 }
 			 catch(Exception ex)
 			 {
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " object: "),
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + " object: " + ex.Message);
 			 }
 			 return fPath;
 		 }
@@ -1653,7 +1580,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 				{
    						if(sCommand.Contains("$PMTK251"))
 						{
-								int index, index1;
+								int index;
 								index = sCommand.IndexOf(',', 0);
 								if(index > -1)
 								{
@@ -1683,7 +1610,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						}
 						else if(sCommand.Contains("$PSRF100"))
 						{
-								int index, index1, index2, size;
+								int index, index1, index2;
 								string baudstr, baudstrNoInit;
 								index = sCommand.IndexOf(',', 0);
 								if(index > -1)
@@ -1718,7 +1645,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						}
 						else if(sCommand.Contains("$PSTMSETPAR"))
 						{
-								int index, index1, size;
+								int index, index1;
 								string baudstr, baudstrNoInit;
 								index = sCommand.IndexOf(',', 0);
 								if(index > -1)
@@ -1916,10 +1843,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " "),
-																	 " object: "), 
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + "  object: " + ex.Message);
 			}
 			return fPath;
 		}
@@ -1954,9 +1878,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			}
 			catch(Exception ex)
 			{
-   				System.Windows.Forms.MessageBox.Show(string.Concat(string.Concat(string.Concat("{0}\r\n", GetType().FullName), 
-					                                   " object: "),
-																	 ex.Message));
+   				System.Windows.Forms.MessageBox.Show("{0}\r\n" + GetType().FullName + " object: " + ex.Message);
 			}
 			return fPath;
 		}
@@ -1976,7 +1898,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 		{
 			SetupInfo tmpSetupInfo;
 			string logDataStr = null;
-			string verInfo;
 			string sdkVer = null, ptwsVer = null;
 			ptwsVer = null;
 			bool result;
@@ -2007,7 +1928,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 							}
 							else
 							{
-									LOG_FILE logType = LOG_FILE.NMEAMSG;
 									result = tmpSetupInfo.CheckAndGetVerInfo(out ptwsVer, out sdkVer, logDataStr);
 									if((result == true)&&(m_LogfileSetupInfo.SetupInfoWriteEnable(LOG_FILE.NMEAMSG) == true))
 									{
@@ -2036,7 +1956,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 			SetupInfo tmpSetupInfo;
 			byte[] pData;
 			bool result;
-			string verInfo;
 			string sdkVer = null, ptwsVer = null;
 			ptwsVer = null;
 
@@ -2079,7 +1998,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 										}
 										else
 										{
-												LOG_FILE logType = LOG_FILE.RAWDATA;
 												result = tmpSetupInfo.ScanDataForVer(out ptwsVer, out sdkVer, cpPData, len, fileIo);
 
 												if((result == true)&&(m_LogfileSetupInfo.SetupInfoWriteEnable(LOG_FILE.RAWDATA) == true))
@@ -2161,17 +2079,16 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 
 		public void QueueRawData(byte[] pData, int len)
 		{
-			int i, subLen;
+			int subLen;
 			byte[] subData;
 			int temLen;
-			int subIndex, index;
+			int index;
 
 			if((pData != null)&&(len > 0))
     		{
 				Monitor.Enter(this.RawDataQLock);
     			try
     			{
-					subIndex = 0;
     				index = 0;
     				while(index < len)
 					{
@@ -2196,7 +2113,6 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 						{
 							break;
 						}
-					      subIndex++;
 					}
 			    }
 			    finally
@@ -2269,8 +2185,7 @@ protected void raise_ReplayFileCloseEvent(object value0, IntTypeEventArgs value1
 					
 					string LINE1 = "*********** Setup Info Block ************\r\n";
 					string LINE2 = "*****************************************\r\n";
-					string str2 = m_AppNameVer;
-  					string appInfo = "PriraLor: " + str2 + "\r\n";
+  					string appInfo = "PriraLor: " + m_AppNameVer + "\r\n";
 					
 					if(m_LoggerMode == true)
 					{
