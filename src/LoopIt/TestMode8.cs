@@ -11,8 +11,6 @@ namespace PriraLor
         #region ==  Class Interface ==
         public virtual void ServiceTestModeFSM()
         {
-            bool CLEAR = true;
-
             switch (CurrTModeState)
             {
                 case TMODE_FSM_STATE.IDLE_STATE:
@@ -63,7 +61,7 @@ namespace PriraLor
 
                 case TMODE_FSM_STATE.TM8_SIG_ADJUST_STATE:
 
-                    if (theLoopIt.ReachStopPwrLevel() == CLEAR)
+                    if (theLoopIt.ReachStopPwrLevel())
                     {
                         // Done with test
                         CurrTModeState = TMODE_FSM_STATE.ONE_SESSION_COMPLETE;

@@ -287,7 +287,6 @@ namespace PriraLor
 
         private void btnBrowseEngFilePath_Click(object sender, EventArgs e)
         {
-            bool flag = true;
             if (this.theData != null)
             {
                 string path;
@@ -301,10 +300,10 @@ namespace PriraLor
                         if (path != null)
                         {
                             this.tbxEngBaseFilePath.Text = path;
-                            if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                            if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                             {
                                 this.btnStartProcess.Text = "Start";
-                                this.btnStartProcess.Enabled = flag;
+                                this.btnStartProcess.Enabled = true;
                                 this.m_OpMode = OP_MODE.OP_STOP;
                             }
                         }
@@ -315,15 +314,14 @@ namespace PriraLor
 
         private void chbEngPosStats_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = true;
             switch (this.m_OpMode)
             {
                 case OP_MODE.OP_STOP:
                 case OP_MODE.OP_ABORT:
-                    if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                    if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                     {
                         this.btnStartProcess.Text = "Start";
-                        this.btnStartProcess.Enabled = flag;
+                        this.btnStartProcess.Enabled = true;
                         this.m_OpMode = OP_MODE.OP_STOP;
                     }
                     else
@@ -339,15 +337,14 @@ namespace PriraLor
 
         private void chbEngSatsInfo_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = true;
             switch (this.m_OpMode)
             {
                 case OP_MODE.OP_STOP:
                 case OP_MODE.OP_ABORT:
-                    if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                    if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                     {
                         this.btnStartProcess.Text = "Start";
-                        this.btnStartProcess.Enabled = flag;
+                        this.btnStartProcess.Enabled = true;
                         this.m_OpMode = OP_MODE.OP_STOP;
                     }
                     else
@@ -363,7 +360,6 @@ namespace PriraLor
 
         private void btnStartProcess_Click(object sender, EventArgs e)
         {
-            bool flag = true;
             string filter;
             string header;
             int index;
@@ -380,7 +376,7 @@ namespace PriraLor
 
                 case OP_MODE.OP_STOP:
                     filter = this.tbxEngBaseFilePath.Text;
-                    if (true != string.IsNullOrWhiteSpace(filter))
+                    if (!string.IsNullOrWhiteSpace(filter))
                     {
                         length = filter.Length;
                         num2 = filter.LastIndexOf('\\');
@@ -398,12 +394,12 @@ namespace PriraLor
                         {
                             filePathNoExt = filter;
                         }
-                        if (this.chbEngPosStats.Checked == flag)
+                        if (this.chbEngPosStats.Checked)
                         {
                             fileName = filePathNoExt + "_PosStats.csv";
                             this.theData.OpenEngPosStatsRecord(fileName);
                         }
-                        if (this.chbEngSatsInfo.Checked == flag)
+                        if (this.chbEngSatsInfo.Checked)
                         {
                             fileName = filePathNoExt + "_SatsInfo.csv";
                             this.theData.OpenEngSatsInfoRecord(fileName);
@@ -448,9 +444,8 @@ namespace PriraLor
 
         private void JalvemexEngToolWnd_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool flag = true;
             this.KillEngProcThread();
-            if (this.m_AbortRun == flag)
+            if (this.m_AbortRun)
             {
                 this.EngProcComplete(false);
             }
@@ -471,15 +466,14 @@ namespace PriraLor
 
         private void cmbModuleType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool flag = true;
             switch (this.m_OpMode)
             {
                 case OP_MODE.OP_STOP:
                 case OP_MODE.OP_ABORT:
-                    if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                    if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                     {
                         this.btnStartProcess.Text = "Start";
-                        this.btnStartProcess.Enabled = flag;
+                        this.btnStartProcess.Enabled = true;
                         this.m_OpMode = OP_MODE.OP_STOP;
                     }
                     else
@@ -657,11 +651,9 @@ namespace PriraLor
 
         private void EngProcComplete([MarshalAs(UnmanagedType.U1)] bool result)
         {
-            bool flag;
-            flag = true;
             this.theData.CloseEngPosStatsRecord();
             this.theData.CloseEngSatsInfoRecord();
-            if (result == flag)
+            if (result)
             {
                 this.m_OpMode = OP_MODE.OP_ABORT;
             }

@@ -51,11 +51,10 @@ namespace PriraLor
         #region // Button Click Event Handler - btnStart_Click()  
         private void btnStart_Click(object sender, EventArgs e)
         {
-            const bool bChecked = true;
             LoggerModeSet();
 
             string strChecked;
-            if (chbTimeStamp.Checked == bChecked)
+            if (chbTimeStamp.Checked)
             {
                 strChecked = "1";
             }
@@ -63,7 +62,7 @@ namespace PriraLor
             {
                 strChecked = "0";
             }
-            theData.LogTimestamp = (chbTimeStamp.Checked == bChecked);
+            theData.LogTimestamp = chbTimeStamp.Checked;
             string strConfigPath = null;
             XmlDocument xmlSettingFile;
             strConfigPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
@@ -79,7 +78,7 @@ namespace PriraLor
                 SettingConfig.CloseXMLDocument(xmlSettingFile);
             }
 
-            if (chbLogRawData.Checked == bChecked)
+            if (chbLogRawData.Checked)
             {
                 string strRawdataFilePath = tbxRawDataFilePath.Text;
                 if (!string.IsNullOrWhiteSpace(strRawdataFilePath))
@@ -90,7 +89,7 @@ namespace PriraLor
                 }
             }
 
-            if (chbLogMsgs.Checked == bChecked)
+            if (chbLogMsgs.Checked)
             {
                 string strMessageFilePath = tbxMessgeFilePath.Text;
                 if (!string.IsNullOrWhiteSpace(strMessageFilePath))
@@ -164,13 +163,12 @@ namespace PriraLor
         /// </summary>
         private void LoggerModeSet()
         {
-            const bool bChecked = true;
             string strChecked;
             XmlDocument xmlSettingFile;
             string strConfigPath;
             IntTypeEventArgs LogModeInitArgs;
 
-            if (chbLoggerMode.Checked == bChecked)
+            if (chbLoggerMode.Checked)
             {
                 strChecked = "1";
                 theData.LoggerMode = true;
@@ -197,7 +195,7 @@ namespace PriraLor
                 SettingConfig.CloseXMLDocument(xmlSettingFile);
             }
 
-            if (chbLogRawData.Checked != bChecked && chbLogMsgs.Checked != bChecked)
+            if (!chbLogRawData.Checked && !chbLogMsgs.Checked)
             {
                 this.Close();
             }
@@ -278,8 +276,7 @@ namespace PriraLor
 
         private void chbLogRawData_CheckedChanged(object sender, EventArgs e)
         {
-            const bool bChecked = true;
-            if (chbLogRawData.Checked == bChecked)
+            if (chbLogRawData.Checked)
             {
                 string textPath = tbxRawDataFilePath.Text;
                 string rawFilePath = GetRawDataFilePath(textPath);
@@ -303,7 +300,7 @@ namespace PriraLor
                 }
             }
 
-            if (chbLogMsgs.Checked != bChecked && chbLogRawData.Checked != bChecked)
+            if (!chbLogMsgs.Checked && !chbLogRawData.Checked)
             {
                 btnStart.Enabled = false;
                 btnStart.BackColor = System.Drawing.SystemColors.Control;
@@ -314,14 +311,13 @@ namespace PriraLor
                 btnStart.BackColor = System.Drawing.SystemColors.ActiveCaption;
             }
 
-            chbTimeStamp.Enabled = (chbLogMsgs.Checked == bChecked);
+            chbTimeStamp.Enabled = chbLogMsgs.Checked;
         }
 
         private void chbLogMsgs_CheckedChanged(object sender, EventArgs e)
         {
             string strMsgFilePath;
-            const bool bChecked = true;
-            if (chbLogMsgs.Checked == bChecked)
+            if (chbLogMsgs.Checked)
             {
                 string textPath = tbxMessgeFilePath.Text;
                 strMsgFilePath = GetMsgFilePath(textPath);
@@ -344,7 +340,7 @@ namespace PriraLor
                 }
             }
 
-            if (chbLogMsgs.Checked != bChecked && chbLogRawData.Checked != bChecked )
+            if (!chbLogMsgs.Checked && !chbLogRawData.Checked )
             {
                 btnStart.Enabled = false;
                 btnStart.BackColor = System.Drawing.SystemColors.Control;
@@ -354,7 +350,7 @@ namespace PriraLor
                 btnStart.Enabled = true;
                 btnStart.BackColor = System.Drawing.SystemColors.ActiveCaption;
             }
-            chbTimeStamp.Enabled = (chbLogMsgs.Checked == bChecked);
+            chbTimeStamp.Enabled = chbLogMsgs.Checked;
         }
         #endregion
 #pragma warning restore 1591
