@@ -11,8 +11,6 @@ namespace PriraLor
         #region ==  Class Interface ==
         public virtual void ServiceTestModeFSM()
         {
-            int sec;
-
             switch (CurrTModeState)
             {
                 case TMODE_FSM_STATE.IDLE_STATE:
@@ -52,8 +50,7 @@ namespace PriraLor
                     theLoopIt.MuteGSimSignal();
                     Debug.WriteLine("Mute signal starts for 30 seconds");
 
-                    sec = Convert.ToInt32(theLoopIt.SigMuteSec);
-                    theTestModeCtrl.StartTMDTimerInSec((uint)sec);
+                    theTestModeCtrl.StartTMDTimerInSec(theLoopIt.SigMuteSec);
 
                     CurrTModeState = TMODE_FSM_STATE.TM7_WAIT_STATE;
                     break;

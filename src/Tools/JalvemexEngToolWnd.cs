@@ -77,8 +77,7 @@ namespace PriraLor
 
         public JalvemexEngToolWnd(DataSrc data)
         {
-            bool flag;
-            flag = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
@@ -88,11 +87,11 @@ namespace PriraLor
                 this.m_DefaultUserPath = "C:\\";
                 this.m_OpMode = OP_MODE.OP_STOP;
                 this.m_AbortRun = false;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -449,15 +448,14 @@ namespace PriraLor
             {
                 this.EngProcComplete(false);
             }
-            ushort num = (ushort)(this.chbCloseEngConfig.Checked ? 0 : 1);
+            int engStartup = this.chbCloseEngConfig.Checked ? 0 : 1;
             XmlDocument document;
             string configFileNameWithPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
             document = SettingConfig.GetXMLDocument(configFileNameWithPath);
             if (document != null)
             {
                 document.Load(configFileNameWithPath);
-                int num2 = num;
-                XMLConfig.WriteToConfigFile(document, "EngStartup", num2.ToString());
+                XMLConfig.WriteToConfigFile(document, "EngStartup", engStartup.ToString());
                 document.Save(configFileNameWithPath);
                 SettingConfig.CloseXMLDocument(document);
             }
@@ -495,7 +493,6 @@ namespace PriraLor
 
         private void EngProcBW_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int progressPercentage = e.ProgressPercentage;
             this.UpdateEngProc();
         }
 
@@ -561,11 +558,7 @@ namespace PriraLor
                         }
                         if (num > 0)
                         {
-                            IntTypeEventArgs arg;
-                            object[] objArray1;
-                            arg = new IntTypeEventArgs(num, 0);
-                            objArray1 = new object[] { arg };
-                            base.Invoke(this.SetEngProcBarEvent, objArray1);
+                            base.Invoke(this.SetEngProcBarEvent, new object[] { new IntTypeEventArgs(num, 0) });
                             reader.BaseStream.Position = 0L;
                             num = 0;
                             this.theData.SetEngProc(true);

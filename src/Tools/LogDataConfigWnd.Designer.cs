@@ -18,14 +18,12 @@ partial class LogDataConfigWnd
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", Justification="The container handles the decrement of the ref count and the disposal of the contained components.")]
     protected override void Dispose(bool disposing)
     {
-    	System.ComponentModel.IContainer c;
         try
         {
         	if (disposing) {
-                c = this.components;
-                if (c != null)
+                if (this.components != null)
                 {
-                    c.Dispose();
+                    this.components.Dispose();
                 }
             }
         }

@@ -143,16 +143,8 @@ namespace PriraLor
                                 }
                                 else if (message.Length > 0)
                                 {
-                                        char[] separator = new char[1]
-                                        {
-                                                ','
-                                        };
-                                        int num6 = (text4.Split(separator).Length - 1) / 2;
-                                        char[] separator2 = new char[1]
-                                        {
-                                                ','
-                                        };
-                                        string[] array2 = message.Split(separator2);
+                                        int num6 = (text4.Split(',').Length - 1) / 2;
+                                        string[] array2 = message.Split(',');
                                         int num7 = array2.Length / 2;
                                         if (num7 + num6 <= 14)
                                         {

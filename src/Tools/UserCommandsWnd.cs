@@ -287,9 +287,6 @@ namespace PriraLor
             {
                 dgUserCmds.Rows.Clear();
                 dgUserCmds.AllowUserToAddRows = true;
-                
-                string pathUCmds = pathusercmds;
-                XmlDocument xmlDocUserCmds = new XmlDocument();
 
                 if (File.Exists(pathusercmds) == true)
                 {
@@ -300,9 +297,8 @@ namespace PriraLor
                     bool FillGridView = false;
                     int i = 0;
                     
-                    string descr = "";
-                    string description = descr;
-                    string command = descr;
+                    string description = "";
+                    string command = "";
                         
                     do
                     {
