@@ -76,7 +76,7 @@ namespace PriraLor
                 tbxRefAlt.Text = XMLConfig.ReadFromConfigFile(xd, "RefAlt", "0.0");
                 SettingConfig.CloseXMLDocument(xd);
             }
-            SetFileDLProtocol(2);
+            SetFileDLProtocol((int)COMPORT_PROTOCOL.PROTOCOL_ASCII);
             ClearEpoStatusDisplay();
         }
 
@@ -174,7 +174,7 @@ namespace PriraLor
                     // EPO packets, the closing packet and the switch back to PMTK
                     long packets = (new FileInfo(epoFile).Length / EPO_RECORD_SIZE + EPO_RECS_PER_PACKET - 1) / EPO_RECS_PER_PACKET;
                     pbEpoProgress.Maximum = (int)packets + 2;
-                    SetFileDLProtocol(1);
+                    SetFileDLProtocol((int)COMPORT_PROTOCOL.PROTOCOL_BINARY);
                 }
                 // MTK names GPS+GLONASS EPO files *.DAT, GPS-only ones *.EPO
                 int satTypes = epoFile.EndsWith(".DAT", StringComparison.OrdinalIgnoreCase) ? 2 : 1;
@@ -268,7 +268,7 @@ namespace PriraLor
         /// <summary>The protocol the receiver talks: 1 = MTK binary (EPO transfer), 2 = PMTK.</summary>
         public void SetFileDLProtocol(int proto)
         {
-            lbProtocol.Text = (proto == 1) ? "Protocol: MTK binary" : "Protocol: PMTK";
+            lbProtocol.Text = (proto == (int)COMPORT_PROTOCOL.PROTOCOL_BINARY) ? "Protocol: MTK binary" : "Protocol: PMTK";
         }
 
         private void MTKHostMgrWnd_FormClosing(object sender, FormClosingEventArgs e)

@@ -49,7 +49,7 @@ namespace PriraLor
                                         else
                                         {
                                                 bool complete = true;
-                                                for (int i = 24; i <= 27; i++)
+                                                for (int i = (int)ENG_POSSTATS_TYPE.EPS_IMULAT; i <= (int)ENG_POSSTATS_TYPE.EPS_RMCLON; i++)
                                                 {
                                                         if (engPosStatsData[i] == "")
                                                         {
@@ -59,34 +59,34 @@ namespace PriraLor
                                                 }
                                                 if (complete)
                                                 {
-                                                        double num =  Convert.ToDouble(engPosStatsData[24]);
-                                                        double num2 = Convert.ToDouble(engPosStatsData[26]);
-                                                        double num3 = Convert.ToDouble(engPosStatsData[25]);
-                                                        double num4 = Convert.ToDouble(engPosStatsData[27]);
+                                                        double num =  Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_IMULAT]);
+                                                        double num2 = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_RMCLAT]);
+                                                        double num3 = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_IMULON]);
+                                                        double num4 = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_RMCLON]);
                                                         double num5 = num2 - num;
-                                                        engPosStatsData[28] = num5.ToString();
+                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DELTA_LAT] = num5.ToString();
                                                         double num6 = num4 - num3;
-                                                        engPosStatsData[29] = num6.ToString();
+                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DELTA_LON] = num6.ToString();
                                                         double num7 = num * 3.14159265 / 180.0;
                                                         double num8 = num2 * 3.14159265 / 180.0;
                                                         double num9 = Math.Cos(num8) * Math.Cos(num7);
                                                         double num10 = Math.Cos(num6 * 3.14159265 / 180.0) * num9;
                                                         double num11 = Math.Acos(Math.Min(1.0, Math.Sin(num8) * Math.Sin(num7) + num10)) * 6371000.0;
-                                                        engPosStatsData[30] = num11.ToString("F1");
+                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DISTANCE] = num11.ToString("F1");
                                                 }
                                                 text += engPosStatsData[0];
-                                                for (int i = 1; i < 34; i++)
+                                                for (int i = 1; i < (int)ENG_POSSTATS_TYPE.EPS_MAX; i++)
                                                 {
                                                         text = text + ',' + engPosStatsData[i];
                                                 }
                                                 m_EngDataCtrl.WriteEngPosStatsFile(text + "\r\n");
                                         }
                                 }
-                                if (engPosStatsData != null && engPosStatsData.Length == 34 && (int)type < 34)
+                                if (engPosStatsData != null && engPosStatsData.Length == (int)ENG_POSSTATS_TYPE.EPS_MAX && type < ENG_POSSTATS_TYPE.EPS_MAX)
                                 {
-                                        if ((int)type == 0)
+                                        if (type == ENG_POSSTATS_TYPE.EPS_UTC)
                                         {
-                                                for (int i = 0; i < 34; i++)
+                                                for (int i = 0; i < (int)ENG_POSSTATS_TYPE.EPS_MAX; i++)
                                                 {
                                                         engPosStatsData[i] = "";
                                                 }
@@ -95,7 +95,7 @@ namespace PriraLor
                                 }
                                 return;
                         }
-                        if (engPosStatsData != null && engPosStatsData.Length == 34 && (int)type < 34)
+                        if (engPosStatsData != null && engPosStatsData.Length == (int)ENG_POSSTATS_TYPE.EPS_MAX && type < ENG_POSSTATS_TYPE.EPS_MAX)
                         {
                                 engPosStatsData[(int)type] = message;
                         }
@@ -104,8 +104,8 @@ namespace PriraLor
                 public TEngPosStats(TEngDataCtrl ctrl)
                 {
                         m_EngDataCtrl = ctrl;
-                        engPosStatsData = new string[34];
-                        for (int i = 0; i < 34; i++)
+                        engPosStatsData = new string[(int)ENG_POSSTATS_TYPE.EPS_MAX];
+                        for (int i = 0; i < (int)ENG_POSSTATS_TYPE.EPS_MAX; i++)
                         {
                                 engPosStatsData[i] = "";
                         }

@@ -48,10 +48,10 @@ namespace PriraLor
                                                 m_EngDataCtrl.WriteEngSatsInfoFile(cmd);
                                                 m_EngSatsInfoStart = true;
                                         }
-                                        else if (engSatsInfoData[8].Length > 0 || engSatsInfoData[9].Length > 0 || engSatsInfoData[10].Length > 0 || engSatsInfoData[11].Length > 0)
+                                        else if (engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_GPS].Length > 0 || engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_GLONASS].Length > 0 || engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_GALILEO].Length > 0 || engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_BEIDOU].Length > 0)
                                         {
                                                 text += engSatsInfoData[0];
-                                                for (int i = 1; i < 12; i++)
+                                                for (int i = 1; i < (int)ENG_SATSINFO_TYPE.ESI_MAX; i++)
                                                 {
                                                         if (engSatsInfoData[i] != null && engSatsInfoData[i].Length > 0)
                                                         {
@@ -60,17 +60,17 @@ namespace PriraLor
                                                         else if (string.Join("", engSatsInfoData, i + 1, 11 - i).Length > 0)
                                                         {
                                                                 // an empty field or satellite group before later data keeps its cells (SatType + 14 SVId,CNo)
-                                                                text += (i < 8) ? "," : new string(',', 29);
+                                                                text += (i < (int)ENG_SATSINFO_TYPE.ESI_SATS_GPS) ? "," : new string(',', 29);
                                                         }
                                                 }
                                                 m_EngDataCtrl.WriteEngSatsInfoFile(text + "\r\n");
                                         }
                                 }
-                                if (engSatsInfoData != null && engSatsInfoData.Length == 12 && (int)type < 12)
+                                if (engSatsInfoData != null && engSatsInfoData.Length == (int)ENG_SATSINFO_TYPE.ESI_MAX && type < ENG_SATSINFO_TYPE.ESI_MAX)
                                 {
-                                        if ((int)type == 0)
+                                        if (type == ENG_SATSINFO_TYPE.ESI_UTC)
                                         {
-                                                for (int i = 0; i < 12; i++)
+                                                for (int i = 0; i < (int)ENG_SATSINFO_TYPE.ESI_MAX; i++)
                                                 {
                                                         engSatsInfoData[i] = "";
                                                 }
@@ -79,7 +79,7 @@ namespace PriraLor
                                 }
                                 return;
                         }
-                        if (engSatsInfoData == null || engSatsInfoData.Length != 12 || (int)type >= 12)
+                        if (engSatsInfoData == null || engSatsInfoData.Length != (int)ENG_SATSINFO_TYPE.ESI_MAX || type >= ENG_SATSINFO_TYPE.ESI_MAX)
                         {
                                 return;
                         }
@@ -94,7 +94,7 @@ namespace PriraLor
                                         string text3 = message.Substring(0, 3);
                                         if (text3 == "GLO" || text3 == "GAL" || text3 == "BDS")
                                         {
-                                                int num = (int)type - 8;
+                                                int num = type - ENG_SATSINFO_TYPE.ESI_SATS_GPS;
                                                 int num2 = (int)type;
                                                 int num3 = 0;
                                                 while (num3 < num)
@@ -186,8 +186,8 @@ namespace PriraLor
                 public TEngSatsInfo(TEngDataCtrl ctrl)
                 {
                         m_EngDataCtrl = ctrl;
-                        engSatsInfoData = new string[12];
-                        for (int i = 0; i < 12; i++)
+                        engSatsInfoData = new string[(int)ENG_SATSINFO_TYPE.ESI_MAX];
+                        for (int i = 0; i < (int)ENG_SATSINFO_TYPE.ESI_MAX; i++)
                         {
                                 engSatsInfoData[i] = "";
                         }
