@@ -6,7 +6,6 @@ namespace PriraLor
     using System.IO;
     using System.Runtime.CompilerServices;
     using System.Runtime.ExceptionServices;
-    using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using System.Xml;
 
@@ -642,7 +641,7 @@ namespace PriraLor
             }
         }
 
-        private void EngProcComplete([MarshalAs(UnmanagedType.U1)] bool result)
+        private void EngProcComplete(bool result)
         {
             this.theData.CloseEngPosStatsRecord();
             this.theData.CloseEngSatsInfoRecord();
@@ -694,7 +693,7 @@ namespace PriraLor
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {

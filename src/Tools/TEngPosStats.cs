@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace PriraLor
 {
@@ -13,19 +12,17 @@ namespace PriraLor
 
                 public bool EngPosStatsStart
                 {
-                        [return: MarshalAs(UnmanagedType.U1)]
                         get
                         {
                                 return m_EngPosStatsStart;
                         }
-                        [param: MarshalAs(UnmanagedType.U1)]
                         set
                         {
                                 m_EngPosStatsStart = value;
                         }
                 }
 
-                public void AttachToEngPosStats(string message, ENG_POSSTATS_TYPE type, [MarshalAs(UnmanagedType.U1)] bool append)
+                public void AttachToEngPosStats(string message, ENG_POSSTATS_TYPE type, bool append)
                 {
                         if (message == null || m_EngDataCtrl == null)
                         {

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace PriraLor
 {
@@ -13,19 +12,17 @@ namespace PriraLor
 
                 public bool EngSatsInfoStart
                 {
-                        [return: MarshalAs(UnmanagedType.U1)]
                         get
                         {
                                 return m_EngSatsInfoStart;
                         }
-                        [param: MarshalAs(UnmanagedType.U1)]
                         set
                         {
                                 m_EngSatsInfoStart = value;
                         }
                 }
 
-                public void AttachToEngSatsInfo(string message, ENG_SATSINFO_TYPE type, [MarshalAs(UnmanagedType.U1)] bool append)
+                public void AttachToEngSatsInfo(string message, ENG_SATSINFO_TYPE type, bool append)
                 {
                         if (message == null || m_EngDataCtrl == null)
                         {
@@ -179,7 +176,7 @@ namespace PriraLor
                         }
                 }
 
-                public unsafe void AttachToEngSatsInfo(sbyte* pData, [MarshalAs(UnmanagedType.U1)] bool append)
+                public unsafe void AttachToEngSatsInfo(sbyte* pData, bool append)
                 {
                 }
 
