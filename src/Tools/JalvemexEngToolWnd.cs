@@ -288,13 +288,13 @@ namespace PriraLor
             if (this.theData != null)
             {
                 string path;
-                string filter;
+                string filePath;
                 switch (this.m_OpMode)
                 {
                     case OP_MODE.OP_STOP:
                     case OP_MODE.OP_ABORT:
-                        filter = this.tbxEngBaseFilePath.Text;
-                        path = this.theData.GetEngBaseFilePath(filter);
+                        filePath = this.tbxEngBaseFilePath.Text;
+                        path = this.theData.GetEngBaseFilePath(filePath);
                         if (path != null)
                         {
                             this.tbxEngBaseFilePath.Text = path;
@@ -358,10 +358,10 @@ namespace PriraLor
 
         private void btnStartProcess_Click(object sender, EventArgs e)
         {
-            string filter;
-            string header;
-            int index;
-            int num2;
+            string filePath;
+            string vendor;
+            int lastDot;
+            int lastSlash;
             StringTypeEventArgs args;
             string fileName;
             string filePathNoExt;
@@ -373,24 +373,24 @@ namespace PriraLor
                     return;
 
                 case OP_MODE.OP_STOP:
-                    filter = this.tbxEngBaseFilePath.Text;
-                    if (!string.IsNullOrWhiteSpace(filter))
+                    filePath = this.tbxEngBaseFilePath.Text;
+                    if (!string.IsNullOrWhiteSpace(filePath))
                     {
-                        length = filter.Length;
-                        num2 = filter.LastIndexOf('\\');
-                        if ((num2 > -1) && ((length - 1) == num2))
+                        length = filePath.Length;
+                        lastSlash = filePath.LastIndexOf('\\');
+                        if ((lastSlash > -1) && ((length - 1) == lastSlash))
                         {
                             MessageBox.Show("No log file name is entered.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return;
                         }
-                        index = filter.LastIndexOf('.');
-                        if ((index > -1) && (num2 < index))
+                        lastDot = filePath.LastIndexOf('.');
+                        if ((lastDot > -1) && (lastSlash < lastDot))
                         {
-                            filePathNoExt = filter.Substring(0, index);
+                            filePathNoExt = filePath.Substring(0, lastDot);
                         }
                         else
                         {
-                            filePathNoExt = filter;
+                            filePathNoExt = filePath;
                         }
                         if (this.chbEngPosStats.Checked)
                         {
@@ -405,19 +405,19 @@ namespace PriraLor
                         switch (this.cmbModuleType.SelectedIndex - 1)
                         {
                             case 0:
-                                header = "JF2";
+                                vendor = "JF2";
                                 break;
 
                             case 1:
-                                header = "SL869-V2";
+                                vendor = "SL869-V2";
                                 break;
 
                             case 2:
-                                header = "SL869";
+                                vendor = "SL869";
                                 break;
 
                             case 3:
-                                header = "TYPE1";
+                                vendor = "TYPE1";
                                 break;
 
                             default:
@@ -425,11 +425,11 @@ namespace PriraLor
                                 this.theData.CloseEngSatsInfoRecord();
                                 return;
                         }
-                        this.theData.SetChipsetVendor(header);
+                        this.theData.SetChipsetVendor(vendor);
                         this.btnStartProcess.Text = "Abort";
                         this.m_AbortRun = false;
                         DataSrc.m_NMEAParser32.SetNewGGA(0);
-                        args = new StringTypeEventArgs(filter, filter.Length);
+                        args = new StringTypeEventArgs(filePath, filePath.Length);
                         this.OpenEngFilesEvent(this, args);
                     }
                     break;
@@ -519,8 +519,8 @@ namespace PriraLor
         {
             StreamReader reader = null;
             string str;
-            int num;
-            int num2 = 1;
+            int rmcCount;
+            int result = 1;
             string filename = this.m_FileName;
             try
             {
@@ -529,7 +529,7 @@ namespace PriraLor
                     reader = new StreamReader(filename);
                     if (reader != null)
                     {
-                        num = 0;
+                        rmcCount = 0;
                         while (!this.m_AbortRun)
                         {
                             str = reader.ReadLine();
@@ -547,19 +547,19 @@ namespace PriraLor
                                 }
                                 this.theData.CloseEngPosStatsRecord();
                                 this.theData.CloseEngSatsInfoRecord();
-                                num2 = 0;
-                                return num2;
+                                result = 0;
+                                return result;
                             }
                             if (str.Contains("RMC"))
                             {
-                                num++;
+                                rmcCount++;
                             }
                         }
-                        if (num > 0)
+                        if (rmcCount > 0)
                         {
-                            base.Invoke(this.SetEngProcBarEvent, new object[] { new IntTypeEventArgs(num, 0) });
+                            base.Invoke(this.SetEngProcBarEvent, new object[] { new IntTypeEventArgs(rmcCount, 0) });
                             reader.BaseStream.Position = 0L;
-                            num = 0;
+                            rmcCount = 0;
                             this.theData.SetEngProc(true);
                             while (!this.m_AbortRun)
                             {
@@ -578,8 +578,8 @@ namespace PriraLor
                                     }
                                     this.theData.CloseEngPosStatsRecord();
                                     this.theData.CloseEngSatsInfoRecord();
-                                    num2 = 0;
-                                    return num2;
+                                    result = 0;
+                                    return result;
                                 }
                                 if (str.Length > 0)
                                 {
@@ -590,8 +590,8 @@ namespace PriraLor
                                         this.theData.ProcessValidData(str2, false);
                                         if (str2.Contains("RMC"))
                                         {
-                                            num++;
-                                            if (num == ((num / 10) * 10))
+                                            rmcCount++;
+                                            if (rmcCount == ((rmcCount / 10) * 10))
                                             {
                                                 worker.ReportProgress(0);
                                             }
@@ -608,7 +608,7 @@ namespace PriraLor
             }
             catch (Exception exception)
             {
-                num2 = 0;
+                result = 0;
                 if (reader != null)
                 {
                     reader.Close();
@@ -617,7 +617,7 @@ namespace PriraLor
                 this.theData.CloseEngSatsInfoRecord();
                 MessageBox.Show("StartEngFileProc Error: \r\n" + base.GetType().FullName + " " + exception.Message);
             }
-            return num2;
+            return result;
         }
 
         public void StartEngProcThread(string file)

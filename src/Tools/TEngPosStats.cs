@@ -56,20 +56,20 @@ namespace PriraLor
                                                 }
                                                 if (complete)
                                                 {
-                                                        double num =  Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_IMULAT]);
-                                                        double num2 = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_RMCLAT]);
-                                                        double num3 = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_IMULON]);
-                                                        double num4 = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_RMCLON]);
-                                                        double num5 = num2 - num;
-                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DELTA_LAT] = num5.ToString();
-                                                        double num6 = num4 - num3;
-                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DELTA_LON] = num6.ToString();
-                                                        double num7 = num * 3.14159265 / 180.0;
-                                                        double num8 = num2 * 3.14159265 / 180.0;
-                                                        double num9 = Math.Cos(num8) * Math.Cos(num7);
-                                                        double num10 = Math.Cos(num6 * 3.14159265 / 180.0) * num9;
-                                                        double num11 = Math.Acos(Math.Min(1.0, Math.Sin(num8) * Math.Sin(num7) + num10)) * 6371000.0;
-                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DISTANCE] = num11.ToString("F1");
+                                                        double imuLat = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_IMULAT]);
+                                                        double rmcLat = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_RMCLAT]);
+                                                        double imuLon = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_IMULON]);
+                                                        double rmcLon = Convert.ToDouble(engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_RMCLON]);
+                                                        double deltaLat = rmcLat - imuLat;
+                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DELTA_LAT] = deltaLat.ToString();
+                                                        double deltaLon = rmcLon - imuLon;
+                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DELTA_LON] = deltaLon.ToString();
+                                                        double imuLatRad = imuLat * 3.14159265 / 180.0;
+                                                        double rmcLatRad = rmcLat * 3.14159265 / 180.0;
+                                                        double cosLats = Math.Cos(rmcLatRad) * Math.Cos(imuLatRad);
+                                                        double cosLonTerm = Math.Cos(deltaLon * 3.14159265 / 180.0) * cosLats;
+                                                        double distance = Math.Acos(Math.Min(1.0, Math.Sin(rmcLatRad) * Math.Sin(imuLatRad) + cosLonTerm)) * 6371000.0;
+                                                        engPosStatsData[(int)ENG_POSSTATS_TYPE.EPS_DISTANCE] = distance.ToString("F1");
                                                 }
                                                 text += engPosStatsData[0];
                                                 for (int i = 1; i < (int)ENG_POSSTATS_TYPE.EPS_MAX; i++)
