@@ -88,43 +88,43 @@ namespace PriraLor
                         {
                                 if (message.Length >= 3)
                                 {
-                                        string text3 = message.Substring(0, 3);
-                                        if (text3 == "GLO" || text3 == "GAL" || text3 == "BDS")
+                                        string constellation = message.Substring(0, 3);
+                                        if (constellation == "GLO" || constellation == "GAL" || constellation == "BDS")
                                         {
-                                                int num = type - ENG_SATSINFO_TYPE.ESI_SATS_GPS;
-                                                int num2 = (int)type;
-                                                int num3 = 0;
-                                                while (num3 < num)
+                                                int groupsBefore = type - ENG_SATSINFO_TYPE.ESI_SATS_GPS;
+                                                int prevType = (int)type;
+                                                int step = 0;
+                                                while (step < groupsBefore)
                                                 {
-                                                        if (num2 <= 0)
+                                                        if (prevType <= 0)
                                                         {
                                                                 break;
                                                         }
-                                                        num2--;
-                                                        if (engSatsInfoData[num2] != null)
+                                                        prevType--;
+                                                        if (engSatsInfoData[prevType] != null)
                                                         {
-                                                                string[] array = engSatsInfoData[num2].Split(',');
-                                                                if (array.Length > 2)
+                                                                string[] prevCells = engSatsInfoData[prevType].Split(',');
+                                                                if (prevCells.Length > 2)
                                                                 {
-                                                                        int num4 = 29 - array.Length;
-                                                                        if (num4 > 0)
+                                                                        int missing = 29 - prevCells.Length;
+                                                                        if (missing > 0)
                                                                         {
-                                                                                if (0 < num4)
+                                                                                if (0 < missing)
                                                                                 {
-                                                                                        int num5 = num4;
+                                                                                        int left = missing;
                                                                                         do
                                                                                         {
                                                                                                 text2 += ",";
-                                                                                                num5--;
+                                                                                                left--;
                                                                                         }
-                                                                                        while (num5 > 0);
+                                                                                        while (left > 0);
                                                                                 }
-                                                                                engSatsInfoData[num2] += text2;
+                                                                                engSatsInfoData[prevType] += text2;
                                                                         }
                                                                         break;
                                                                 }
                                                         }
-                                                        num3++;
+                                                        step++;
                                                 }
                                         }
                                 }
@@ -133,44 +133,44 @@ namespace PriraLor
                         }
                         if (engSatsInfoData[(int)type] != null)
                         {
-                                string text4 = engSatsInfoData[(int)type];
-                                if (text4.Length == 0)
+                                string current = engSatsInfoData[(int)type];
+                                if (current.Length == 0)
                                 {
                                         engSatsInfoData[(int)type] = message;
                                 }
                                 else if (message.Length > 0)
                                 {
-                                        int num6 = (text4.Split(',').Length - 1) / 2;
-                                        string[] array2 = message.Split(',');
-                                        int num7 = array2.Length / 2;
-                                        if (num7 + num6 <= 14)
+                                        int currentSats = (current.Split(',').Length - 1) / 2;
+                                        string[] cells = message.Split(',');
+                                        int newSats = cells.Length / 2;
+                                        if (newSats + currentSats <= 14)
                                         {
                                                 engSatsInfoData[(int)type] += message;
                                         }
-                                        else if (num6 < 14 && num7 > 0)
+                                        else if (currentSats < 14 && newSats > 0)
                                         {
-                                                string text5 = "";
-                                                int num8 = 0;
-                                                int num9 = 0;
-                                                int num10 = (14 - num6) * 2;
-                                                int num11 = num7 * 2;
-                                                if (0 < num11)
+                                                string fitted = "";
+                                                int added = 0;
+                                                int cell = 0;
+                                                int maxAdded = (14 - currentSats) * 2;
+                                                int cellCount = newSats * 2;
+                                                if (0 < cellCount)
                                                 {
-                                                        while (num8 < num10)
+                                                        while (added < maxAdded)
                                                         {
-                                                                if (array2[num9] != "")
+                                                                if (cells[cell] != "")
                                                                 {
-                                                                        text5 = text5 + "," + array2[num9];
-                                                                        num8++;
+                                                                        fitted = fitted + "," + cells[cell];
+                                                                        added++;
                                                                 }
-                                                                num9++;
-                                                                if (num9 >= num11)
+                                                                cell++;
+                                                                if (cell >= cellCount)
                                                                 {
                                                                         break;
                                                                 }
                                                         }
                                                 }
-                                                engSatsInfoData[(int)type] += text5;
+                                                engSatsInfoData[(int)type] += fitted;
                                         }
                                 }
                         }
