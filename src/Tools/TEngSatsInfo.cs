@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 
 namespace PriraLor
 {
@@ -13,19 +12,17 @@ namespace PriraLor
 
                 public bool EngSatsInfoStart
                 {
-                        [return: MarshalAs(UnmanagedType.U1)]
                         get
                         {
                                 return m_EngSatsInfoStart;
                         }
-                        [param: MarshalAs(UnmanagedType.U1)]
                         set
                         {
                                 m_EngSatsInfoStart = value;
                         }
                 }
 
-                public void AttachToEngSatsInfo(string message, ENG_SATSINFO_TYPE type, [MarshalAs(UnmanagedType.U1)] bool append)
+                public void AttachToEngSatsInfo(string message, ENG_SATSINFO_TYPE type, bool append)
                 {
                         if (message == null || m_EngDataCtrl == null)
                         {
@@ -48,10 +45,10 @@ namespace PriraLor
                                                 m_EngDataCtrl.WriteEngSatsInfoFile(cmd);
                                                 m_EngSatsInfoStart = true;
                                         }
-                                        else if (engSatsInfoData[8].Length > 0 || engSatsInfoData[9].Length > 0 || engSatsInfoData[10].Length > 0 || engSatsInfoData[11].Length > 0)
+                                        else if (engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_GPS].Length > 0 || engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_GLONASS].Length > 0 || engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_GALILEO].Length > 0 || engSatsInfoData[(int)ENG_SATSINFO_TYPE.ESI_SATS_BEIDOU].Length > 0)
                                         {
                                                 text += engSatsInfoData[0];
-                                                for (int i = 1; i < 12; i++)
+                                                for (int i = 1; i < (int)ENG_SATSINFO_TYPE.ESI_MAX; i++)
                                                 {
                                                         if (engSatsInfoData[i] != null && engSatsInfoData[i].Length > 0)
                                                         {
@@ -60,17 +57,17 @@ namespace PriraLor
                                                         else if (string.Join("", engSatsInfoData, i + 1, 11 - i).Length > 0)
                                                         {
                                                                 // an empty field or satellite group before later data keeps its cells (SatType + 14 SVId,CNo)
-                                                                text += (i < 8) ? "," : new string(',', 29);
+                                                                text += (i < (int)ENG_SATSINFO_TYPE.ESI_SATS_GPS) ? "," : new string(',', 29);
                                                         }
                                                 }
                                                 m_EngDataCtrl.WriteEngSatsInfoFile(text + "\r\n");
                                         }
                                 }
-                                if (engSatsInfoData != null && engSatsInfoData.Length == 12 && (int)type < 12)
+                                if (engSatsInfoData != null && engSatsInfoData.Length == (int)ENG_SATSINFO_TYPE.ESI_MAX && type < ENG_SATSINFO_TYPE.ESI_MAX)
                                 {
-                                        if ((int)type == 0)
+                                        if (type == ENG_SATSINFO_TYPE.ESI_UTC)
                                         {
-                                                for (int i = 0; i < 12; i++)
+                                                for (int i = 0; i < (int)ENG_SATSINFO_TYPE.ESI_MAX; i++)
                                                 {
                                                         engSatsInfoData[i] = "";
                                                 }
@@ -79,7 +76,7 @@ namespace PriraLor
                                 }
                                 return;
                         }
-                        if (engSatsInfoData == null || engSatsInfoData.Length != 12 || (int)type >= 12)
+                        if (engSatsInfoData == null || engSatsInfoData.Length != (int)ENG_SATSINFO_TYPE.ESI_MAX || type >= ENG_SATSINFO_TYPE.ESI_MAX)
                         {
                                 return;
                         }
@@ -91,43 +88,43 @@ namespace PriraLor
                         {
                                 if (message.Length >= 3)
                                 {
-                                        string text3 = message.Substring(0, 3);
-                                        if (text3 == "GLO" || text3 == "GAL" || text3 == "BDS")
+                                        string constellation = message.Substring(0, 3);
+                                        if (constellation == "GLO" || constellation == "GAL" || constellation == "BDS")
                                         {
-                                                int num = (int)type - 8;
-                                                int num2 = (int)type;
-                                                int num3 = 0;
-                                                while (num3 < num)
+                                                int groupsBefore = type - ENG_SATSINFO_TYPE.ESI_SATS_GPS;
+                                                int prevType = (int)type;
+                                                int step = 0;
+                                                while (step < groupsBefore)
                                                 {
-                                                        if (num2 <= 0)
+                                                        if (prevType <= 0)
                                                         {
                                                                 break;
                                                         }
-                                                        num2--;
-                                                        if (engSatsInfoData[num2] != null)
+                                                        prevType--;
+                                                        if (engSatsInfoData[prevType] != null)
                                                         {
-                                                                string[] array = engSatsInfoData[num2].Split(',');
-                                                                if (array.Length > 2)
+                                                                string[] prevCells = engSatsInfoData[prevType].Split(',');
+                                                                if (prevCells.Length > 2)
                                                                 {
-                                                                        int num4 = 29 - array.Length;
-                                                                        if (num4 > 0)
+                                                                        int missing = 29 - prevCells.Length;
+                                                                        if (missing > 0)
                                                                         {
-                                                                                if (0 < num4)
+                                                                                if (0 < missing)
                                                                                 {
-                                                                                        int num5 = num4;
+                                                                                        int left = missing;
                                                                                         do
                                                                                         {
                                                                                                 text2 += ",";
-                                                                                                num5--;
+                                                                                                left--;
                                                                                         }
-                                                                                        while (num5 > 0);
+                                                                                        while (left > 0);
                                                                                 }
-                                                                                engSatsInfoData[num2] += text2;
+                                                                                engSatsInfoData[prevType] += text2;
                                                                         }
                                                                         break;
                                                                 }
                                                         }
-                                                        num3++;
+                                                        step++;
                                                 }
                                         }
                                 }
@@ -136,66 +133,58 @@ namespace PriraLor
                         }
                         if (engSatsInfoData[(int)type] != null)
                         {
-                                string text4 = engSatsInfoData[(int)type];
-                                if (text4.Length == 0)
+                                string current = engSatsInfoData[(int)type];
+                                if (current.Length == 0)
                                 {
                                         engSatsInfoData[(int)type] = message;
                                 }
                                 else if (message.Length > 0)
                                 {
-                                        char[] separator = new char[1]
-                                        {
-                                                ','
-                                        };
-                                        int num6 = (text4.Split(separator).Length - 1) / 2;
-                                        char[] separator2 = new char[1]
-                                        {
-                                                ','
-                                        };
-                                        string[] array2 = message.Split(separator2);
-                                        int num7 = array2.Length / 2;
-                                        if (num7 + num6 <= 14)
+                                        int currentSats = (current.Split(',').Length - 1) / 2;
+                                        string[] cells = message.Split(',');
+                                        int newSats = cells.Length / 2;
+                                        if (newSats + currentSats <= 14)
                                         {
                                                 engSatsInfoData[(int)type] += message;
                                         }
-                                        else if (num6 < 14 && num7 > 0)
+                                        else if (currentSats < 14 && newSats > 0)
                                         {
-                                                string text5 = "";
-                                                int num8 = 0;
-                                                int num9 = 0;
-                                                int num10 = (14 - num6) * 2;
-                                                int num11 = num7 * 2;
-                                                if (0 < num11)
+                                                string fitted = "";
+                                                int added = 0;
+                                                int cell = 0;
+                                                int maxAdded = (14 - currentSats) * 2;
+                                                int cellCount = newSats * 2;
+                                                if (0 < cellCount)
                                                 {
-                                                        while (num8 < num10)
+                                                        while (added < maxAdded)
                                                         {
-                                                                if (array2[num9] != "")
+                                                                if (cells[cell] != "")
                                                                 {
-                                                                        text5 = text5 + "," + array2[num9];
-                                                                        num8++;
+                                                                        fitted = fitted + "," + cells[cell];
+                                                                        added++;
                                                                 }
-                                                                num9++;
-                                                                if (num9 >= num11)
+                                                                cell++;
+                                                                if (cell >= cellCount)
                                                                 {
                                                                         break;
                                                                 }
                                                         }
                                                 }
-                                                engSatsInfoData[(int)type] += text5;
+                                                engSatsInfoData[(int)type] += fitted;
                                         }
                                 }
                         }
                 }
 
-                public unsafe void AttachToEngSatsInfo(sbyte* pData, [MarshalAs(UnmanagedType.U1)] bool append)
+                public unsafe void AttachToEngSatsInfo(sbyte* pData, bool append)
                 {
                 }
 
                 public TEngSatsInfo(TEngDataCtrl ctrl)
                 {
                         m_EngDataCtrl = ctrl;
-                        engSatsInfoData = new string[12];
-                        for (int i = 0; i < 12; i++)
+                        engSatsInfoData = new string[(int)ENG_SATSINFO_TYPE.ESI_MAX];
+                        for (int i = 0; i < (int)ENG_SATSINFO_TYPE.ESI_MAX; i++)
                         {
                                 engSatsInfoData[i] = "";
                         }

@@ -6,7 +6,6 @@ namespace PriraLor
     using System.IO;
     using System.Runtime.CompilerServices;
     using System.Runtime.ExceptionServices;
-    using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using System.Xml;
 
@@ -77,8 +76,7 @@ namespace PriraLor
 
         public JalvemexEngToolWnd(DataSrc data)
         {
-            bool flag;
-            flag = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
@@ -88,11 +86,11 @@ namespace PriraLor
                 this.m_DefaultUserPath = "C:\\";
                 this.m_OpMode = OP_MODE.OP_STOP;
                 this.m_AbortRun = false;
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -287,24 +285,23 @@ namespace PriraLor
 
         private void btnBrowseEngFilePath_Click(object sender, EventArgs e)
         {
-            bool flag = true;
             if (this.theData != null)
             {
                 string path;
-                string filter;
+                string filePath;
                 switch (this.m_OpMode)
                 {
                     case OP_MODE.OP_STOP:
                     case OP_MODE.OP_ABORT:
-                        filter = this.tbxEngBaseFilePath.Text;
-                        path = this.theData.GetEngBaseFilePath(filter);
+                        filePath = this.tbxEngBaseFilePath.Text;
+                        path = this.theData.GetEngBaseFilePath(filePath);
                         if (path != null)
                         {
                             this.tbxEngBaseFilePath.Text = path;
-                            if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                            if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                             {
                                 this.btnStartProcess.Text = "Start";
-                                this.btnStartProcess.Enabled = flag;
+                                this.btnStartProcess.Enabled = true;
                                 this.m_OpMode = OP_MODE.OP_STOP;
                             }
                         }
@@ -315,15 +312,14 @@ namespace PriraLor
 
         private void chbEngPosStats_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = true;
             switch (this.m_OpMode)
             {
                 case OP_MODE.OP_STOP:
                 case OP_MODE.OP_ABORT:
-                    if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                    if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                     {
                         this.btnStartProcess.Text = "Start";
-                        this.btnStartProcess.Enabled = flag;
+                        this.btnStartProcess.Enabled = true;
                         this.m_OpMode = OP_MODE.OP_STOP;
                     }
                     else
@@ -339,15 +335,14 @@ namespace PriraLor
 
         private void chbEngSatsInfo_CheckedChanged(object sender, EventArgs e)
         {
-            bool flag = true;
             switch (this.m_OpMode)
             {
                 case OP_MODE.OP_STOP:
                 case OP_MODE.OP_ABORT:
-                    if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                    if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                     {
                         this.btnStartProcess.Text = "Start";
-                        this.btnStartProcess.Enabled = flag;
+                        this.btnStartProcess.Enabled = true;
                         this.m_OpMode = OP_MODE.OP_STOP;
                     }
                     else
@@ -363,11 +358,10 @@ namespace PriraLor
 
         private void btnStartProcess_Click(object sender, EventArgs e)
         {
-            bool flag = true;
-            string filter;
-            string header;
-            int index;
-            int num2;
+            string filePath;
+            string vendor;
+            int lastDot;
+            int lastSlash;
             StringTypeEventArgs args;
             string fileName;
             string filePathNoExt;
@@ -379,31 +373,31 @@ namespace PriraLor
                     return;
 
                 case OP_MODE.OP_STOP:
-                    filter = this.tbxEngBaseFilePath.Text;
-                    if (true != string.IsNullOrWhiteSpace(filter))
+                    filePath = this.tbxEngBaseFilePath.Text;
+                    if (!string.IsNullOrWhiteSpace(filePath))
                     {
-                        length = filter.Length;
-                        num2 = filter.LastIndexOf('\\');
-                        if ((num2 > -1) && ((length - 1) == num2))
+                        length = filePath.Length;
+                        lastSlash = filePath.LastIndexOf('\\');
+                        if ((lastSlash > -1) && ((length - 1) == lastSlash))
                         {
                             MessageBox.Show("No log file name is entered.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return;
                         }
-                        index = filter.LastIndexOf('.');
-                        if ((index > -1) && (num2 < index))
+                        lastDot = filePath.LastIndexOf('.');
+                        if ((lastDot > -1) && (lastSlash < lastDot))
                         {
-                            filePathNoExt = filter.Substring(0, index);
+                            filePathNoExt = filePath.Substring(0, lastDot);
                         }
                         else
                         {
-                            filePathNoExt = filter;
+                            filePathNoExt = filePath;
                         }
-                        if (this.chbEngPosStats.Checked == flag)
+                        if (this.chbEngPosStats.Checked)
                         {
                             fileName = filePathNoExt + "_PosStats.csv";
                             this.theData.OpenEngPosStatsRecord(fileName);
                         }
-                        if (this.chbEngSatsInfo.Checked == flag)
+                        if (this.chbEngSatsInfo.Checked)
                         {
                             fileName = filePathNoExt + "_SatsInfo.csv";
                             this.theData.OpenEngSatsInfoRecord(fileName);
@@ -411,19 +405,19 @@ namespace PriraLor
                         switch (this.cmbModuleType.SelectedIndex - 1)
                         {
                             case 0:
-                                header = "JF2";
+                                vendor = "JF2";
                                 break;
 
                             case 1:
-                                header = "SL869-V2";
+                                vendor = "SL869-V2";
                                 break;
 
                             case 2:
-                                header = "SL869";
+                                vendor = "SL869";
                                 break;
 
                             case 3:
-                                header = "TYPE1";
+                                vendor = "TYPE1";
                                 break;
 
                             default:
@@ -431,11 +425,11 @@ namespace PriraLor
                                 this.theData.CloseEngSatsInfoRecord();
                                 return;
                         }
-                        this.theData.SetChipsetVendor(header);
+                        this.theData.SetChipsetVendor(vendor);
                         this.btnStartProcess.Text = "Abort";
                         this.m_AbortRun = false;
                         DataSrc.m_NMEAParser32.SetNewGGA(0);
-                        args = new StringTypeEventArgs(filter, filter.Length);
+                        args = new StringTypeEventArgs(filePath, filePath.Length);
                         this.OpenEngFilesEvent(this, args);
                     }
                     break;
@@ -448,21 +442,19 @@ namespace PriraLor
 
         private void JalvemexEngToolWnd_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool flag = true;
             this.KillEngProcThread();
-            if (this.m_AbortRun == flag)
+            if (this.m_AbortRun)
             {
                 this.EngProcComplete(false);
             }
-            ushort num = (ushort)(this.chbCloseEngConfig.Checked ? 0 : 1);
+            int engStartup = this.chbCloseEngConfig.Checked ? 0 : 1;
             XmlDocument document;
             string configFileNameWithPath = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
             document = SettingConfig.GetXMLDocument(configFileNameWithPath);
             if (document != null)
             {
                 document.Load(configFileNameWithPath);
-                int num2 = num;
-                XMLConfig.WriteToConfigFile(document, "EngStartup", num2.ToString());
+                XMLConfig.WriteToConfigFile(document, "EngStartup", engStartup.ToString());
                 document.Save(configFileNameWithPath);
                 SettingConfig.CloseXMLDocument(document);
             }
@@ -471,15 +463,14 @@ namespace PriraLor
 
         private void cmbModuleType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool flag = true;
             switch (this.m_OpMode)
             {
                 case OP_MODE.OP_STOP:
                 case OP_MODE.OP_ABORT:
-                    if ((this.cmbModuleType.SelectedIndex != 0) && ((this.chbEngPosStats.Checked == flag) || (this.chbEngSatsInfo.Checked == flag)))
+                    if ((this.cmbModuleType.SelectedIndex != 0) && (this.chbEngPosStats.Checked || this.chbEngSatsInfo.Checked))
                     {
                         this.btnStartProcess.Text = "Start";
-                        this.btnStartProcess.Enabled = flag;
+                        this.btnStartProcess.Enabled = true;
                         this.m_OpMode = OP_MODE.OP_STOP;
                     }
                     else
@@ -501,7 +492,6 @@ namespace PriraLor
 
         private void EngProcBW_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int progressPercentage = e.ProgressPercentage;
             this.UpdateEngProc();
         }
 
@@ -529,8 +519,8 @@ namespace PriraLor
         {
             StreamReader reader = null;
             string str;
-            int num;
-            int num2 = 1;
+            int rmcCount;
+            int result = 1;
             string filename = this.m_FileName;
             try
             {
@@ -539,7 +529,7 @@ namespace PriraLor
                     reader = new StreamReader(filename);
                     if (reader != null)
                     {
-                        num = 0;
+                        rmcCount = 0;
                         while (!this.m_AbortRun)
                         {
                             str = reader.ReadLine();
@@ -557,23 +547,19 @@ namespace PriraLor
                                 }
                                 this.theData.CloseEngPosStatsRecord();
                                 this.theData.CloseEngSatsInfoRecord();
-                                num2 = 0;
-                                return num2;
+                                result = 0;
+                                return result;
                             }
                             if (str.Contains("RMC"))
                             {
-                                num++;
+                                rmcCount++;
                             }
                         }
-                        if (num > 0)
+                        if (rmcCount > 0)
                         {
-                            IntTypeEventArgs arg;
-                            object[] objArray1;
-                            arg = new IntTypeEventArgs(num, 0);
-                            objArray1 = new object[] { arg };
-                            base.Invoke(this.SetEngProcBarEvent, objArray1);
+                            base.Invoke(this.SetEngProcBarEvent, new object[] { new IntTypeEventArgs(rmcCount, 0) });
                             reader.BaseStream.Position = 0L;
-                            num = 0;
+                            rmcCount = 0;
                             this.theData.SetEngProc(true);
                             while (!this.m_AbortRun)
                             {
@@ -592,8 +578,8 @@ namespace PriraLor
                                     }
                                     this.theData.CloseEngPosStatsRecord();
                                     this.theData.CloseEngSatsInfoRecord();
-                                    num2 = 0;
-                                    return num2;
+                                    result = 0;
+                                    return result;
                                 }
                                 if (str.Length > 0)
                                 {
@@ -604,8 +590,8 @@ namespace PriraLor
                                         this.theData.ProcessValidData(str2, false);
                                         if (str2.Contains("RMC"))
                                         {
-                                            num++;
-                                            if (num == ((num / 10) * 10))
+                                            rmcCount++;
+                                            if (rmcCount == ((rmcCount / 10) * 10))
                                             {
                                                 worker.ReportProgress(0);
                                             }
@@ -622,7 +608,7 @@ namespace PriraLor
             }
             catch (Exception exception)
             {
-                num2 = 0;
+                result = 0;
                 if (reader != null)
                 {
                     reader.Close();
@@ -631,7 +617,7 @@ namespace PriraLor
                 this.theData.CloseEngSatsInfoRecord();
                 MessageBox.Show("StartEngFileProc Error: \r\n" + base.GetType().FullName + " " + exception.Message);
             }
-            return num2;
+            return result;
         }
 
         public void StartEngProcThread(string file)
@@ -655,13 +641,11 @@ namespace PriraLor
             }
         }
 
-        private void EngProcComplete([MarshalAs(UnmanagedType.U1)] bool result)
+        private void EngProcComplete(bool result)
         {
-            bool flag;
-            flag = true;
             this.theData.CloseEngPosStatsRecord();
             this.theData.CloseEngSatsInfoRecord();
-            if (result == flag)
+            if (result)
             {
                 this.m_OpMode = OP_MODE.OP_ABORT;
             }
@@ -709,7 +693,7 @@ namespace PriraLor
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
