@@ -23,13 +23,11 @@ namespace PriraLor
         public void Initialize()
         {
             this.DisposeBitmap();
-            Point point = new Point(1000, 1000);
-            this.plotCenter = point;
-            Bitmap bitmap = new Bitmap(point.X << 1, this.plotCenter.Y << 1);
+            this.plotCenter = new Point(1000, 1000);
+            Bitmap bitmap = new Bitmap(this.plotCenter.X << 1, this.plotCenter.Y << 1);
             this.m_bitMap = bitmap;
             Graphics graphics = Graphics.FromImage(bitmap);
-            Color info = SystemColors.Info;
-            graphics.Clear(info);
+            graphics.Clear(SystemColors.Info);
             graphics.Dispose();
         }
         public void Clear()
@@ -38,8 +36,7 @@ namespace PriraLor
             if (bitmap != null)
             {
                 Graphics graphics = Graphics.FromImage(bitmap);
-                Color info = SystemColors.Info;
-                graphics.Clear(info);
+                graphics.Clear(SystemColors.Info);
                 graphics.Dispose();
             }
         }
@@ -47,38 +44,30 @@ namespace PriraLor
         {
             Graphics graphics = Graphics.FromImage(this.m_bitMap);
             Pen pen2 = new Pen(Brushes.Gray);
-            Point point = new Point(0, this.plotCenter.Y);
-            Point location = point;
-            Point point2 = new Point(this.plotCenter.X << 1, this.plotCenter.Y);
-            Point size = point2;
-            Point point3 = new Point(this.plotCenter.Y, 0);
-            Point location2 = point3;
-            Point point4 = new Point(this.plotCenter.Y, this.plotCenter.Y << 1);
-            Point size2 = point4;
+            Point location = new Point(0, this.plotCenter.Y);
+            Point size = new Point(this.plotCenter.X << 1, this.plotCenter.Y);
+            Point location2 = new Point(this.plotCenter.Y, 0);
+            Point size2 = new Point(this.plotCenter.Y, this.plotCenter.Y << 1);
             graphics.DrawLine(pen2, location, size);
             graphics.DrawLine(pen2, location2, size2);
-            Point point5 = new Point(0, 0);
-            Point location3 = point5;
-            Point point6 = new Point(0, 0);
-            Point size3 = point6;
-            Point point7 = new Point(0, 0);
-            Point location4 = point7;
-            Point point8 = new Point(0, 0);
-            Point size4 = point8;
+            Point location3 = new Point(0, 0);
+            Point size3 = new Point(0, 0);
+            Point location4 = new Point(0, 0);
+            Point size4 = new Point(0, 0);
             int width = clientRect.Width;
             int height = clientRect.Height;
             int num = width / 2;
-            double num2 = (double)width * 0.0;
-            location3.X = (int)((double)(this.plotCenter.X - num) + num2);
+            double num2 = width * 0.0;
+            location3.X = (int)(this.plotCenter.X - num + num2);
             location3.Y = this.plotCenter.Y;
-            size3.X = (int)((double)(this.plotCenter.X + num) - num2);
+            size3.X = (int)(this.plotCenter.X + num - num2);
             size3.Y = this.plotCenter.Y;
             location4.X = this.plotCenter.X;
             int num3 = height / 2;
-            double num4 = (double)height * 0.0;
-            location4.Y = (int)((double)(this.plotCenter.Y - num3) + num4);
+            double num4 = height * 0.0;
+            location4.Y = (int)(this.plotCenter.Y - num3 + num4);
             size4.X = this.plotCenter.X;
-            size4.Y = (int)((double)(this.plotCenter.Y + num3) - num4);
+            size4.Y = (int)(this.plotCenter.Y + num3 - num4);
             Pen pen3 = new Pen(Brushes.Brown);
             pen3.Width = 1.0f;
             graphics.DrawLine(pen3, location3, size3);
@@ -98,18 +87,14 @@ namespace PriraLor
         }
         public void ShowImage(Graphics clientGraphics, Rectangle clientRect, double marginPercentage)
         {
-            Size size = new Size((int)((double)clientRect.Width * marginPercentage), (int)((double)clientRect.Height * marginPercentage));
-            Size size2 = size;
-            Rectangle rectangle = new Rectangle(size2.Width / 2, size2.Height / 2, clientRect.Width - size2.Width, clientRect.Height - size2.Height);
-            Rectangle rectangle2 = rectangle;
-            Rectangle destRect = new Rectangle(this.plotCenter.X - rectangle2.Width / 2, this.plotCenter.Y - rectangle2.Height / 2, rectangle2.Width, rectangle2.Height);
-            Rectangle srcRect = destRect;
+            Size size2 = new Size((int)(clientRect.Width * marginPercentage), (int)(clientRect.Height * marginPercentage));
+            Rectangle rectangle2 = new Rectangle(size2.Width / 2, size2.Height / 2, clientRect.Width - size2.Width, clientRect.Height - size2.Height);
+            Rectangle srcRect = new Rectangle(this.plotCenter.X - rectangle2.Width / 2, this.plotCenter.Y - rectangle2.Height / 2, rectangle2.Width, rectangle2.Height);
             clientGraphics.DrawImage(this.m_bitMap, rectangle2, srcRect, GraphicsUnit.Pixel);
         }
         protected virtual void Dispose(bool disposing)
         {
-            bool flag = disposing;
-            if (flag)
+            if (disposing)
             {
                 Bitmap bitmap = this.m_bitMap;
                 if (bitmap != null)
