@@ -43,37 +43,37 @@ namespace PriraLor
         public void DrawAxes(PictureBox clientRect, Pen pen)
         {
             Graphics graphics = Graphics.FromImage(this.m_bitMap);
-            Pen pen2 = new Pen(Brushes.Gray);
-            Point location = new Point(0, this.plotCenter.Y);
-            Point size = new Point(this.plotCenter.X << 1, this.plotCenter.Y);
-            Point location2 = new Point(this.plotCenter.Y, 0);
-            Point size2 = new Point(this.plotCenter.Y, this.plotCenter.Y << 1);
-            graphics.DrawLine(pen2, location, size);
-            graphics.DrawLine(pen2, location2, size2);
-            Point location3 = new Point(0, 0);
-            Point size3 = new Point(0, 0);
-            Point location4 = new Point(0, 0);
-            Point size4 = new Point(0, 0);
+            Pen penGray = new Pen(Brushes.Gray);
+            Point hLineStart = new Point(0, this.plotCenter.Y);
+            Point hLineEnd = new Point(this.plotCenter.X << 1, this.plotCenter.Y);
+            Point vLineStart = new Point(this.plotCenter.Y, 0);
+            Point vLineEnd = new Point(this.plotCenter.Y, this.plotCenter.Y << 1);
+            graphics.DrawLine(penGray, hLineStart, hLineEnd);
+            graphics.DrawLine(penGray, vLineStart, vLineEnd);
+            Point hAxisStart = new Point(0, 0);
+            Point hAxisEnd = new Point(0, 0);
+            Point vAxisStart = new Point(0, 0);
+            Point vAxisEnd = new Point(0, 0);
             int width = clientRect.Width;
             int height = clientRect.Height;
-            int num = width / 2;
-            double num2 = width * 0.0;
-            location3.X = (int)(this.plotCenter.X - num + num2);
-            location3.Y = this.plotCenter.Y;
-            size3.X = (int)(this.plotCenter.X + num - num2);
-            size3.Y = this.plotCenter.Y;
-            location4.X = this.plotCenter.X;
-            int num3 = height / 2;
-            double num4 = height * 0.0;
-            location4.Y = (int)(this.plotCenter.Y - num3 + num4);
-            size4.X = this.plotCenter.X;
-            size4.Y = (int)(this.plotCenter.Y + num3 - num4);
-            Pen pen3 = new Pen(Brushes.Brown);
-            pen3.Width = 1.0f;
-            graphics.DrawLine(pen3, location3, size3);
-            graphics.DrawLine(pen3, location4, size4);
-            pen3.Dispose();
-            pen2.Dispose();
+            int halfWidth = width / 2;
+            double marginX = width * 0.0;
+            hAxisStart.X = (int)(this.plotCenter.X - halfWidth + marginX);
+            hAxisStart.Y = this.plotCenter.Y;
+            hAxisEnd.X = (int)(this.plotCenter.X + halfWidth - marginX);
+            hAxisEnd.Y = this.plotCenter.Y;
+            vAxisStart.X = this.plotCenter.X;
+            int halfHeight = height / 2;
+            double marginY = height * 0.0;
+            vAxisStart.Y = (int)(this.plotCenter.Y - halfHeight + marginY);
+            vAxisEnd.X = this.plotCenter.X;
+            vAxisEnd.Y = (int)(this.plotCenter.Y + halfHeight - marginY);
+            Pen penBrown = new Pen(Brushes.Brown);
+            penBrown.Width = 1.0f;
+            graphics.DrawLine(penBrown, hAxisStart, hAxisEnd);
+            graphics.DrawLine(penBrown, vAxisStart, vAxisEnd);
+            penBrown.Dispose();
+            penGray.Dispose();
             graphics.Dispose();
         }
         public void DrawData(PictureBox clientRect, int coordX, int coordY, SolidBrush brDot)
@@ -87,10 +87,10 @@ namespace PriraLor
         }
         public void ShowImage(Graphics clientGraphics, Rectangle clientRect, double marginPercentage)
         {
-            Size size2 = new Size((int)(clientRect.Width * marginPercentage), (int)(clientRect.Height * marginPercentage));
-            Rectangle rectangle2 = new Rectangle(size2.Width / 2, size2.Height / 2, clientRect.Width - size2.Width, clientRect.Height - size2.Height);
-            Rectangle srcRect = new Rectangle(this.plotCenter.X - rectangle2.Width / 2, this.plotCenter.Y - rectangle2.Height / 2, rectangle2.Width, rectangle2.Height);
-            clientGraphics.DrawImage(this.m_bitMap, rectangle2, srcRect, GraphicsUnit.Pixel);
+            Size margin = new Size((int)(clientRect.Width * marginPercentage), (int)(clientRect.Height * marginPercentage));
+            Rectangle destRect = new Rectangle(margin.Width / 2, margin.Height / 2, clientRect.Width - margin.Width, clientRect.Height - margin.Height);
+            Rectangle srcRect = new Rectangle(this.plotCenter.X - destRect.Width / 2, this.plotCenter.Y - destRect.Height / 2, destRect.Width, destRect.Height);
+            clientGraphics.DrawImage(this.m_bitMap, destRect, srcRect, GraphicsUnit.Pixel);
         }
         protected virtual void Dispose(bool disposing)
         {
