@@ -37,7 +37,7 @@ namespace PriraLor
                 Rectangle rectPt;
                 rectPt = this.picSensXYAngPlot.ClientRectangle;
                 m_AngCenter = new Point(rectPt.Width / 2, rectPt.Height / 2); // set graph 0 point at center
-                m_AspectRatio = (int)(rectPt.Width / rectPt.Height);
+                m_AspectRatio = rectPt.Width / rectPt.Height;
                  // set one main ticks offset to about one twelfth of the smaller side.
                 centerOffset = (int)(Math.Min(rectPt.Width / 12, rectPt.Height / 12) * 0.98);
                 m_TicksSpan = centerOffset;
@@ -61,7 +61,7 @@ namespace PriraLor
         }
 
         /// <summary>   Clean up any resources being used.   </summary>
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -594,7 +594,7 @@ namespace PriraLor
             stringFormatV.Dispose();
         }
 
-        private void DrawBoundaryCircle(Graphics graph, ValueType cntr, double scal, double radius)
+        private void DrawBoundaryCircle(Graphics graph, Point cntr, double scal, double radius)
         {
             Pen penZone = new Pen(Brushes.Brown);
             penZone.Width = 2;
@@ -605,7 +605,7 @@ namespace PriraLor
             penZone.Dispose();
         }
 
-        private void DrawRoundDish(Graphics graph, ValueType cntr, double scal, double radius, SolidBrush brush)
+        private void DrawRoundDish(Graphics graph, Point cntr, double scal, double radius, SolidBrush brush)
         {
             Pen penZone = new Pen(Brushes.Brown);
             penZone.Width = 2;
@@ -620,12 +620,11 @@ namespace PriraLor
         }
 
         // rectangle of (width x height) * scal pixels centred at the given point
-        private Rectangle GetRectToDrawAt(ValueType cntr, double scal, int width, int height)
+        private Rectangle GetRectToDrawAt(Point cntr, double scal, int width, int height)
         {
-            Point ptCenter = (Point)cntr;
             int pixWidth = (int)(width * scal);
             int pixHeight = (int)(height * scal);
-            return new Rectangle(ptCenter.X - pixWidth / 2, ptCenter.Y - pixHeight / 2, pixWidth, pixHeight);
+            return new Rectangle(cntr.X - pixWidth / 2, cntr.Y - pixHeight / 2, pixWidth, pixHeight);
         }
 
         // label box centred below an X-axis tick end, gap pixels under it
