@@ -23,7 +23,7 @@ namespace PriraLor
 
         protected void raise_MODRControlWndClosingEvent(System.Object value0, FormClosingEventArgs value1)
         {
-            MODRControlWndClosingEvHandler c = (MODRControlWndClosingEvent);
+            MODRControlWndClosingEvHandler c = MODRControlWndClosingEvent;
             if (c != null) {
                 c(value0, value1);
             }
@@ -137,7 +137,7 @@ namespace PriraLor
 
         private void btnSetup_Click(object sender, EventArgs e)
         {
-            MODRSetupEventHandler c = (MODRSetupEvent);
+            MODRSetupEventHandler c = MODRSetupEvent;
             if (c != null) {
                 c(this, new DialogBoxEventArgs(this.btnSetup.Text, 0));
             }
@@ -145,7 +145,7 @@ namespace PriraLor
 
         private void btnImu1TView_Click(object sender, EventArgs e)
         {
-            MODRImu1TDataViewEventHandler c = (MODRImu1TDataViewEvent);
+            MODRImu1TDataViewEventHandler c = MODRImu1TDataViewEvent;
             if (c != null) {
                 c(this, new DialogBoxEventArgs(this.btnImu1TView.Text, 0));
             }
@@ -153,7 +153,7 @@ namespace PriraLor
 
         private void btnImuRawView_Click(object sender, EventArgs e)
         {
-            MODRImuRawDataViewEventHandler c = (MODRImuRawDataViewEvent);
+            MODRImuRawDataViewEventHandler c = MODRImuRawDataViewEvent;
             if (c != null) {
                 c(this, new DialogBoxEventArgs(this.btnImuRawView.Text, 0));
             }
@@ -162,7 +162,7 @@ namespace PriraLor
         private void btnSendCmd_Click(object sender, EventArgs e)
         {
             string cmdStr = this.txbCommand.Text.Trim();
-            MODRSendCmdEventHandler c = (MODRSendCmdEvent);
+            MODRSendCmdEventHandler c = MODRSendCmdEvent;
             if (c != null && cmdStr.Length > 0) {
                 c(this, new StringTypeEventArgs(cmdStr, cmdStr.Length));
             }

@@ -12,7 +12,7 @@ namespace PriraLor
 
         protected void raise_MODRImu1TDataViewClosingEvent(System.Object value0, FormClosingEventArgs value1)
         {
-            MODRImu1TDataViewClosingEvHandler c = (MODRImu1TDataViewClosingEvent);
+            MODRImu1TDataViewClosingEvHandler c = MODRImu1TDataViewClosingEvent;
             if (c != null) {
                 c(value0, value1);
             }

@@ -12,7 +12,7 @@ namespace PriraLor
 
         protected void raise_MODRImuRawDataViewClosingEvent(System.Object value0, FormClosingEventArgs value1)
         {
-            MODRImuRawDataViewClosingEventHandler c = (MODRImuRawDataViewClosingEvent);
+            MODRImuRawDataViewClosingEventHandler c = MODRImuRawDataViewClosingEvent;
             if (c != null) {
                 c(value0, value1);
             }

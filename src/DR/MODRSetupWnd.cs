@@ -13,7 +13,7 @@ namespace PriraLor
 
        protected void raise_MODRSetupWndClosingEvent(System.Object value0, FormClosingEventArgs value1)
        {
-          MODRSetupWndClosingEvHandler c = (MODRSetupWndClosingEvent);
+          MODRSetupWndClosingEvHandler c = MODRSetupWndClosingEvent;
           if (c != null) {
              c(value0, value1);
           }

@@ -12,7 +12,7 @@ namespace PriraLor
 
         protected void raise_STMDRGyroViewClosingEvent(System.Object value0, FormClosingEventArgs value1)
         {
-            STMDRGyroViewClosingEvHandler c = (STMDRGyroViewClosingEvent);
+            STMDRGyroViewClosingEvHandler c = STMDRGyroViewClosingEvent;
             if (c != null) {
                 c(value0, value1);
             }

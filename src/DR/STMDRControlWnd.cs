@@ -19,7 +19,7 @@ namespace PriraLor
 
         protected void raise_STMDRControlWndClosingEvent(System.Object value0, FormClosingEventArgs value1)
         {
-            STMDRControlWndClosingEvHandler c = (STMDRControlWndClosingEvent);
+            STMDRControlWndClosingEvHandler c = STMDRControlWndClosingEvent;
             if (c != null) {
                 c(value0, value1);
             }
@@ -27,7 +27,7 @@ namespace PriraLor
 
         protected void raise_STMDRGyroViewEvent(System.Object value0, DialogBoxEventArgs value1)
         {
-            STMDRGyroViewEvHandler c = (STMDRGyroViewEvent);
+            STMDRGyroViewEvHandler c = STMDRGyroViewEvent;
             if (c != null) {
                 c(value0, value1);
             }
@@ -35,7 +35,7 @@ namespace PriraLor
 
         protected void raise_STMDRClearCalCmdEvent(System.Object value0, EventArgs value1)
         {
-            STMDRClearCalCmdEvHandler c = (STMDRClearCalCmdEvent);
+            STMDRClearCalCmdEvHandler c = STMDRClearCalCmdEvent;
             if (c != null) {
                 c(value0, value1);
             }
