@@ -507,7 +507,7 @@ namespace PriraLor
             penAxes.LineJoin = System.Drawing.Drawing2D.LineJoin.Miter;
 
             SolidBrush brushText = new SolidBrush(Color.Black);
-            Font fontText = new Font("A", 8);
+            Font fontText = new Font("Microsoft Sans Serif", 8);
 
             float valJump = maxVal / 6.0f;
 
