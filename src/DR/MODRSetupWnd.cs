@@ -345,7 +345,7 @@ namespace PriraLor
                 if (this.WindowState != FormWindowState.Minimized)
                 {
 
-                    DATA_MODRIMURAW IMURawData = new DATA_MODRIMURAW();
+                    DATA_MODRIMURAW IMURawData;
                     ANG_VAL_ZONE Zone;
                     float xAng, yAng, zAng;
 
