@@ -26,7 +26,7 @@ namespace PriraLor
         public int m_lAltitude;
         public int m_lHDOP;
         public int m_lVDOP;
-    };
+    }
 
     public class CGPSPositionLLA
     {
@@ -64,7 +64,7 @@ namespace PriraLor
 
             return currPosLLA;
         }
-    };
+    }
 
     public class CScatterPlotPanel
     {

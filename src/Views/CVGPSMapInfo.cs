@@ -26,5 +26,5 @@ namespace PriraLor
 		public PictureBox m_Rect;
 		public int m_nXOffset;
 		public int m_nYOffset;
-	};
-};
+	}
+}
