@@ -7,10 +7,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security;
 using PriraLor;
-using a;
-using b;
-using std;
-using std.tr1;
 using vc_attributes;
 
 internal partial class Module1

@@ -1,6 +1,6 @@
 // Plain declarations of the MSVC run-time types that the C++/CLI Module1.cs names.
 // They stand in for the native types of the mixed-mode assembly: nothing reads them;
-// only Module1.Sleep and Module1.uOldRMCRxCount are used by the program.
+// the program uses Module1.Sleep, the EPOMod_ and SGMod_ calls and Module1.uOldRMCRxCount.
 
 
 internal struct FrameInfo { }
@@ -96,10 +96,6 @@ public enum GPS_SIM_CMDTYPE { GSIM_SCN_SELECT, GSIM_SCN_RUN, GSIM_SCN_END, GSIM_
 
 public enum GNSS_SIM_SIGTYPE { GSIM_SIG_GPS, GSIM_SIG_GLONASS, GSIM_SIG_BEIDOU }
 
-namespace a { internal struct a_ { } }
-namespace b { internal struct b_ { } }
-namespace std { internal struct std_ { } }
-namespace std.tr1 { internal struct tr1_ { } }
 namespace vc_attributes
 {
   internal enum YesNoMaybe { }
