@@ -241,16 +241,16 @@ namespace PriraLor
             bool retBool = false;
             try
             {
-                string fileWithPath1, fileWithPath2, fileWithPath3, fileWithPath4, fileWithPath5, fileWithPath6, fileWithPath7;
-                fileWithPath1 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
-                fileWithPath2 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File);
-                fileWithPath3 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.TL1MONITHIST_File);
-                fileWithPath4 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.CUSTFILT_File);
-                fileWithPath5 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.USERCOMMANDS_File);
-                fileWithPath6 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.MTKCONFIG_File);
-                fileWithPath7 = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SIGGENCONFIG_File);
+                string settingsFile, windowStatesFile, tl1MonitHistFile, custFiltFile, userCmdsFile, mtkConfigFile, sigGenConfigFile;
+                settingsFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SETTINGS_File);
+                windowStatesFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.WINDOWSTATES_File);
+                tl1MonitHistFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.TL1MONITHIST_File);
+                custFiltFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.CUSTFILT_File);
+                userCmdsFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.USERCOMMANDS_File);
+                mtkConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.MTKCONFIG_File);
+                sigGenConfigFile = SettingConfig.GetConfigFileNameWithPath(XMLFileType.SIGGENCONFIG_File);
 
-                if (CreateXMLFileNew(fileWithPath1) && CreateXMLFileNew(fileWithPath2) && CreateXMLFileNew(fileWithPath3) && CreateXMLFileNew(fileWithPath4) && CreateXMLFileNew(fileWithPath5) && CreateXMLFileNew(fileWithPath6) && CreateXMLFileNew(fileWithPath7))
+                if (CreateXMLFileNew(settingsFile) && CreateXMLFileNew(windowStatesFile) && CreateXMLFileNew(tl1MonitHistFile) && CreateXMLFileNew(custFiltFile) && CreateXMLFileNew(userCmdsFile) && CreateXMLFileNew(mtkConfigFile) && CreateXMLFileNew(sigGenConfigFile))
                 {
                     retBool = true;
                 }
@@ -309,25 +309,22 @@ namespace PriraLor
 
         private void PostNavInfo(IntTypeEventArgs args)
         {
-            LoopItWnd pLWnd = this.loopItWnd;
-            if (pLWnd != null) {
-                pLWnd.UpdateNavInfo(args.Param1);
+            if (this.loopItWnd != null) {
+                this.loopItWnd.UpdateNavInfo(args.Param1);
             }
         }
 
         private void PostTrkInfo(SatTrkInfoEventArgs args)
         {
-            LoopItWnd pLWnd = this.loopItWnd;
-            if (pLWnd != null) {
-                pLWnd.UpdateTrkInfo(args);
+            if (this.loopItWnd != null) {
+                this.loopItWnd.UpdateTrkInfo(args);
             }
         }
 
         private void ConfigureSigMute(DialogBoxEventArgs args)
         {
-            LoopItWnd pLWnd = this.loopItWnd;
-            if (pLWnd != null) {
-                pLWnd.ConfigureSigMute(args.StrStr);
+            if (this.loopItWnd != null) {
+                this.loopItWnd.ConfigureSigMute(args.StrStr);
             }
         }
 
@@ -351,7 +348,7 @@ namespace PriraLor
         {
             // Only handle NMEA_PROP_SPEC_TYPE and RES_TYPE
             //
-            if (e.Param1 == 3) {
+            if (e.Param1 == (int)MODULE_SEL_TYPE.TYPE_MTK) {
                 EpoAcqStruct acqStruct;
                 if (mtkHostMgrWnd != null && !mtkHostMgrWnd.IsDisposed)
                 {
@@ -486,10 +483,8 @@ namespace PriraLor
 
         private void OpenRawDataFileFeatrure(object sender, StringTypeEventArgs e)
         {
-            DataSrc dataSrc;
             string newFileName = e.StrStr;
             m_LogRawDataFileName = newFileName;
-            dataSrc = this.dataSrc;
             if (dataSrc != null)
             {
                 dataSrc.OpenLogRawDataRecord(newFileName);
@@ -503,10 +498,8 @@ namespace PriraLor
 
         private void OpenMsgFileFeature(object sender, StringTypeEventArgs e)
         {
-            DataSrc dataSrc;
             string newFileName = e.StrStr;
             m_LogMsgFileName = newFileName;
-            dataSrc = this.dataSrc;
             if (dataSrc != null)
             {
                 
@@ -548,28 +541,20 @@ namespace PriraLor
         void ReleaseAllViewPause()
         {
             isPaused = false;
-            NMEAMonitorWnd pMonWnd;
-            CustomMonitorWnd pCWnd;
-            STMDR3DGyroDataView pSTMDRView;
-            MODRImuRawDataView pMImuDataView;
-            pMonWnd = nmeaMonitorWnd;
-            if (pMonWnd != null) {
-                pMonWnd.ReleaseViewPause();
+            if (nmeaMonitorWnd != null) {
+                nmeaMonitorWnd.ReleaseViewPause();
             }
 
-            pCWnd = customMonitorWnd;
-            if (pCWnd != null) {
-                pCWnd.ReleaseViewPause();
+            if (customMonitorWnd != null) {
+                customMonitorWnd.ReleaseViewPause();
             }
 
-            pSTMDRView = stmDRGyroDataView;
-            if (pSTMDRView != null) {
-                pSTMDRView.ReleaseViewPause();
+            if (stmDRGyroDataView != null) {
+                stmDRGyroDataView.ReleaseViewPause();
             }
 
-            pMImuDataView = moDRImuRawDataView;
-            if (pMImuDataView != null) {
-                pMImuDataView.ReleaseViewPause();
+            if (moDRImuRawDataView != null) {
+                moDRImuRawDataView.ReleaseViewPause();
             }
 
         }
@@ -623,11 +608,9 @@ namespace PriraLor
         public void DllOutputAscii(StringTypeEventArgs e)
         {
             string str;
-            DataSrc dataSrc;
             str = e.StrStr;
             try
             {
-                dataSrc = this.dataSrc;
                 if (dataSrc != null && !dataSrc.WriteSerialPortText(str, false)) {
                     System.Windows.Forms.MessageBox.Show("Serial communication failure. Port not exists or hardware failure.\n\nApplication exits!", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     System.Environment.Exit(0);
@@ -817,11 +800,11 @@ namespace PriraLor
 
         void ConnSelectProduct(object sender)
         {
-            LaunchProductSelWnd(0);
+            LaunchProductSelWnd((int)PROD_SELECTOR_ID.COMCONN);
         }
         void SessSelectProduct(object sender)
         {
-            LaunchProductSelWnd(2);
+            LaunchProductSelWnd((int)PROD_SELECTOR_ID.SESSSEL);
         }
         public void SetDisMtkEASY(IntTypeEventArgs e)
         {

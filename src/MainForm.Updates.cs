@@ -666,9 +666,8 @@ public partial class
    {
       try {
          if (m_NavStateTestOn == false) {
-            DataSrc dSrc = dataSrc;
-            if (dSrc != null) {
-               string navTestFile = dSrc.OpenNavTestFileRecord(m_DefaultUserPath);
+            if (dataSrc != null) {
+               string navTestFile = dataSrc.OpenNavTestFileRecord(m_DefaultUserPath);
                m_NavTestFileName = navTestFile;
                if (navTestFile != null) {
                   if (navStatesMonitorWnd != null) {

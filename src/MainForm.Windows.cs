@@ -680,7 +680,7 @@ namespace PriraLor
         /// <param name="e"></param>
         private void productsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            LaunchProductSelWnd(0x01);
+            LaunchProductSelWnd((int)PROD_SELECTOR_ID.PRODUCTSEL);
         }
         #region ********************* Set and Get Registry-Entry ************************
         private void LoadState(object sender, RegistryKey key)
